@@ -1,0 +1,128 @@
+using System;
+
+using System.Collections;
+
+
+[Serializable]
+public class chuteT : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject chute;
+
+    private float rotSpd;
+
+    public UnityEngine.GameObject hero;
+
+    public UnityEngine.GameObject box;
+
+    public bool canLose;
+
+    /// <summary>
+    /// Launch tilts the chute 20 degrees and throws it forward at 30 with no drag for 0.2 s. After
+    /// that, drag 5 slows it and the sway starts.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        this.transform.eulerAngles = new UnityEngine.Vector3((float) 20, (float) 0, (float) 0);
+        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 0;
+        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) 0, (float) 30);
+        yield return new UnityEngine.WaitForSeconds(0.2f);
+        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 5;
+        this.rotSpd = 0.1f;
+        // canLose turns true one second later, so missile hits before then do not release the box.
+        this.Invoke("canLoseF", (float) 1);
+    }
+
+    public virtual void canLoseF()
+    {
+        this.canLose = true;
+    }
+
+    public virtual void Update()
+    {
+        // The canopy grows by 0.5 per frame until its x scale passes 1.
+        if (!(this.chute.transform.localScale.x > 1)) {
+            this.chute.transform.localScale = this.chute.transform.localScale + new UnityEngine.Vector3(0.5f, 0.5f, 0.5f);
+        }
+
+        // An x angle between 340 and 345 makes the torque positive, and between 20 and 25 makes it
+        // negative, so the chute rocks back and forth.
+        if (!(this.transform.localEulerAngles.x <= 340)) {
+            if (!(this.transform.localEulerAngles.x >= 345)) {
+                this.rotSpd = 0.1f;
+            }
+        }
+
+        if (!(this.transform.localEulerAngles.x <= 20)) {
+            if (!(this.transform.localEulerAngles.x >= 25)) {
+                this.rotSpd = -0.1f;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Velocity is overwritten every step, which keeps the drift fixed at (-0.5, 0, 1). The torque
+    /// changes only the rotation.
+    /// </summary>
+    public virtual void FixedUpdate()
+    {
+        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, (float) 0, (float) 0);
+        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
+    }
+
+    public virtual void OnTriggerEnter(UnityEngine.Collider dd)
+    {
+        bool expected = true;
+        // On landing, the box is detached and given its own Rigidbody and BoxCollider, so it stays
+        // behind as a physics object when the chute is destroyed.
+        if ((dd.gameObject as UnityEngine.Object).name == "land") {
+            this.box.transform.parent = null;
+            this.box.AddComponent(typeof(UnityEngine.Rigidbody));
+            this.box.AddComponent(typeof(UnityEngine.BoxCollider));
+            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+        }
+
+        // Touching heroTail destroys the chute without detaching the box first.
+        if ((dd.gameObject as UnityEngine.Object).name == "heroTail") {
+            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+        }
+
+        // A hero missile releases the box the same way as landing, but only once canLose is set.
+        if ((dd.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose == expected) {
+            this.box.transform.parent = null;
+            this.box.AddComponent(typeof(UnityEngine.Rigidbody));
+            this.box.AddComponent(typeof(UnityEngine.BoxCollider));
+            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(((this as UnityEngine.Component).GetComponent<UnityEngine.Collider>() as UnityEngine.Component).gameObject);
+        }
+    }
+
+    /// <summary>
+    /// Zeroes the y and z angles after each frame, so only the x sway remains.
+    /// </summary>
+    public virtual void LateUpdate()
+    {
+        int zeroY = 0;
+        UnityEngine.Vector3 anglesY;
+        int zeroZ;
+        anglesY = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
+        float yValue;
+        anglesY.y = yValue = zeroY;
+        UnityEngine.Vector3 newAnglesY;
+        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesY = anglesY;
+        zeroZ = 0;
+        UnityEngine.Vector3 anglesZ;
+        float zValue;
+        anglesZ = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
+        anglesZ.z = zValue = zeroZ;
+        UnityEngine.Vector3 newAnglesZ;
+        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesZ = anglesZ;
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public chuteT()
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+[System.Serializable]
+public class gamesIcon : MonoBehaviour
+{
+public GameObject tar;
+public float dist ;
+public float d;
+public int a;
+public int b;
+public int c;
+
+public void Start () 
+{
+	
+}
+
+public void Update () 
+{
+dist = Vector3.Distance(tar.transform.position, transform.position);
+
+	float ne = d/dist;
+	Vector3 scale = transform.localScale;
+	scale.x = ne;
+	this.transform.localScale = scale;
+	
+ 	float cc = d/dist;
+	scale = transform.localScale;
+	scale.z = cc;
+	this.transform.localScale = scale;
+
+a = (int)transform.parent.transform.rotation.y;
+b = a*2;
+c = a - b;
+
+Quaternion rot = this.transform.rotation;
+rot.y = c;
+this.transform.rotation = rot;
+
+if ( transform.localScale.x < 0.07f )
+{
+    scale = transform.localScale;
+    scale.x = 0.07f;
+	this.transform.localScale = scale;
+	
+ 	scale = transform.localScale;
+ 	scale.z = 0.07f;
+	this.transform.localScale = scale;
+}
+}
+}

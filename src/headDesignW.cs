@@ -1,0 +1,152 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Turret on a boss head that tracks the hero and fires from every designSprink muzzle; counts
+/// itself into the parent headW's noofDead when destroyed.
+/// </summary>
+[System.Serializable]
+public class headDesignW : MonoBehaviour
+{
+
+
+	private Transform myT;
+	public int h;
+	public GameObject bullets;
+	public GameObject hero;
+	public GameObject flames;
+	public GameObject explo;
+	public bool dead;
+	public bool tough;
+	private GameObject points;
+	public GameObject interScene;
+	public int scene;
+	public GameObject[] designSprink;
+	public GameObject shootSnd;
+	public GameObject exploSnd;
+	public GameObject coins;
+	private float xx;
+	private float zz;
+	private GameObject pts;
+
+	/// <summary>
+	/// h is set from scene, so the 40 is always overwritten: scenes up to 2 get 30 hits, scene 3
+	/// gets 60, scene 4 and above get 90. scene is never read from interSceneW here, so it keeps
+	/// its inspector value.
+	/// </summary>
+	public virtual IEnumerator Start()
+	{
+		myT = transform;
+		h = 40;
+		hero = GameObject.Find("hero");
+		points = GameObject.Find("pointsNo");
+		
+		if (scene <= 2)
+		{
+			h = 30;
+		}
+		if (scene == 3)
+		{
+			h = 60;
+		}
+		if (scene >= 4)
+		{
+			h = 90;
+		}
+		// Waiting a frame before the first InvokeRepeating; the first volley comes 4 seconds later
+		// and then every 4 seconds.
+		yield return new WaitForEndOfFrame();
+		
+			InvokeRepeating("fireFun", 4, 4);
+	}
+
+	public virtual void  Update()
+	{
+		if (!dead)
+		{
+			myT.LookAt(hero.transform.position);
+		}
+	}
+
+	public virtual void  fireFun()
+	{
+		if (!dead)
+		{
+			StartCoroutine(fireFunIn());
+		}
+	}
+
+	/// <summary>
+	/// One time in three the muzzles fire one after another 0.03 s apart at speed 2; otherwise all
+	/// fire in the same frame at speed 3. Eight muzzles make a staggered burst of about 0.24 s.
+	/// </summary>
+	public virtual IEnumerator fireFunIn()
+	{
+		if (UnityEngine.Random.Range(0, 3) == 2)
+		{
+			for (int i = 0; i < designSprink.Length; i++)
+			{
+				GameObject a = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
+				a.gameObject.GetComponent<bltVilW>().spd = 2;
+				yield return new WaitForSeconds(0.03f);
+			}
+		}
+		else
+		{
+			for (int i = 0; i < designSprink.Length; i++)
+			{
+				GameObject a = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
+				a.gameObject.GetComponent<bltVilW>().spd = 3;
+			}
+		}
+		GameObject aa = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
+		Destroy(aa, 2);
+	}
+
+	/// <summary>
+	/// Only hero bullets count; each hit costs one point of h and consumes the bullet.
+	/// </summary>
+	public virtual void  OnTriggerEnter(Collider aa)
+	{
+		if (aa.gameObject.name == "bltHero(Clone)")
+		{
+			h = h - 1;
+			Destroy(aa.gameObject);
+			if (h <= 0)
+			{
+				spray();
+				dead = true;
+				// The parent headW ends the level once enough turrets have added to noofDead, so
+				// this must run exactly once; removing the collider stops later hits from adding
+				// again.
+				myT.parent.GetComponent<headW>().noofDead = myT.parent.GetComponent<headW>().noofDead + 1;
+				Destroy((SphereCollider) (GetComponent(typeof(SphereCollider))));
+				Instantiate(explo, myT.position, Quaternion.Euler(0, 0, 0));
+				points.SendMessage("plus10");
+				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.Euler(0, 0, 0)));
+				badExplo.transform.parent = myT.parent;
+				GameObject aaa = (GameObject) (Instantiate(exploSnd, myT.position, myT.rotation));
+				Destroy(aaa, 2);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Two coins fall within 0.2 units of the turret in x and z, placed on the y = 0 plane.
+	/// </summary>
+	public virtual void  spray()
+	{
+		for (int c = 0; c < 2; c++)
+		{
+			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
+			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
+			GameObject a = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
+			a.gameObject.SendMessage("blst");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

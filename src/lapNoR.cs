@@ -1,0 +1,24 @@
+/// <summary>
+/// Polls the hero's lap every 2 s from start. It needs an object named hero with heroR and a UI
+/// Text on this object.
+/// </summary>
+[System.Serializable]
+public class lapNoR : UnityEngine.MonoBehaviour {
+    public string txt2no;
+    public UnityEngine.GUIText yourGUItext;
+    public UnityEngine.GameObject hero;
+    public int lap;
+    public lapNoR() {
+    }
+    public virtual void Start() {
+        this.hero = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("hero"));
+        base.InvokeRepeating("almost", (float)(0), (float)(2));
+    }
+    public virtual void almost() {
+        this.lap = (int)(((heroR)this.hero.GetComponent(typeof(heroR))).lap);
+        this.txt2no = (string)(System.Convert.ToString(((int)this.lap)));
+        ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.UI.Text>()).GetComponent<UnityEngine.UI.Text>().text = (string)(this.txt2no);
+    }
+    public virtual void Main() {
+    }
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using System.Collections;
+
+
+
+[System.Serializable]
+public class waypointsMoveR : MonoBehaviour {
+
+
+	public float myx;
+	public float myz;
+	public Transform myT;
+	public Vector3 pos;
+	public Vector3 posL;
+	public Vector3 posR;
+	
+	public void  Start (){
+		
+		pos = transform.position;
+		myT = transform;
+		posL = new Vector3(myT.position.x+10, myT.position.y, myT.position.z+10);
+		posR = new Vector3(myT.position.x-10, myT.position.y, myT.position.z-10);
+		rr();
+	}
+	
+	public void  rr (){
+		
+		
+		StartCoroutine(aa());
+				
+	}
+	
+	/// <summary>
+	/// Moves to start, +10 and -10 offsets one second apart, and rr restarts it, so the cycle never
+	/// ends.
+	/// </summary>
+	public IEnumerator  aa (){
+	
+		myT.position = pos;
+	
+		yield return new WaitForSeconds(1);
+	
+		myT.position = posL;
+	
+		yield return new WaitForSeconds(1);
+	
+		myT.position = posR;
+	
+		yield return new WaitForSeconds(1);
+	
+		rr();
+	
+	}
+	
+	/// <summary>
+	/// Random.Range with int bounds excludes 3, so x is set to one of the three values with equal
+	/// chance.
+	/// </summary>
+	public void  r (){
+		
+		var myr = Random.Range(0,3);
+		
+		if(myr == 0){
+			
+			var newx = -260;
+			
+			var p = myT.position;
+			p.x = newx;
+			myT.position = p;
+			
+		}
+		
+		if(myr == 1){
+			var newx2 = -265;
+			
+			var p2 = myT.position;
+			p2.x = newx2;
+			myT.position = p2;
+			
+		}
+		
+		if(myr == 2){
+			var newx3 = -255;
+			
+			var p3 = myT.position;
+			p3.x = newx3;
+			myT.position = p3;
+			
+		}
+		
+		
+	}
+
+
+}
