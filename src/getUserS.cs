@@ -220,7 +220,7 @@ public class getUserS : MonoBehaviour
             (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).totalTickets = this.userticketInt;
             (this.currentUser.GetComponent(typeof(updateTickets)) as updateTickets).totalTickets = this.userticketInt;
         }
-        if(this.userticketInt < 1000)
+        else
         {
             this.userdepositInt = int.Parse(this.userdeposit);
             this.userdepositInt = this.userdepositInt - 1000;

@@ -216,6 +216,7 @@ public class guiMain : MonoBehaviour
             var c1 = GameObject.Find("userData");
             c1.SendMessage("wheelEndF");
             this.back.SetActive(false);
+            this.wheel = false;
         }
         this.btnF();
         this.hideNonetImg();

@@ -50,7 +50,7 @@ public class orinetation : MonoBehaviour
             Screen.orientation = ScreenOrientation.Portrait;
         }
 
-        if (sceneName == "tankduel")
+        if (sceneName == "tankvelrodex")
         {
             // The landscape games all lock to LandscapeRight.
             Screen.orientation = ScreenOrientation.LandscapeRight;

@@ -69,7 +69,7 @@ public class points : MonoBehaviour
             GetComponent<UnityEngine.UI.Text>().text = txt2no;
         }
 
-        if (sceneName == "tankduel")
+        if (sceneName == "tankvelrodex")
         {
             mq = interScene.GetComponent<interSceneT>().points;
             txt2no = mq.ToString();

@@ -1,0 +1,12 @@
+// Stand-in for the Chartboost ad plugin on "ChartboostExample": shows no ads, counts what addmobAddsPriority asked for.
+using UnityEngine;
+
+public class chartboostStandIn : MonoBehaviour
+{
+	public int whichaddF0Calls;
+
+	public void whichaddF0()
+	{
+		whichaddF0Calls++;
+	}
+}
