@@ -73,9 +73,13 @@ public class check2removeExtraB : MonoBehaviour
 		f.StartCoroutine(givePointsF(f));
 	}
 
+	/// <summary>
+	/// fallB's Start clears givePoints and reads it 0.1 s later; 0.05 s after adding fallB falls
+	/// between the two.
+	/// </summary>
 	public static IEnumerator givePointsF (fallB f)
 	{
-		yield return new WaitForEndOfFrame();
+		yield return new WaitForSeconds(0.05f);
 		f.givePoints = true;
 	}
 }

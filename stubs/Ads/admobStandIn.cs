@@ -3,6 +3,11 @@ using UnityEngine;
 
 public class admobStandIn : MonoBehaviour
 {
+	public void Awake()
+	{
+		// The plugin's object stays across scene loads.
+		DontDestroyOnLoad(gameObject);
+	}
 	public string bannerPosition;
 	public bool bannerLoaded;
 	public bool bannerShown;

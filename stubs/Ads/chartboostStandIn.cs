@@ -3,6 +3,11 @@ using UnityEngine;
 
 public class chartboostStandIn : MonoBehaviour
 {
+	public void Awake()
+	{
+		// The plugin's object stays across scene loads.
+		DontDestroyOnLoad(gameObject);
+	}
 	public int whichaddF0Calls;
 
 	public void whichaddF0()

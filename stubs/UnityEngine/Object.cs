@@ -82,7 +82,7 @@ namespace UnityEngine
         {
             if (activeFlag == value) return;
             activeFlag = value;
-            if (value) World.WakeUp(this);
+            if (value && !World.building) World.WakeUp(this);
             else World.StopRoutines(this);
         }
         public void SetActiveRecursively(bool value)
@@ -107,7 +107,7 @@ namespace UnityEngine
             c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
-            if (!prefab && activeInHierarchy) World.Awake(c);
+            if (!prefab && !World.building && activeInHierarchy) World.Awake(c);
             return c;
         }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

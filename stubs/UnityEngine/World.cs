@@ -15,6 +15,7 @@ namespace UnityEngine
         internal static List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
         internal static Dictionary<string, Action> builders = new Dictionary<string, Action>();
         internal static string pendingLevel;
+        internal static bool building;
         static Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
@@ -230,7 +231,7 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        internal static void Load(string level)
+        internal static void Load(string level, bool first = false)
         {
             Action build;
             if (!builders.TryGetValue(level, out build)) { Debug.LogError("Level '" + level + "' couldn't be loaded"); return; }
@@ -242,8 +243,11 @@ namespace UnityEngine
             doomed.RemoveAll(d => d.Key.destroyed);
             Application.loadedLevelName = level;
             Application.loadedLevel = builders.Keys.ToList().IndexOf(level);
-            build();
-            foreach (GameObject g in Live()) Send(g, "OnLevelWasLoaded", Application.loadedLevel, true);
+            building = true;
+            try { build(); }
+            finally { building = false; }
+            foreach (GameObject g in Live()) WakeUp(g);
+            if (!first) foreach (GameObject g in Live()) Send(g, "OnLevelWasLoaded", Application.loadedLevel, true);
         }
 
         /// <summary>Instantiate: a deep copy of an object with its children and components; references inside the copied tree point into the copy.</summary>
@@ -302,7 +306,8 @@ namespace UnityEngine
     public static class Host
     {
         public static void Register(string scene, Action build) { World.builders[scene] = build; }
-        public static void Load(string scene) { World.Load(scene); }
+        /// <summary>The program's first scene: OnLevelWasLoaded is not sent for it, as in Unity.</summary>
+        public static void Load(string scene) { World.Load(scene, true); }
         /// <summary>A template object, as a prefab asset: not in the scene, never updated, copied by Instantiate.</summary>
         public static GameObject Prefab(string name) { return new GameObject(name, true); }
         public static void Step(float dt) { World.Step(dt); }
@@ -319,7 +324,7 @@ namespace UnityEngine
         {
             World.objects.Clear(); World.routines.Clear(); World.invokes.Clear(); World.doomed.Clear(); World.builders.Clear();
             World.pendingLevel = null;
-            Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll(); Debug.log.Clear();
+            Time.Reset(); Input.Reset(); Physics.Reset(); PlayerPrefs.DeleteAll(); Debug.log.Clear();
             Application.loadedLevelName = null; AudioListener.volume = 1;
         }
     }

@@ -1,0 +1,9 @@
+// The "dashboard" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Dashboard()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// The "freerun" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Freerun()
+    {
+    }
+}

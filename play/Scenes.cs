@@ -1,0 +1,62 @@
+// The scene builders: each makes its scene's objects with the scripts and the inspector values they need.
+using System;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Register()
+    {
+        Host.Register("dashboard", Dashboard);
+        Host.Register("shootingball", Shootingball);
+        Host.Register("letfishlive", Letfishlive);
+        Host.Register("skiing", Skiing);
+        Host.Register("freerun", Freerun);
+        Host.Register("roadster", Roadster);
+        Host.Register("tankvelrodex", Tankvelrodex);
+        Host.Register("waratterror", Waratterror);
+    }
+
+    /// <summary>
+    /// The objects that come from the dashboard and stay across loads: the player ("currentUser", with the net
+    /// watchdog and the orientation) and the ad plugins. Made here when a scene is started without the dashboard.
+    /// </summary>
+    public static void Shared()
+    {
+        if (GameObject.Find("currentUser") == null)
+            Obj("currentUser", null, typeof(currentUserS), typeof(carryUser), typeof(updateTickets), typeof(checkNetFrequentlyDB), typeof(orinetation));
+        if (GameObject.Find("admob") == null)
+            Obj("admob", null, typeof(admobStandIn), typeof(add_admob), typeof(addmobAddsPriority));
+        if (GameObject.Find("ChartboostExample") == null)
+            Obj("ChartboostExample", null, typeof(chartboostStandIn));
+    }
+
+    /// <summary>A scene object with these components, under parent when one is given.</summary>
+    public static GameObject Obj(string name, GameObject parent, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    /// <summary>A prefab: a template that Instantiate copies, not itself in the scene.</summary>
+    public static GameObject Prefab(string name, params Type[] components)
+    {
+        GameObject go = Host.Prefab(name);
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    /// <summary>A child of a prefab.</summary>
+    public static GameObject PrefabPart(string name, GameObject parent, params Type[] components)
+    {
+        GameObject go = Host.Prefab(name);
+        go.transform.parent = parent.transform;
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    /// <summary>An object inactive from the start, as one unticked in the editor.</summary>
+    public static GameObject Hidden(GameObject go) { go.SetActive(false); return go; }
+    // Scenes are built inside Host's loading, so Awake runs once the whole scene stands, as in Unity.
+}

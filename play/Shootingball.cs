@@ -1,0 +1,9 @@
+// The "shootingball" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Shootingball()
+    {
+    }
+}

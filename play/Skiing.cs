@@ -1,0 +1,9 @@
+// The "skiing" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Skiing()
+    {
+    }
+}

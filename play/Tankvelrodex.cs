@@ -1,0 +1,9 @@
+// The "tankvelrodex" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Tankvelrodex()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// The "waratterror" scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Waratterror()
+    {
+    }
+}
