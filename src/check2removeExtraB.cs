@@ -18,6 +18,8 @@ public class check2removeExtraB : MonoBehaviour
 		{
 			drop();
 		}
+		// Removed a frame later, so every ball checking in this frame still counts the others.
+		yield return null;
 		Destroy(this);
 	}
 
