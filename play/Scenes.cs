@@ -30,6 +30,14 @@ public static partial class Scenes
             Obj("ChartboostExample", null, typeof(chartboostStandIn));
     }
 
+    /// <summary>The net watchdog's "no connection" notice that every scene has: its Image and Button show when offline.</summary>
+    public static GameObject NoNetNotice(GameObject parent)
+    {
+        GameObject nonet = Obj("nonetimageBtnTch", parent, typeof(UnityEngine.UI.Image), typeof(UnityEngine.UI.Button));
+        nonet.GetComponent<UnityEngine.UI.Image>().enabled = nonet.GetComponent<UnityEngine.UI.Button>().enabled = false;
+        return nonet;
+    }
+
     /// <summary>A scene object with these components, under parent when one is given.</summary>
     public static GameObject Obj(string name, GameObject parent, params Type[] components)
     {

@@ -159,8 +159,7 @@ public static partial class Scenes
 
         // The UI: score, menus, the win banner and the send-to-bank panel.
         GameObject canvas = Obj("Canvas", null, typeof(RectTransform), typeof(gotoBank));
-        GameObject nonet = Obj("nonetimageBtnTch", canvas, typeof(UnityEngine.UI.Image), typeof(UnityEngine.UI.Button)); // the net watchdog's "no connection" pause
-        nonet.GetComponent<UnityEngine.UI.Image>().enabled = nonet.GetComponent<UnityEngine.UI.Button>().enabled = false;
+        NoNetNotice(canvas);
         Obj("pointsNo", canvas, typeof(UnityEngine.UI.Text), typeof(points));
         GameObject win = Obj("win100", canvas, typeof(RectTransform), typeof(win100), typeof(AudioSource));
         win.GetComponent<win100>().enabled = false;

@@ -12,6 +12,7 @@ public class addmobAddsPriority : MonoBehaviour {
 	public virtual void Start () {
 	
 	findChartboost();
+	StartCoroutine(almost());
 		
 	}
 	

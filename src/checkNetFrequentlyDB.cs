@@ -81,7 +81,6 @@ public IEnumerator almost ()
  {
 		if ( items [1] =="netchecker" && dbS == check )
 		{
-			nonetconnec = GameObject.Find("nonetconnec");
 			if ( nonetconnec != null)
 			{
 				nonetconnec.SetActive(false);

@@ -68,8 +68,7 @@ for (int i=0; i<userDataArray.Length; i++)
 			min %= 60;
 			
 			sec = 60;
-			
-			InvokeRepeating("everySnd",0,1);
 		}
+		InvokeRepeating("everySnd",0,1);
 }
 }

@@ -45,12 +45,14 @@ public class heroT : MonoBehaviour
 			myT.position = myT.position + Vector3.forward * spd * Time.deltaTime;
 		}
 
-		// The missile leaves the hero along the pointer's ray and flies for 2 s.
+		// The missile leaves the hero toward what lies under the pointer and flies for 2 s.
 		if (canShoot && Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			GameObject m = (GameObject)Instantiate(missileHero, myT.position, Quaternion.LookRotation(ray.direction));
-			m.GetComponent<Rigidbody>().velocity = ray.direction * 150;
+			RaycastHit hit;
+			Vector3 dir = ((Physics.Raycast(ray, out hit) ? hit.point : ray.GetPoint(100)) - myT.position).normalized;
+			GameObject m = (GameObject)Instantiate(missileHero, myT.position, Quaternion.LookRotation(dir));
+			m.GetComponent<Rigidbody>().velocity = dir * 150;
 			Destroy(m, 2);
 		}
 	}

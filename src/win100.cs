@@ -39,10 +39,10 @@ public class win100 : MonoBehaviour
         GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(2.5f);
 
-        // After the sound and 2.5 seconds, zero scale hides the banner. The controller is then
-        // told through winFF.
+        // After the sound and 2.5 seconds, zero scale hides the banner, re-armed for the next
+        // enable. The controller is then told through winFF.
         aa.localScale = new Vector3(0, 0, 1);
-        trig = false;
+        trig = true; b = 0; enabled = false;
 
         GameObject ctrl;
         ctrl = GameObject.Find("controller");

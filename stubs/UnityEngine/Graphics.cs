@@ -101,7 +101,13 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour { public Color color = Color.white; }
-    public class Text : Graphic { public string text = ""; public int fontSize; }
+    public class Text : Graphic
+    {
+        string m_Text = "";
+        /// <summary>As in Unity, a null text is kept as empty.</summary>
+        public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        public int fontSize;
+    }
     public class Image : Graphic { public Sprite sprite; }
     public class Button : Behaviour { public bool interactable = true; }
 }

@@ -39,7 +39,14 @@ namespace UnityEngine
         }
         public static void SetKey(string key, bool down) { if (down) held.Add(KeyName(key)); else held.Remove(KeyName(key)); }
         public static void SetMouseButton(int button, bool down) { mouse[button] = down; }
-        public static void SetTouches(params Touch[] touches) { touchList = touches; }
+        /// <summary>The first touch also drives mouse button 0 and mousePosition, as Unity's simulateMouseWithTouches does on a device.</summary>
+        public static void SetTouches(params Touch[] touches)
+        {
+            touchList = touches;
+            if (touches.Length == 0) return;
+            mousePosition = touches[0].position;
+            mouse[0] = touches[0].phase != TouchPhase.Ended && touches[0].phase != TouchPhase.Canceled;
+        }
 
         public static bool GetKey(string name) { return held.Contains(name); }
         public static bool GetKeyDown(string name) { return held.Contains(name) && !before.Contains(name); }

@@ -95,6 +95,25 @@ namespace UnityEngine
             return m != null ? UnityEngine.Shape.Box(transform, m.bounds.center, m.bounds.size) : base.WorldShape();
         }
     }
+    /// <summary>
+    /// The ground of a Terrain, as the box of its transform. It carries bodies as Unity's does: a solid collider of a moving
+    /// body that sinks below its top is put back on it and loses the speed into it, so the body rests or slides along it.
+    /// </summary>
+    public class TerrainCollider : Collider
+    {
+        internal void Carry(Collider c)
+        {
+            Rigidbody r = c.attachedRigidbody;
+            if (c.isTrigger || !r || r.isKinematic) return;
+            Shape ground = WorldShape(), body = c.WorldShape();
+            if (!Shape.Overlap(ground, body)) return;
+            Vector3 up = ground.ax[1];
+            float depth = Vector3.Dot(ground.c, up) + ground.h.y - Vector3.Dot(body.c, up) + body.Extent(up);
+            if (depth <= 0) return;
+            r.transform.position += up * depth;
+            r.velocity -= up * Math.Min(0, Vector3.Dot(r.velocity, up));
+        }
+    }
     public struct WheelFrictionCurve { public float stiffness; }
     public class WheelCollider : Collider
     {
@@ -111,12 +130,29 @@ namespace UnityEngine
             }
         }
         internal override Shape WorldShape() { return UnityEngine.Shape.Sphere(transform, center, radius); }
-        /// <summary>The wheel pushes its body along its heading (turned by steerAngle) and brakes it.</summary>
-        internal void Drive(float dt)
+        /// <summary>
+        /// On the ground (a solid collider with no body, within radius + suspensionDistance below its centre) the wheel holds its
+        /// body up and keeps it from sliding sideways; a wheel ahead of the body's centre turns the body so that it rolls along the
+        /// wheel's heading (turned by steerAngle). The wheel pushes its body along that heading and brakes it. In the air it does nothing.
+        /// </summary>
+        internal void Drive(float dt, Shape[] solids)
         {
             Rigidbody r = attachedRigidbody;
             if (!r || r.isKinematic) return;
-            Vector3 heading = Quaternion.AngleAxis(steerAngle, transform.up) * transform.forward;
+            Vector3 o = transform.TransformPoint(center), up = transform.up, side = transform.right, n;
+            float ground = -1;
+            foreach (Shape s in solids)
+            {
+                float t = s.Cast(o, -up, out n);
+                if (t >= 0 && t <= radius + suspensionDistance && (ground < 0 || t < ground)) ground = t;
+            }
+            if (ground < 0) return;
+            if (ground < radius) r.transform.position += up * (radius - ground);
+            r.velocity -= up * Math.Min(0, Vector3.Dot(r.velocity, up)) + side * Vector3.Dot(r.velocity, side);
+            Vector3 heading = Quaternion.AngleAxis(steerAngle, up) * transform.forward;
+            float ahead = Vector3.Dot(o - r.transform.position, r.transform.forward);
+            if (ahead > 0)
+                r.angularVelocity += up * (Vector3.Dot(r.velocity, transform.forward) * (float)Math.Tan(steerAngle * Mathf.Deg2Rad) / ahead - Vector3.Dot(r.angularVelocity, up));
             r.AddForce(heading * (motorTorque / radius));
             float along = Vector3.Dot(r.velocity, heading);
             if (brakeTorque > 0 && along != 0) r.velocity -= heading * Math.Sign(along) * Math.Min(Math.Abs(along), brakeTorque / radius / r.mass * dt);
@@ -188,7 +224,7 @@ namespace UnityEngine
             Vector3 d = b.c - a.c;
             return axes.All(x => Math.Abs(Vector3.Dot(d, x)) <= a.Extent(x) + b.Extent(x));
         }
-        /// <summary>Distance along the ray to the shape's surface, or -1.</summary>
+        /// <summary>Distance along the ray to the shape's surface, or -1; as in Unity, a ray that starts inside misses.</summary>
         public float Cast(Vector3 o, Vector3 dir, out Vector3 normal)
         {
             normal = Vector3.zero;
@@ -196,7 +232,7 @@ namespace UnityEngine
             {
                 Vector3 m = o - c;
                 float b = Vector3.Dot(m, dir), cc = m.sqrMagnitude - r * r;
-                if (cc > 0 && b > 0) return -1;
+                if (cc < 0 || (cc > 0 && b > 0)) return -1;
                 float disc = b * b - cc;
                 if (disc < 0) return -1;
                 float t = Math.Max(0, -b - (float)Math.Sqrt(disc));
@@ -219,7 +255,7 @@ namespace UnityEngine
                 }
                 else if (-e - h[i] > 0 || -e + h[i] < 0) return -1;
             }
-            return tmin;
+            return tmin > 0 ? tmin : -1;
         }
     }
 
@@ -237,13 +273,16 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
+            Shape[] solids = Colliders().Where(c => !c.isTrigger && !c.attachedRigidbody).Select(c => c.WorldShape()).ToArray();
             foreach (GameObject g in World.Live().Where(g => g.activeInHierarchy))
             {
-                foreach (WheelCollider w in g.components.OfType<WheelCollider>()) if (w.enabled) w.Drive(dt);
+                foreach (WheelCollider w in g.components.OfType<WheelCollider>()) if (w.enabled) w.Drive(dt, solids);
                 Rigidbody r = g.GetComponent<Rigidbody>();
                 if (r) r.Integrate(dt);
             }
             Collider[] all = Colliders();
+            foreach (TerrainCollider t in all.OfType<TerrainCollider>().Where(t => !t.isTrigger).ToArray())
+                foreach (Collider c in all) if (!(c is TerrainCollider)) t.Carry(c);
             Shape[] shapes = all.Select(c => c.WorldShape()).ToArray();
             Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
             HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
