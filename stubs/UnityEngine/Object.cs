@@ -173,6 +173,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (t.Assembly == typeof(Component).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField)))
                         f.SetValue(to, map(f.GetValue(this)));
+            if (this is MonoBehaviour) ((Behaviour)to).enabled = ((Behaviour)this).enabled;
         }
     }
 

@@ -325,7 +325,7 @@ namespace UnityEngine
             World.objects.Clear(); World.routines.Clear(); World.invokes.Clear(); World.doomed.Clear(); World.builders.Clear();
             World.pendingLevel = null;
             Time.Reset(); Input.Reset(); Physics.Reset(); PlayerPrefs.DeleteAll(); Debug.log.Clear();
-            Application.loadedLevelName = null; AudioListener.volume = 1;
+            Application.loadedLevelName = null; AudioListener.volume = 1; Screen.orientation = ScreenOrientation.Unknown;
         }
     }
 }
