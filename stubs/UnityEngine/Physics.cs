@@ -273,18 +273,18 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
-            Shape[] solids = Colliders().Where(c => !c.isTrigger && !c.attachedRigidbody).Select(c => c.WorldShape()).ToArray();
+            Collider[] all = Colliders();
+            Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
+            Shape[] solids = all.Where((c, i) => !c.isTrigger && !bodies[i]).Select(c => c.WorldShape()).ToArray();
             foreach (GameObject g in World.Live().Where(g => g.activeInHierarchy))
             {
                 foreach (WheelCollider w in g.components.OfType<WheelCollider>()) if (w.enabled) w.Drive(dt, solids);
                 Rigidbody r = g.GetComponent<Rigidbody>();
                 if (r) r.Integrate(dt);
             }
-            Collider[] all = Colliders();
             foreach (TerrainCollider t in all.OfType<TerrainCollider>().Where(t => !t.isTrigger).ToArray())
                 foreach (Collider c in all) if (!(c is TerrainCollider)) t.Carry(c);
             Shape[] shapes = all.Select(c => c.WorldShape()).ToArray();
-            Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
             HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < all.Length; i++)
                 for (int j = i + 1; j < all.Length; j++)
