@@ -27,7 +27,8 @@ public static partial class Scenes
         GameObject nonet = NoNetNotice(null);
         Obj("countDown", null, typeof(GUIText), typeof(countDown)).GetComponent<countDown>().userDataArray = new[] { "2", "10", "45" }; // days, hours, minutes
 
-        // Login: typing is `set userData dataInserter inputEmail ...`, the button `send userData validateUser`.
+        // Login: typing is `set userData dataInserter inputEmail ...`, the button `send userData validateUser`;
+        // `set userData emailValidate toCheck ...` then `key v` checks an address.
         GameObject mainBG = Obj("mainBG", null);
         Obj("playFreeGames", mainBG, typeof(Text), typeof(textPlayFreeGames));
         GameObject userInputs = DashCaption(Obj("userInputs", null), "email | password | Log in");
@@ -54,6 +55,32 @@ public static partial class Scenes
             icon.GetComponent<gamesIcon>().tar = cam;
             icon.GetComponent<gamesIcon>().d = 5;
         }
+
+        // The shared helpers: the frame rate, sized by the screen's width; the games' 50 tickets (`send s1Points addP`);
+        // the spawner: a cursor on the "Plane" under the mouse, shown after 2 s, where the left button places the chosen
+        // prefab (Space and Up pick the next, Down the one before): a spark, debris thrown up, a coin that rises spinning.
+        GameObject fps = Obj("fps", null, typeof(GUIText), typeof(frame), typeof(textSize));
+        fps.GetComponent<textSize>().size = 40;
+        Obj("s1Points", null, typeof(s1Points));
+        GameObject ground = Obj("Plane", null, typeof(BoxCollider));
+        ground.transform.position = new Vector3(0, -4, 10);
+        ground.GetComponent<BoxCollider>().size = new Vector3(40, 0.1f, 40);
+        GameObject spawner = Obj("spawner", null, typeof(GUIText), typeof(Raycast), typeof(activateWithDelay));
+        Raycast ray = spawner.GetComponent<Raycast>();
+        ray.moveThis = spawner.GetComponent<activateWithDelay>().activateThis = Hidden(Obj("cursor", null));
+        ray.writeThis = spawner.GetComponent<GUIText>();
+        GameObject spark = Prefab("spark", typeof(ts), typeof(SphereCollider), typeof(Rigidbody));
+        spark.GetComponent<SphereCollider>().isTrigger = spark.GetComponent<Rigidbody>().isKinematic = true;
+        GameObject debris = Prefab("debris", typeof(moveThisAdvanced), typeof(destroyThisTimed));
+        moveThisAdvanced thrown = debris.GetComponent<moveThisAdvanced>();
+        thrown.translationSpeedY = 4;
+        thrown.translationSpeedXRnd = thrown.translationSpeedZRnd = 4;
+        thrown.dampening = 0.95f;
+        GameObject coin = Prefab("coin", typeof(moveThis), typeof(rotateThis), typeof(destroyThisTimed));
+        coin.GetComponent<rotateThis>().rotationSpeedX = 0;
+        coin.GetComponent<rotateThis>().rotationSpeedY = 180;
+        coin.GetComponent<destroyThisTimed>().destroyTime = 2;
+        ray.createThis = new[] { spark, debris, coin };
 
         // The menu and pages; hit areas (x, y) are where guiMain.androidF takes a touch.
         GameObject gui = Obj("gui", null, typeof(guiMain));
@@ -152,7 +179,7 @@ public static partial class Scenes
         ci.nointernet = Hidden(DashPane("nointernet", null, "No internet connection"));
         ci.offline = Hidden(DashPane("offline", null, "Play offline")); // its click: checkNet playOfflineF
 
-        GameObject userData = Obj("userData", null, typeof(getUserS), typeof(getUser4mNet), typeof(dataInserter), typeof(depositMinus));
+        GameObject userData = Obj("userData", null, typeof(getUserS), typeof(getUser4mNet), typeof(dataInserter), typeof(depositMinus), typeof(emailValidate));
         getUserS u = userData.GetComponent<getUserS>();
 
         g.dimmer = u.dimmer = Hidden(Obj("dimmer", null));

@@ -52,7 +52,9 @@ public static partial class Scenes
         placement.arrowUp = arrow("arrowUp", true);
         hero.aRitR = new Texture2D(); hero.aRitG = new Texture2D(); hero.aRitB = new Texture2D();
         hero.aLftR = new Texture2D(); hero.aLftG = new Texture2D(); hero.aLftB = new Texture2D();
-        hero.swipeU = Obj("swipeU", null);
+        hero.swipeU = Obj("swipeU", null, typeof(GUIText), typeof(guiColorI));
+        hero.swipeU.GetComponent<GUIText>().text = "Swipe up to push";
+        hero.swipeU.GetComponent<guiColorI>().yourGUItext = hero.swipeU.GetComponent<GUIText>();
         hero.swipeD = Obj("swipeD", null);
 
         GameObject cam = Obj("CameraHero", null, typeof(Camera), typeof(flowSKI));

@@ -274,4 +274,119 @@ public class DashboardTests : SceneTest
         Assert.False(Active("loading"));
         Assert.Contains("countDown: 02d:10h:45m:58", Do("send countDown checkInputs", "wait 1.5", "show"));
     }
+
+    // The shared helper scripts on the dashboard (issue 13).
+
+    [Fact]
+    public void SpawnerCursorFollowsTheMouseAndPlacesTheChosenPrefab()
+    {
+        Start("dashboard");
+        Assert.Contains("spawner: 2", Do("key down", "show"));           // back from the first: the last
+        Assert.Contains("spawner: 0", Do("wait 0.1", "key up", "show"));  // on from the last: the first
+        Assert.Contains("spawner: 1", Do("wait 0.1", "key space", "show"));
+        Do("click 200 60");
+        Vector3 left = Obj("cursor").transform.position;
+        Do("wait 0.1", "click 400 60");                                    // a tenth of a second between two
+        Vector3 at = Obj("cursor").transform.position;
+        Assert.Equal(-3.95f, at.y, 3);                                      // on the Plane's top
+        Assert.True(left.x < at.x - 1);
+        GameObject[] placed = Host.Objects().Where(g => g.name == "debris(Clone)").ToArray();
+        Assert.Equal(2, placed.Length);
+        Assert.Equal(at.z, placed[1].transform.position.z, 1);
+        Do("click 400 400");                                                // above the horizon: no collider
+        Assert.Equal(at, Obj("cursor").transform.position);
+        Assert.Equal(2, Host.Objects().Count(g => g.name == "debris(Clone)"));
+    }
+
+    [Fact]
+    public void PlacedPiecesMoveFallAndSpinPerSecond()
+    {
+        Start("dashboard");
+        Do("key down", "click 400 60", "wait 0.1", "key down", "wait 0.1", "click 400 60"); // a coin, then debris
+        GameObject coin = Obj("coin(Clone)"), debris = Obj("debris(Clone)");
+        float coinY = coin.transform.position.y, debrisY = debris.transform.position.y;
+        Vector3 facing = coin.transform.forward;
+        Do("wait 0.25");
+        Assert.Equal(coinY + 0.25f, coin.transform.position.y, 1);        // rises 1 a second
+        Assert.InRange(Vector3.Angle(facing, coin.transform.forward), 40, 50); // turns 180 degrees a second
+        Assert.True(debris.transform.position.y > debrisY + 0.3f);        // thrown up
+        Do("wait 1.75");
+        Assert.True(debris.transform.position.y < debrisY - 5);           // then gravity wins
+        moveThisAdvanced thrown = debris.GetComponent<moveThisAdvanced>();
+        Assert.NotEqual(0, thrown.translationSpeedY);
+        Do("wait 2.5");
+        Assert.Equal(0, thrown.translationSpeedX);                         // dampened to a stop
+        Assert.Equal(0, thrown.translationSpeedY);
+    }
+
+    [Fact]
+    public void CursorShowsAfterItsDelayPiecesGoInTime()
+    {
+        Start("dashboard");
+        Do("wait 1.9");
+        Assert.False(Active("cursor"));
+        Do("wait 0.2");
+        Assert.True(Active("cursor"));
+        Do("key down", "click 400 60", "wait 1.8");                        // a coin lasts 2 s
+        Assert.NotNull(Obj("coin(Clone)"));
+        Do("wait 0.2");
+        Assert.Null(Obj("coin(Clone)"));
+        Do("wait 0.1", "key up");                                          // a spark
+        Input.mousePosition = new Vector3(400, 60, 0);                     // the device: a press held one frame
+        Input.SetMouseButton(0, true);
+        Host.Step(Program.Frame);
+        Assert.NotNull(Obj("spark(Clone)"));
+        Input.SetMouseButton(0, false);
+        Host.Step(Program.Frame);
+        Assert.Null(Obj("spark(Clone)"));                                  // it touched the Plane
+    }
+
+    [Fact]
+    public void FrameRateIsShownSizedByTheScreenWidth()
+    {
+        Screen.width = 1080;
+        Start("dashboard");
+        Assert.Contains("fps: 50\n", Do("wait 1", "show").Replace("\r", ""));
+        Assert.Equal(27, Obj("fps").GetComponent<GUIText>().fontSize);
+    }
+
+    [Fact]
+    public void EmailIsCheckedOnV()
+    {
+        Start("dashboard");
+        emailValidate check = Obj("userData").GetComponent<emailValidate>();
+        Do("set userData emailValidate toCheck bob@example.com", "key v");
+        Assert.True(check.result);
+        Assert.Contains("Log: Checked bob@example.com result is True", Debug.log);
+        Do("set userData emailValidate toCheck bob@example", "key v");
+        Assert.False(check.result);
+        Do("set userData emailValidate toCheck bob@example.", "key v");
+        Assert.False(check.result);
+        Do("set userData emailValidate toCheck bob.example.com", "key v");
+        Assert.False(check.result);
+    }
+
+    [Fact]
+    public void GamesGiveFiftyTickets()
+    {
+        Online();
+        Start("dashboard");
+        Login("carol@example.com", "carol3");
+        Assert.Contains("userTickets: 12800", Do("send s1Points addP", "show"));
+        Assert.StartsWith("3;carol@example.com;carol3;12800;", Row("carol@example.com"));
+    }
+
+    [Fact]
+    public void FingerTurnsTheDashboardIconsScaleByDistance()
+    {
+        Online();
+        Start("dashboard");
+        Login("carol@example.com", "carol3");
+        Transform icon = Obj("skiingIcon").transform, cam = Obj("Main Camera").transform;
+        float before = icon.localScale.x;
+        Do("touch 400 450 100 0", "wait 0.5");                             // a drag of 100 pixels, then let go
+        Assert.Equal(40, Obj("gameSelectionPlane").transform.eulerAngles.y, 1);
+        Assert.Equal(5 / Vector3.Distance(cam.position, icon.position), icon.localScale.x, 4);
+        Assert.NotEqual(before, icon.localScale.x, 2);
+    }
 }

@@ -222,4 +222,18 @@ public class SkiingTests : SceneTest
         Assert.InRange(ball.transform.position.y - Ground(ball.transform.position), 0.5f, 2);
         Assert.True(ball.GetComponent<snowBallI>().partiSmoke.emit);
     }
+
+    [Fact]
+    public void HintIsBlueArrowsFollowTheScreenSize()
+    {
+        Screen.width = 1280; Screen.height = 720;
+        Start("skiing");
+        Assert.Equal(Color.blue, Obj("swipeU").GetComponent<GUIText>().material.color);
+        Assert.Equal(new Rect(1184, 32, 64, 64), Hero.arrowR.pixelInset);
+        Assert.Equal(new Rect(32, 32, 64, 64), Hero.arrowL.pixelInset);
+        Assert.Equal(new Rect(640, 360, 64, 64), Obj("arrowUp").GetComponent<GUITexture>().pixelInset);
+        Screen.width = 800;
+        Do("wait 0.02");
+        Assert.Equal(704, Hero.arrowR.pixelInset.x);
+    }
 }

@@ -326,6 +326,7 @@ namespace UnityEngine
             World.pendingLevel = null;
             Time.Reset(); Input.Reset(); Physics.Reset(); PlayerPrefs.DeleteAll(); Debug.log.Clear();
             Application.loadedLevelName = null; AudioListener.volume = 1; Screen.orientation = ScreenOrientation.Unknown;
+            Screen.width = 800; Screen.height = 480;
         }
     }
 }
