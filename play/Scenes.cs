@@ -58,9 +58,8 @@ public static partial class Scenes
     /// <summary>A child of a prefab.</summary>
     public static GameObject PrefabPart(string name, GameObject parent, params Type[] components)
     {
-        GameObject go = Host.Prefab(name);
+        GameObject go = Prefab(name, components);
         go.transform.parent = parent.transform;
-        foreach (Type t in components) go.AddComponent(t);
         return go;
     }
 

@@ -201,10 +201,13 @@ namespace UnityEngine
         internal static void Destroy(Object obj, float t)
         {
             if (t > 0) { doomed.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); return; }
-            GameObject go = obj as GameObject;
-            if (go != null) MarkTree(go);
-            else obj.destroyed = true;
+            Mark(obj);
             doomed.Add(new KeyValuePair<Object, float>(obj, Time.time));
+        }
+        static void Mark(Object obj)
+        {
+            if (obj is GameObject) MarkTree((GameObject)obj);
+            else obj.destroyed = true;
         }
         static void MarkTree(GameObject go)
         {
@@ -219,8 +222,7 @@ namespace UnityEngine
             {
                 if (d.Value > Time.time) continue;
                 doomed.Remove(d);
-                if (d.Key is GameObject) MarkTree((GameObject)d.Key);
-                else d.Key.destroyed = true;
+                Mark(d.Key);
             }
             foreach (GameObject g in objects.Where(g => !g.destroyed)) g.components.RemoveAll(c => c.destroyed);
             foreach (GameObject g in objects.Where(g => g.destroyed))
