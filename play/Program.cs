@@ -33,6 +33,7 @@ public static class Program
             case "load":
                 Application.LoadLevel(w[1]);
                 Host.Step(Frame);
+                Host.Step(Frame);   // the frame that loads it ends; in the next the new scene starts, as before a player's first touch
                 break;
             case "send":
                 Find(w[1]).SendMessage(w[2], w.Length > 3 ? Value(w[3], null) : null);

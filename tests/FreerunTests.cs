@@ -60,7 +60,10 @@ public class FreerunTests : SceneTest
         Assert.Contains("pointsNo: 0", Do("show"));
         Do("wait 0.6");
         Assert.Equal(5, Count("coin("));
-        Assert.Contains("pointsNo: 50", Do("wait 1", "show"));
+        Do("wait 0.5");
+        Assert.True(Obj("lightningFallOnCam").activeSelf);   // the flash on the camera, invoked at 4 s
+        Assert.Contains("pointsNo: 50", Do("wait 0.5", "show"));
+        Assert.False(Obj("lightningFallOnCam").activeSelf);
         Assert.Equal(0, Count("coin("));
     }
 

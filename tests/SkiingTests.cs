@@ -199,6 +199,7 @@ public class SkiingTests : SceneTest
         Assert.DoesNotContain("points2sendObj", closed);
         Assert.Contains("scene dashboard", Do("send Canvas g2b", "send Canvas gotoBankF", "show"));
         Assert.Equal(1000, Obj("currentUser").GetComponent<updateTickets>().game2dashboard);
+        Assert.Contains("points2sendObj: 0", Do("load skiing", "send Canvas g2b", "show"));   // the loaded scene has started
     }
 
     [Fact]

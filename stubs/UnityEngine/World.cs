@@ -189,8 +189,7 @@ namespace UnityEngine
                 if (!invokes.Contains(i) || i.at > Time.time) continue;
                 if (i.owner.destroyed || i.owner.gameObject.destroyed) { invokes.Remove(i); continue; }
                 if (i.repeat < 0) invokes.Remove(i); else i.at += Math.Max(i.repeat, 1e-3f);
-                MethodInfo m = Method(i.owner.GetType(), i.method);
-                if (m != null) Call(i.owner, m, null);
+                Message(i.owner, i.method);
             }
             Each("LateUpdate");
             Resume(true);
