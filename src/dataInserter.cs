@@ -5,8 +5,8 @@ using System.Collections;
 [System.Serializable]
 public class dataInserter : MonoBehaviour
 {
-public string inputEmail;
-public string inputPassword;
+public string inputEmail = "";
+public string inputPassword = "";
 
 public void insertCurrentUser()
 {

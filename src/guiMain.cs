@@ -411,6 +411,7 @@ public class guiMain : MonoBehaviour
                 {
                     this.InvalidIDPASS.SetActive(false);
                     this.userInputs.SetActive(true);
+                    this.userData.SendMessage("reenter");
                 }
                 if((this.back.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.back.active == c0)
                     this.bk();

@@ -50,6 +50,19 @@ public class DashboardTests : SceneTest
     }
 
     [Fact]
+    public void ATouchOnTheNoticeLetsANewAddressRegister()
+    {
+        Online();
+        Start("dashboard");
+        Assert.Contains("InvalidIDPASS: Invalid email or password", Login("bob@example.com", "bob3"));
+        Do("touch 400 425");
+        Assert.True(Active("userInputs") && !Active("InvalidIDPASS"));
+        string shown = Do("set userData dataInserter inputEmail zoe@example.com", "set userData dataInserter inputPassword zoe9", "send userData validateUser", "wait 0.1", "show");
+        Assert.Contains("userNameDashboard: zoe@example.com", shown);
+        Assert.Equal("6;zoe@example.com;zoe9;2000;0;0;0", Row("zoe@example.com"));
+    }
+
+    [Fact]
     public void MalformedEmailIsTurnedAway()
     {
         Online();
@@ -58,6 +71,16 @@ public class DashboardTests : SceneTest
         Assert.Contains("InvalidIDPASS: Invalid email or password", shown);
         Assert.False(Active("userInputs") || Active("mainBtns"));
         Assert.Null(Row("bob.example.com"));
+    }
+
+    [Fact]
+    public void EmptyLoginIsTurnedAway()
+    {
+        Online();
+        Start("dashboard");
+        string shown = Do("wait 4.5", "send userData validateUser", "wait 0.1", "show");
+        Assert.Contains("InvalidIDPASS: Invalid email or password", shown);
+        Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
     }
 
     [Fact]
