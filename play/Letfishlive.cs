@@ -15,7 +15,6 @@ public static partial class Scenes
         GameObject ball = Obj("ball", null, typeof(SphereCollider), typeof(Rigidbody), typeof(ballFB));
         ball.transform.position = new Vector3(0, 0, -0.23f);
         ball.GetComponent<SphereCollider>().radius = 0.1f;
-        ball.GetComponent<SphereCollider>().isTrigger = true;
         ball.GetComponent<Rigidbody>().useGravity = false;      // the table holds it in Unity; here nothing would
         // Started at y -0.76 so that the first serve, 2.5 s after playF, rolls along y 0 into h2's middle figure.
         Obj("center", null, typeof(centerFB)).transform.position = new Vector3(-1, -0.76f, -0.23f);
@@ -28,6 +27,16 @@ public static partial class Scenes
             net.transform.localPosition = Vector3.zero;
             net.size = new Vector3(0.4f, 1.2f, 0.6f);
             net.isTrigger = true;
+        }
+
+        // The table's sides, top and bottom, and its ends behind each goal: solid, with a bouncy material as in the editor.
+        PhysicMaterial bouncy = new PhysicMaterial { bounciness = 1 };
+        foreach (Vector3 at in new[] { new Vector3(0, 2.2f, 0), new Vector3(0, -2.2f, 0), new Vector3(3.7f, 0, 0), new Vector3(-3.7f, 0, 0) })
+        {
+            BoxCollider side = Obj("side", null, typeof(BoxCollider)).GetComponent<BoxCollider>();
+            side.transform.position = at + new Vector3(0, 0, -0.23f);
+            side.size = at.y != 0 ? new Vector3(7.6f, 0.2f, 1) : new Vector3(0.2f, 4.6f, 1);
+            side.sharedMaterial = bouncy;
         }
 
         // Rods: name, x, figures' offsets along the rod. A rod's local x runs along world y, its local -y toward the table.

@@ -93,7 +93,7 @@ public class pointHSfb : UnityEngine.MonoBehaviour
             if (points == 15)
             {
                 // Fifteen goals end the level.
-                Application.LoadLevel("scene1");
+                Application.LoadLevel("letfishlive");
             }
         }
         else

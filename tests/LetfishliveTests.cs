@@ -120,6 +120,35 @@ public class LetfishliveTests : SceneTest
     }
 
     [Fact]
+    public void TheSidesBounceTheBallBackIntoPlay()
+    {
+        // A kick past the enemy's goal comes back off the end.
+        Ball(3, 1.5f, 2);
+        Do("wait 0.5");
+        Assert.Equal(-2, BallV.x, 2);
+        Assert.InRange(Pos("ball").x, 2.5f, 3.5f);
+        // The serve heads for the top side, comes back off it and rolls into the hero's net.
+        Ball(0, 0, 0);
+        Do("wait 3.5", "send controller playF", "wait 7");
+        Assert.True(BallV.y < 0);
+        Assert.InRange(Pos("ball").y, 1.5f, 2);
+        Assert.Contains("pointsV: 1", Do("wait 4.8", "show"));
+    }
+
+    [Fact]
+    public void TheFifteenthGoalStartsTheGameAgain()
+    {
+        Do("set pointsH pointHSfb points 14");
+        Ball(3, 0, 2);
+        Assert.Contains("pointsH: 15", Do("wait 1.1", "show"));
+        string shown = Do("wait 3", "show");
+        Assert.Contains("scene letfishlive", shown);
+        Assert.Contains("pointsH: 0", shown);
+        Assert.Contains("playBtn: Play", shown);
+        Assert.False(Obj("star5").activeSelf);
+    }
+
+    [Fact]
     public void TheThirdGoalInTheHeroNetLosesTheRound()
     {
         Do("set pointsV pointVSfb points 2");

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): plain physics. Rigidbodies move under gravity, drag and forces;
-// colliders report triggers and collisions as they start to overlap; rays and spheres query them. No collision response.
+// colliders report triggers and collisions as they start to overlap; rays and spheres query them. The only collision
+// response is a bounce off a solid whose material is bouncy.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,9 +53,13 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A collider's surface; a bounciness above 0 makes bodies bounce off it.</summary>
+    public class PhysicMaterial : Object { public float bounciness; }
+
     public class Collider : Component
     {
         public bool enabled = true, isTrigger;
+        public PhysicMaterial sharedMaterial;
         public Rigidbody attachedRigidbody
         {
             get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
@@ -294,6 +299,7 @@ namespace UnityEngine
                     Tuple<Collider, Collider> key = Tuple.Create(all[i], all[j]);
                     now.Add(key);
                     bool trigger = all[i].isTrigger || all[j].isTrigger;
+                    if (!trigger) { Bounce(bodies[i], all[j], shapes[i], shapes[j]); Bounce(bodies[j], all[i], shapes[j], shapes[i]); }
                     if (touching.Contains(key)) { if (trigger) Both(all[i], all[j], "OnTriggerStay", null, null); continue; }
                     if (trigger) Both(all[i], all[j], "OnTriggerEnter", null, null);
                     else Both(all[i], all[j], "OnCollisionEnter", shapes[i], shapes[j]);
@@ -301,6 +307,15 @@ namespace UnityEngine
             foreach (var gone in touching.Where(k => !now.Contains(k)))
                 if (gone.Item1 && gone.Item2 && (gone.Item1.isTrigger || gone.Item2.isTrigger)) Both(gone.Item1, gone.Item2, "OnTriggerExit", null, null);
             touching = now;
+        }
+
+        /// <summary>A moving body meeting a bouncy solid: its speed into the face is turned back, times the bounciness.</summary>
+        static void Bounce(Rigidbody r, Collider other, Shape self, Shape face)
+        {
+            if (!r || r.isKinematic || other.sharedMaterial == null || other.sharedMaterial.bounciness <= 0) return;
+            Vector3 n = (self.c - face.Closest(self.c)).normalized;
+            float into = Vector3.Dot(r.velocity, n);
+            if (into < 0) r.velocity -= n * into * (1 + other.sharedMaterial.bounciness);
         }
 
         static void Both(Collider a, Collider b, string message, Shape? sa, Shape? sb)
