@@ -166,6 +166,9 @@ public static partial class Scenes
         c.loseSnd = Prefab("loseSnd", typeof(AudioSource));
         c.dayL = Obj("dayL", null, typeof(Light));
         c.nightL = Hidden(Obj("nightL", null, typeof(Light)));
+        // The race's lights, switched by the level number at their Start: by day (1) the day light, by night (2) the night light.
+        Obj("daytLights", null, typeof(Light), typeof(daytLightsR));
+        Obj("nightLights", null, typeof(Light), typeof(nightLightsR)).GetComponent<Light>().enabled = false;
         c.spotL = new GameObject[8];
         for (int i = 0; i < 8; i++) c.spotL[i] = Hidden(Obj("spotL" + i, null, typeof(Light)));
         c.nightRaceMat = new Material();

@@ -14,7 +14,7 @@ public static partial class Scenes
         Func<float, float, Vector3> onSlope = (d, above) => slope * new Vector3(0, above, d);
         GameObject terrain = Obj("Terrain", null, typeof(TerrainCollider));
         terrain.layer = 12;
-        terrain.transform.localScale = new Vector3(4000, 10, 4000);
+        terrain.transform.localScale = new Vector3(4000, 10, 400000);
         terrain.transform.rotation = slope;
         terrain.transform.position = onSlope(0, -5);
         Obj("interScene", null, typeof(interSceneI));

@@ -152,6 +152,16 @@ public class RoadsterTests : SceneTest
     }
 
     [Fact]
+    public void TheNextRaceIsRunAtNight()
+    {
+        Start("roadster");
+        Do("send controller nextF", "wait 0.1");
+        Assert.Equal(2, Obj("interScene").GetComponent<interSceneR>().scene);
+        Assert.False(Obj("daytLights").GetComponent<Light>().enabled);
+        Assert.True(Obj("nightLights").GetComponent<Light>().enabled);
+    }
+
+    [Fact]
     public void EscapeResumeSoundNightColourAndCamerasWork()
     {
         Start("roadster");
