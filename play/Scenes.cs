@@ -38,6 +38,28 @@ public static partial class Scenes
         return nonet;
     }
 
+    /// <summary>
+    /// The bank panel's objects on a "Canvas" with gotoBank: the settings button opens it (g2b) with the game's points,
+    /// gotoBankF takes them to the dashboard, exitgotoBankF closes it.
+    /// </summary>
+    public static gotoBank BankPanel(GameObject canvas)
+    {
+        Func<string, string, GameObject> ui = (n, label) =>
+        {
+            GameObject g = Obj(n, canvas, typeof(RectTransform), label == null ? typeof(UnityEngine.UI.Image) : typeof(UnityEngine.UI.Text));
+            if (label != null) g.GetComponent<UnityEngine.UI.Text>().text = label;
+            return g;
+        };
+        gotoBank bank = canvas.GetComponent<gotoBank>();
+        bank.settings = ui("settings", "Bank");
+        bank.dimmer = Hidden(ui("dimmer", null));
+        bank.points2sendObj = Hidden(ui("points2sendObj", ""));
+        bank.txt = Hidden(ui("txt", null));
+        bank.mp = Hidden(ui("mp", "Send"));
+        bank.exit = Hidden(ui("exit", "Close"));
+        return bank;
+    }
+
     /// <summary>A scene object with these components, under parent when one is given.</summary>
     public static GameObject Obj(string name, GameObject parent, params Type[] components)
     {

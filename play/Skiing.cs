@@ -130,12 +130,6 @@ public static partial class Scenes
         win.AddComponent<AudioSource>();
         win.GetComponent<win100>().aa = (RectTransform)win.transform;
         win.transform.localScale = new Vector3(0, 0, 1);
-        gotoBank bank = canvas.GetComponent<gotoBank>();
-        bank.settings = ui("settings", "Bank");
-        bank.dimmer = Hidden(ui("dimmer", null));
-        bank.points2sendObj = Hidden(ui("points2sendObj", ""));
-        bank.txt = Hidden(ui("txt", null));
-        bank.mp = Hidden(ui("mp", "Send"));
-        bank.exit = Hidden(ui("exit", "Close"));
+        BankPanel(canvas);
     }
 }

@@ -245,6 +245,31 @@ public class DashboardTests : SceneTest
     }
 
     [Fact]
+    public void RoadsterLetfishliveAndFreerunPointsGoToTheBank()
+    {
+        Online();
+        Start("dashboard");
+        Login("alice@example.com", "alice1");
+        int tickets = 5400;
+        string[][] games = {
+            new[] { "load roadster", "send controller playF", "send cam playF", "wait 6", "send hero FrontDn", "wait 5" },   // a coin
+            new[] { "load letfishlive", "key space" },   // a goal
+            new[] { "load freerun", "wait 5" } };        // the coins of a light point
+        foreach (string[] game in games)
+        {
+            Do(game);
+            int earned = Obj("pointsNo").GetComponent<points>().mq;
+            Assert.True(earned > 0, game[0]);
+            string panel = Do("send Canvas g2b", "show");
+            Assert.Contains("timeScale 0", panel);
+            Assert.Contains("points2sendObj: " + earned, panel);
+            Assert.Contains("timeScale 1", Do("send Canvas exitgotoBankF", "show"));
+            tickets += earned;
+            Assert.Contains("userTickets: " + tickets, Do("send Canvas g2b", "send Canvas gotoBankF", "wait 4.5", "show"));
+        }
+    }
+
+    [Fact]
     public void Ads()
     {
         Online();
