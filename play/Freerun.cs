@@ -13,8 +13,7 @@ public static partial class Scenes
         NoNetNotice(null);
         Obj("interScene", null, typeof(interSceneE)).GetComponent<interSceneE>().scene = 1;
         Obj("pointsNo", null, typeof(Text), typeof(points)).GetComponent<Text>().text = "0";
-        // The bank panel; this game's controller never sets its titleBG, so it is the inspector's: closing lets the game go on.
-        BankPanel(Obj("Canvas", null, typeof(RectTransform), typeof(gotoBank))).titleBG = true;
+        BankPanel();
 
         // The menus, hidden by controllerE at Start; the buttons call it by name.
         controllerE ctl = Obj("controller", null, typeof(controllerE)).GetComponent<controllerE>();

@@ -93,8 +93,7 @@ public static partial class Scenes
         GameObject pointsH = Obj("pointsH", null, typeof(RectTransform), typeof(Text), typeof(pointHSfb));
         GameObject pointsV = Obj("pointsV", null, typeof(RectTransform), typeof(Text), typeof(pointVSfb));
         GameObject pointsNo = Obj("pointsNo", null, typeof(RectTransform), typeof(Text), typeof(points));
-        // The bank panel; this game's controller never sets its titleBG, so it is the inspector's: closing lets the game go on.
-        BankPanel(Obj("Canvas", null, typeof(RectTransform), typeof(gotoBank))).titleBG = true;
+        BankPanel();
         foreach (GameObject t in new[] { pointsH, pointsV, pointsNo }) t.GetComponent<Text>().text = "0";
         pointHSfb ph = pointsH.GetComponent<pointHSfb>();
         ph.reminder = Hidden(Obj("reminder", null, typeof(RectTransform)));

@@ -72,8 +72,7 @@ public static partial class Scenes
         countDown.GetComponent<countDownR>().timeRemain = 3;
         countDown.GetComponent<countDownR>().ignition = Prefab("ignition", typeof(AudioSource));
         Obj("pointsNo", null, typeof(Text), typeof(points));
-        // The bank panel; this game's controller never sets its titleBG, so it is the inspector's: closing lets the game go on.
-        BankPanel(Obj("Canvas", null, typeof(RectTransform), typeof(gotoBank))).titleBG = true;
+        BankPanel();
         Obj("lapNo", null, typeof(Text), typeof(lapNoR));
         Obj("position", null, typeof(Text), typeof(heroPosR));
         Obj("needle", null, typeof(speedometerNdlR)).GetComponent<speedometerNdlR>().kmphRatio = -30;

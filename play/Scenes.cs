@@ -60,6 +60,12 @@ public static partial class Scenes
         return bank;
     }
 
+    /// <summary>
+    /// A "Canvas" with the bank panel alone, for the games whose controllers never set its titleBG: that is the
+    /// inspector's, true, so closing the panel lets the game go on.
+    /// </summary>
+    public static void BankPanel() { BankPanel(Obj("Canvas", null, typeof(RectTransform), typeof(gotoBank))).titleBG = true; }
+
     /// <summary>A scene object with these components, under parent when one is given.</summary>
     public static GameObject Obj(string name, GameObject parent, params Type[] components)
     {
