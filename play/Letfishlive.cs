@@ -19,18 +19,27 @@ public static partial class Scenes
         // Started at y -0.76 so that the first serve, 2.5 s after playF, rolls along y 0 into h2's middle figure.
         Obj("center", null, typeof(centerFB)).transform.position = new Vector3(-1, -0.76f, -0.23f);
 
+        // Each goal: a net behind a solid, bouncy frame that leaves a mouth 1.2 wide and moves with its post. The net is
+        // taller than the mouth, so the post's travel can't take it off a ball stopped in the mouth before the next serve.
+        PhysicMaterial bouncy = new PhysicMaterial { bounciness = 1 };
         foreach (string post in new[] { "goalPostH", "goalPostV" })
         {
             GameObject p = Obj(post, null, typeof(goalPostFB));
             p.transform.position = new Vector3(post == "goalPostH" ? -3.3f : 3.3f, 0, -0.23f);
             BoxCollider net = Obj(post == "goalPostH" ? "goalV" : "goalH", p, typeof(BoxCollider)).GetComponent<BoxCollider>();
             net.transform.localPosition = Vector3.zero;
-            net.size = new Vector3(0.4f, 1.2f, 0.6f);
+            net.size = new Vector3(0.4f, 2.8f, 0.6f);
             net.isTrigger = true;
+            foreach (float y in new[] { -1.6f, 1.6f })
+            {
+                BoxCollider frame = Obj("frame", p, typeof(BoxCollider)).GetComponent<BoxCollider>();
+                frame.transform.localPosition = new Vector3(0, y, 0);
+                frame.size = new Vector3(0.8f, 2, 1);
+                frame.sharedMaterial = bouncy;
+            }
         }
 
         // The table's sides, top and bottom, and its ends behind each goal: solid, with a bouncy material as in the editor.
-        PhysicMaterial bouncy = new PhysicMaterial { bounciness = 1 };
         foreach (Vector3 at in new[] { new Vector3(0, 2.2f, 0), new Vector3(0, -2.2f, 0), new Vector3(3.7f, 0, 0), new Vector3(-3.7f, 0, 0) })
         {
             BoxCollider side = Obj("side", null, typeof(BoxCollider)).GetComponent<BoxCollider>();

@@ -120,19 +120,29 @@ public class LetfishliveTests : SceneTest
     }
 
     [Fact]
+    public void ABallStoppedLowInTheMouthCountsOneGoalWhileThePostMoves()
+    {
+        // The post rises 0.4 and comes back while the ball waits in its net for the next serve.
+        Ball(2.6f, Pos("goalPostV").y - 0.4f, 2);
+        Assert.Contains("pointsH: 1", Do("wait 3", "show"));
+    }
+
+    [Fact]
     public void TheSidesBounceTheBallBackIntoPlay()
     {
-        // A kick past the enemy's goal comes back off the end.
-        Ball(3, 1.5f, 2);
+        // A kick beside the enemy's goal comes back off its frame.
+        Ball(2.6f, 1.5f, 2);
         Do("wait 0.5");
         Assert.Equal(-2, BallV.x, 2);
-        Assert.InRange(Pos("ball").x, 2.5f, 3.5f);
-        // The serve heads for the top side, comes back off it and rolls into the hero's net.
+        Assert.InRange(Pos("ball").x, 1.8f, 2.4f);
+        // The serve heads for the top side, comes back off it, then off the hero goal's frame above the mouth.
         Ball(0, 0, 0);
         Do("wait 3.5", "send controller playF", "wait 7");
         Assert.True(BallV.y < 0);
         Assert.InRange(Pos("ball").y, 1.5f, 2);
-        Assert.Contains("pointsV: 1", Do("wait 4.8", "show"));
+        Do("wait 3.2");
+        Assert.True(BallV.x > 0);
+        Assert.Contains("pointsV: 0", Do("show"));
     }
 
     [Fact]
@@ -166,7 +176,7 @@ public class LetfishliveTests : SceneTest
     public void CameraFollowsTheBallWithinBoundsAndTargetsMove()
     {
         float post = Pos("goalPostV").y, centre = Pos("center").y;
-        Ball(3, 1.8f, 0);
+        Ball(2, 1.8f, 0);
         Do("wait 3");
         Assert.Equal(new Vector3(0.7f, 0.5f, -3.5f), Pos("Main Camera"));
         Ball(0.3f, 0.2f, 0);
