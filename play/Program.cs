@@ -33,7 +33,6 @@ public static class Program
             case "load":
                 Application.LoadLevel(w[1]);
                 Host.Step(Frame);
-                Host.Step(Frame);   // the frame that loads it ends; in the next the new scene starts, as before a player's first touch
                 break;
             case "send":
                 Find(w[1]).SendMessage(w[2], w.Length > 3 ? Value(w[3], null) : null);
@@ -72,11 +71,13 @@ public static class Program
                 break;
             case "show":
                 Show(output);
-                break;
+                return;
             default:
                 output.WriteLine("? load SCENE | send OBJECT METHOD [ARG] | set OBJECT COMPONENT FIELD VALUE | key NAME [SECONDS] | click X Y | touch X Y [DX DY] | wait SECONDS | show");
-                break;
+                return;
         }
+        // A frame that loads a level ends; in the next the new scene starts, as before a player's first touch.
+        if (Host.LevelLoaded) Host.Step(Frame);
     }
 
     static void Touch(Vector2 position, Vector2 delta, TouchPhase phase)

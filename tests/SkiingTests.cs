@@ -153,17 +153,21 @@ public class SkiingTests : SceneTest
         Assert.Contains("timeScale 0", won);
         Assert.Contains("nxtBtn: Next", won);
         Assert.Contains("shown 1", won);
-        string next = Do("send controller nextF", "wait 0.1", "show");
+        string next = Do("send controller nextF", "show");
         Assert.Contains("playBtn: Play", next);
+        Assert.DoesNotContain("nxtBtn", next);
+        Assert.DoesNotContain("retBtn", next);
+        Assert.DoesNotContain("resBtn", next);
         Assert.Contains("pointsNo: 1000", next);
         Assert.Equal(1, Obj("interScene").GetComponent<interSceneI>().scene);
         string lost = Do("send controller playF", "key l", "show");
         Assert.Contains("timeScale 0", lost);
         Assert.Contains("retBtn: Retry", lost);
         Assert.Contains("shown 2", lost);
-        string retry = Do("send controller retryF", "wait 0.1", "show");
-        Assert.Contains("playBtn: Play", retry);
+        string retry = Do("send controller retryF", "send Canvas g2b", "show");
+        Assert.Contains("points2sendObj: 1000", retry);
         Assert.DoesNotContain("retBtn", retry);
+        Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
     }
 
     [Fact]

@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
         internal static Dictionary<string, Action> builders = new Dictionary<string, Action>();
         internal static string pendingLevel;
-        internal static bool building;
+        internal static bool building, levelLoaded;
         static Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
@@ -228,7 +228,8 @@ namespace UnityEngine
                 if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
             objects.RemoveAll(g => g.destroyed);
             invokes.RemoveAll(i => i.owner.destroyed);
-            if (pendingLevel != null) { string l = pendingLevel; pendingLevel = null; Load(l); }
+            levelLoaded = pendingLevel != null;
+            if (levelLoaded) { string l = pendingLevel; pendingLevel = null; Load(l); }
             Input.EndFrame();
         }
 
@@ -319,12 +320,14 @@ namespace UnityEngine
         }
         public static void Seed(int seed) { Random.InitState(seed); }
         public static IEnumerable<GameObject> Objects() { return World.Live(); }
+        /// <summary>Whether the last frame ended by loading a level, whose scene starts in the next.</summary>
+        public static bool LevelLoaded { get { return World.levelLoaded; } }
         public static void Send(GameObject go, string message, object arg) { World.Send(go, message, arg, false); }
         /// <summary>Empties the world: no objects, builders, input or time, as a new start of the program.</summary>
         public static void Reset()
         {
             World.objects.Clear(); World.routines.Clear(); World.invokes.Clear(); World.doomed.Clear(); World.builders.Clear();
-            World.pendingLevel = null;
+            World.pendingLevel = null; World.levelLoaded = false;
             Time.Reset(); Input.Reset(); Physics.Reset(); PlayerPrefs.DeleteAll(); Debug.log.Clear();
             Application.loadedLevelName = null; AudioListener.volume = 1; Screen.orientation = ScreenOrientation.Unknown;
             Screen.width = 800; Screen.height = 480;
