@@ -165,6 +165,7 @@ public class SkiingTests : SceneTest
         Assert.Contains("retBtn: Retry", lost);
         Assert.Contains("shown 2", lost);
         string retry = Do("send controller retryF", "send Canvas g2b", "show");
+        Assert.Contains("playBtn: Play", retry);
         Assert.Contains("points2sendObj: 1000", retry);
         Assert.DoesNotContain("retBtn", retry);
         Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
