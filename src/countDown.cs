@@ -26,19 +26,19 @@ public void everySnd()
 {
 		sec--;
 
-		if (sec <= 0) {
+		if (sec < 0) {
 			min--;
-			sec = 60;
+			sec = 59;
 		}
 
-		if (min <= 0) {
+		if (min < 0) {
 			hrs--;
-			min = 60;
+			min = 59;
 		}
 
-		if (hrs <= 0) {
+		if (hrs < 0) {
 			days--;
-			hrs = 24;
+			hrs = 23;
 		}
 
 		textTime = string.Format ("{0:00d}:{1:00h}:{2:00m}:{3:00}", days, hrs, min, sec);

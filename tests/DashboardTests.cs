@@ -323,6 +323,16 @@ public class DashboardTests : SceneTest
         Assert.Contains("countDown: 02d:10h:45m:58", Do("send countDown checkInputs", "wait 1.5", "show"));
     }
 
+    [Fact]
+    public void CountdownTakesAUnitOnlyPastZero()
+    {
+        Start("dashboard");
+        Obj("countDown").GetComponent<countDown>().userDataArray = new[] { "1", "0", "0" }; // one day to go
+        Assert.Contains("countDown: 01d:00h:00m:59", Do("send countDown checkInputs", "show"));
+        Assert.Contains("countDown: 01d:00h:00m:00", Do("wait 59.5", "show"));
+        Assert.Contains("countDown: 00d:23h:59m:59", Do("wait 1", "show"));
+    }
+
     // The shared helper scripts on the dashboard (issue 13).
 
     [Fact]
