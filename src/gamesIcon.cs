@@ -29,13 +29,13 @@ dist = Vector3.Distance(tar.transform.position, transform.position);
 	scale.z = cc;
 	this.transform.localScale = scale;
 
-a = (int)transform.parent.transform.rotation.y;
+a = (int)transform.parent.transform.eulerAngles.y;
 b = a*2;
 c = a - b;
 
-Quaternion rot = this.transform.rotation;
+Vector3 rot = this.transform.eulerAngles;
 rot.y = c;
-this.transform.rotation = rot;
+this.transform.eulerAngles = rot;
 
 if ( transform.localScale.x < 0.07f )
 {

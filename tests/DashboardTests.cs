@@ -446,5 +446,6 @@ public class DashboardTests : SceneTest
         Assert.Equal(40, Obj("gameSelectionPlane").transform.eulerAngles.y, 1);
         Assert.Equal(5 / Vector3.Distance(cam.position, icon.position), icon.localScale.x, 4);
         Assert.NotEqual(before, icon.localScale.x, 2);
+        Assert.Equal(320, icon.eulerAngles.y, 0);                         // turned back as far as the plane turned
     }
 }
