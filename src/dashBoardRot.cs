@@ -13,9 +13,9 @@ public class dashBoardRot : MonoBehaviour {
 	{
 		rotationSpeed = 20;
     	int the_x = 25;
-    	Quaternion rot = transform.localRotation;
+    	Vector3 rot = transform.localEulerAngles;
     	rot.y = the_x;
-    	transform.localRotation = rot;
+    	transform.localEulerAngles = rot;
 	}
     public void Update()
     {
