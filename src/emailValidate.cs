@@ -6,12 +6,12 @@ public class emailValidate : MonoBehaviour
  public static bool VerifyEmailAddress(string address) {   
  string[] split = address.Split("@"[0]);   
  bool result = false;   
-	 if(split.Length==2)
+	 if(split.Length==2 && split[0].Length > 0)
 	 {
 	    string[] dotsplit = split[1].Split("."[0]);
 		if(dotsplit.Length >= 2)
 		{
-			result = dotsplit[(dotsplit.Length-1)].Length > 0;
+			result = System.Array.IndexOf(dotsplit, "") < 0;
 		}
 		else
 		{

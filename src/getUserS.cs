@@ -255,10 +255,10 @@ public class getUserS : MonoBehaviour
     {
         string[] x0 = (string[])null, x1 = (string[])null;
         x0 = address.Split(new[]{ "@"[0] });
-        if(x0.Length == 2)
+        if((x0.Length == 2) && (x0[0].Length != 0))
         {
             x1 = x0[1].Split(new[]{ "."[0] });
-            if((x1.Length >= 2) && (x1[(x1.Length - 1)].Length != 0))
+            if((x1.Length >= 2) && (Array.IndexOf(x1, "") < 0))
                 return true;
             else
                 return false;
