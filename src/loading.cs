@@ -5,7 +5,7 @@ using UnityEngine;
 public class loading : MonoBehaviour
 {
     public UnityEngine.GUITexture loadingF;
-    public int w;
+    public float w;
     public int spd;
     public float wid;
     public UnityEngine.GUIText of;
@@ -27,12 +27,12 @@ public class loading : MonoBehaviour
 
     public virtual void Update()
     {
-        var x0 = default(int);
+        var x0 = default(float);
         var x1 = default(Rect);
         var x2 = default(float);
         var x3 = default(Rect);
         (this.of.GetComponent<UnityEngine.GUIText>() as UnityEngine.GUIText).fontSize = (int)((Screen.width / 16));
-        this.w = (int)(this.w + (this.spd * Time.deltaTime));
+        this.w = this.w + (this.spd * Time.deltaTime);
         if(!(this.w < this.wid))
             this.w = 0;
         x0 = this.w;
