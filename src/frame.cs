@@ -35,7 +35,7 @@ public virtual void Update()
          
 		     nextUpdate = Time.time + 1.0f/updateRate;
 	// For example, 15 frames in a 0.25 second window at updateRate 4 gives 60 fps.
-	fpss = frameCount * updateRate;
+	fps = frameCount * updateRate;
 		
               frameCount = 0;
          
