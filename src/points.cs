@@ -94,6 +94,8 @@ public class points : MonoBehaviour
         {
             // The dashboard resets the count to zero.
             mq = 0;
+            txt2no = mq.ToString();
+            GetComponent<UnityEngine.UI.Text>().text = txt2no;
         }
     }
 
