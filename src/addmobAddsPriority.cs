@@ -40,10 +40,9 @@ public class addmobAddsPriority : MonoBehaviour {
 		// result.
 		WWW itemsData = new WWW("http://www.adserver.example/unityAddsPriority.php");
 		
-		yield return new WaitForSeconds(4);
+		yield return itemsData;
 	
-		// After a fixed four-second wait the download may still be unfinished, and then text can
-		// be empty.
+		// Yielding the request waits until the download is done; a failed one leaves text empty.
 		string itemsDataString = itemsData.text;
 		
 		 items = itemsDataString.Split(";"[0]);
