@@ -58,6 +58,7 @@ public IEnumerator almost ()
  yield return new WaitForSeconds(5);
  reCheck = true;
  string itemsDataString = itemsData.text;
+ itemsData.Dispose();
  items = itemsDataString.Split(";"[0]);
  if ( items.Length < 5)
  {

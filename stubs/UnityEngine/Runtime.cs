@@ -95,5 +95,6 @@ namespace UnityEngine
             }
             catch (Exception e) { error = e.GetBaseException().Message; text = ""; }
         }
+        public void Dispose() { } // the request is done in the constructor and holds nothing afterwards
     }
 }
