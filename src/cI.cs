@@ -25,11 +25,11 @@ public class cI : MonoBehaviour
             touch = default(Touch);
             touch = Input.GetTouch(0);
             // Only objects under the first touch move; other touches are ignored.
-            if (Physics.Raycast(ray, out hit, Mathf.Infinity))
+            if (Physics.Raycast(ray, out hit, Mathf.Infinity) && hit.rigidbody != null)
                 if ((touch.phase == TouchPhase.Stationary) || (touch.phase == TouchPhase.Moved))
                 {
                     e = Camera.main.ScreenToWorldPoint(pos);
-                    // Throws when the hit collider has no Rigidbody.
+                    // Only a collider with a Rigidbody is moved; the ground and other static colliders stay.
                     hit.rigidbody.transform.position = e;
                 }
         }

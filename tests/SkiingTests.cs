@@ -230,6 +230,19 @@ public class SkiingTests : SceneTest
     }
 
     [Fact]
+    public void TheDragScriptMovesATouchedBodyAndLeavesTheGround()
+    {
+        Start("skiing");
+        Obj("CameraHero").AddComponent<cI>();   // Arranged: the drag script, which play/'s scene does not place.
+        Do("touch 100 20 10 0");
+        Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
+        Vector3 on = Camera.main.WorldToScreenPoint(Obj("hero").transform.position + new Vector3(0, 0.5f, 0));
+        Vector3 to = Camera.main.ScreenToWorldPoint(new Vector3(on.x, on.y, 5));
+        Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1} 1 0", on.x - 1, on.y));
+        Assert.True((Obj("hero").transform.position - to).magnitude < 0.01f);
+    }
+
+    [Fact]
     public void HintIsBlueArrowsFollowTheScreenSize()
     {
         Screen.width = 1280; Screen.height = 720;
