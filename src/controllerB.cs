@@ -70,7 +70,7 @@ public class controllerB : MonoBehaviour
 	    btn();
 	}
 	public void retryF () {
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene + 1;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = scene;
 	    int g = ((points)pointsNo.GetComponent(typeof(points))).mq;
 	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = g;
 	    Application.LoadLevel("shootingball");

@@ -238,7 +238,8 @@ public class ShootingballTests : SceneTest
         shown = Do("send pointsNo plus50", "key Escape", "send controller retryF", "wait 0.1", "show");
         Assert.Contains("timeScale 1", shown);
         Assert.Contains("pointsNo: 50", shown);
-        Assert.Equal(2, Obj("interScene").GetComponent<interSceneB>().scene);
+        Assert.Equal(1, Obj("interScene").GetComponent<interSceneB>().scene);
+        Assert.True(Obj("level1").activeSelf);
     }
 
     [Fact]
