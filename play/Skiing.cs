@@ -65,6 +65,16 @@ public static partial class Scenes
         GameObject collector = Obj("coinsCollector", cam, typeof(SphereCollider), typeof(Rigidbody));
         collector.transform.localPosition = new Vector3(-2, 1.5f, 4);
         collector.GetComponent<Rigidbody>().isKinematic = true;
+        // The coins heroI's spray scatters (coinsSpillI) fly to dollarsTarget, also by the camera, for 5 points each.
+        GameObject target = Obj("dollarsTarget", cam, typeof(SphereCollider), typeof(Rigidbody));
+        target.transform.localPosition = new Vector3(2, 1.5f, 4);
+        target.GetComponent<Rigidbody>().isKinematic = true;
+        GameObject spill = Prefab("coinSpill", typeof(coinsSpillI), typeof(Rigidbody), typeof(SphereCollider));
+        spill.GetComponent<SphereCollider>().enabled = false;
+        spill.GetComponent<SphereCollider>().isTrigger = true;
+        coinsSpillI cs = spill.GetComponent<coinsSpillI>();
+        cs.child = PrefabPart("coinImg", spill); cs.coin2points = Prefab("coin2points"); cs.coinsSnd = Prefab("coinsSnd", typeof(AudioSource));
+        hero.coins = spill;
 
         // What distributerI spawns 3500 high: trees and coins are dropped onto the ground by rampI, rocks by rockI.
         GameObject tree = Prefab("tree", typeof(BoxCollider), typeof(rampI));

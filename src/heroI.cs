@@ -277,6 +277,7 @@ public class heroI : MonoBehaviour {
 
 	public GameObject coins;
 	public void spray() {
+			tubT = myT.position;
 			for(int i = 0; i < 5; i++) {
 				float X  = Random.Range (tubT.x -0.2f, tubT.x + 0.2f);
 				float H  = Random.Range (tubT.z - 0.2f, tubT.z + 0.2f);

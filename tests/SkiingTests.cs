@@ -141,6 +141,16 @@ public class SkiingTests : SceneTest
     }
 
     [Fact]
+    public void SprayedCoinsBurstAroundTheSkier()
+    {
+        Run();
+        Do("key UpArrow", "wait 0.2", "send hero spray");
+        GameObject[] coins = Host.Objects().Where(g => g.name == "coinSpill(Clone)").ToArray();
+        Assert.Equal(5, coins.Length);
+        Assert.All(coins, c => Assert.InRange((c.transform.position - Obj("hero").transform.position).magnitude, 1.5f, 2.5f));
+    }
+
+    [Fact]
     public void WinKeyGivesThousandBannerAndNextLevelLoseKeyOffersRetry()
     {
         Start("skiing");
