@@ -129,6 +129,10 @@ public class heroE : MonoBehaviour
 				onFloor = false;
 				canJump = false;
 			}
+			else
+			{
+				walking = true;
+			}
 		}
 		else
 		{
