@@ -60,8 +60,9 @@ public static class Program
             case "touch":
                 Vector2 at = new Vector2(Number(w[1]), Number(w[2]));
                 Vector2 by = w.Length > 4 ? new Vector2(Number(w[3]), Number(w[4])) : Vector2.zero;
+                int frames = w.Length > 5 ? (int)Number(w[5]) : 1;   // a drag spread over that many frames
                 Touch(at, Vector2.zero, TouchPhase.Began);
-                if (w.Length > 4) Touch(at + by, by, TouchPhase.Moved);
+                for (int i = 1; w.Length > 4 && i <= frames; i++) Touch(at + by * i / frames, by / frames, TouchPhase.Moved);
                 Touch(at + by, Vector2.zero, TouchPhase.Ended);
                 Input.SetTouches();
                 Host.Step(Frame);
@@ -73,7 +74,7 @@ public static class Program
                 Show(output);
                 return;
             default:
-                output.WriteLine("? load SCENE | send OBJECT METHOD [ARG] | set OBJECT COMPONENT FIELD VALUE | key NAME [SECONDS] | click X Y | touch X Y [DX DY] | wait SECONDS | show");
+                output.WriteLine("? load SCENE | send OBJECT METHOD [ARG] | set OBJECT COMPONENT FIELD VALUE | key NAME [SECONDS] | click X Y | touch X Y [DX DY [FRAMES]] | wait SECONDS | show");
                 return;
         }
         // A frame that loads a level ends; in the next the new scene starts, as before a player's first touch.

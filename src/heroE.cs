@@ -45,6 +45,7 @@ public class heroE : MonoBehaviour
 	private float yy;
 	private float zz;
 	private Vector3 sprayPos;
+	private bool swiped;
 	public virtual void Start()
 	{
 		myT = this.transform;
@@ -401,20 +402,25 @@ public class heroE : MonoBehaviour
 	}
 
 	/// <summary>
-	/// With one touch, any horizontal drag turns each frame it moves; vertical drag above 5 pixels
-	/// jumps.
+	/// With one touch, a horizontal drag turns once per touch; vertical drag above 5 pixels jumps.
 	/// </summary>
 	public virtual void androidF()
 	{
 		if (Input.touchCount == 1)
 		{
-			if (Input.GetTouch(0).deltaPosition.x > 0)
+			if (Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				swiped = false;
+			}
+			if (Input.GetTouch(0).deltaPosition.x > 0 && !swiped)
 			{
 				RR();
+				swiped = true;
 			}
-			if (Input.GetTouch(0).deltaPosition.x < 0)
+			if (Input.GetTouch(0).deltaPosition.x < 0 && !swiped)
 			{
 				LL();
+				swiped = true;
 			}
 			if (Input.GetTouch(0).deltaPosition.y > 5)
 			{

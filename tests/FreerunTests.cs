@@ -37,6 +37,8 @@ public class FreerunTests : SceneTest
         float z = Hero.position.z;
         Do("wait 1.5");
         Assert.True(Hero.position.z - z > 5);
+        Do("touch 400 240 40 0 4");
+        Assert.Equal(1, Hero.forward.x, 2);
     }
 
     [Fact]
