@@ -106,6 +106,9 @@ public class controllerI : MonoBehaviour
 		resBtn.SetActive(false);
 		btnBg.SetActive(false);
 		bg.SetActive(false);
+		helmetRR.SetActive(false);
+		helmetGG.SetActive(false);
+		helmetBB.SetActive(false);
 		// With the title off, playF runs straight away, so play starts without waiting for the
 		// Play button.
 		if (titleBG == showTitle)
@@ -118,9 +121,6 @@ public class controllerI : MonoBehaviour
 		{
 			playF();
 		}
-		helmetRR.SetActive(false);
-		helmetGG.SetActive(false);
-		helmetBB.SetActive(false);
 	}
 
 	public virtual void snd()
