@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class fallingLfsB : MonoBehaviour
 {
-    void Main() {
+    void Awake() {
 	    GetComponent<Animation>()["fall"].speed = 0.75f;
 	}
 	public GameObject gui;
