@@ -429,7 +429,7 @@ public class heroE : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		this.GetComponent<Animation>()["stand"].speed = 0.2f;
 		this.GetComponent<Animation>()["walk"].speed = 0.8f;

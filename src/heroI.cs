@@ -410,9 +410,9 @@ public class heroI : MonoBehaviour {
 	public bool trig;
 
 	/// <summary>
-	/// Main is not a Unity message, so these clip speeds apply only when something calls it.
+	/// The clip speeds, set as the skier loads.
 	/// </summary>
-	public void Main () {
+	public void Awake () {
  		GetComponent<Animation>()["stand"].speed = 0.2f;
 	  	GetComponent<Animation>()["push"].speed = 0.5f;
 	  	GetComponent<Animation>()["jump"].speed = 0.6f;
