@@ -63,7 +63,7 @@ public class lightE : MonoBehaviour
 					rdm = Random.Range(0, 9);
 					// About 2 in 9 strikes play a sound, and never while one is already within its
 					// two-second window.
-					if (rdm > 6 && sndCnt <= 1)
+					if (rdm > 6 && sndCnt < 1)
 					{
 						StartCoroutine(sndFun());
 					}
