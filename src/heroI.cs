@@ -304,9 +304,10 @@ public class heroI : MonoBehaviour {
 	private	Vector2 lp;
 	public IEnumerator bonesF() {
 		// The animation is destroyed so it no longer drives the bones once they are handed to
-		// physics.
+		// physics; Update, which plays its clips, stops with it.
 		GetComponent<SphereCollider>().enabled = false;
 		Destroy(GetComponent<Animation>());	
+		enabled = false;
 		for(int a = 0; a< bones.Length; a++ ) {
 			bones[a].GetComponent<Rigidbody>().isKinematic = false;
 			bones[a].GetComponent<Rigidbody>().useGravity = true;
