@@ -67,7 +67,7 @@ public static partial class Scenes
             shots[i].GetComponent<MeshFilter>().sharedMesh = new Mesh { name = BallMeshes[i] };
         }
         h.initialBall = (GameObject)Object.Instantiate(shots[0], hero.transform.position, Quaternion.identity);
-        Box(At(Obj("basket", null), -3, -1.5f), 1.5f, 1.5f, false);
+        Box(At(Obj("basket", null), -3, -1.5f), 1.5f, 1.5f, false).layer = 18;   // heroB's swap ray sees layer 18 only
         At(Obj("beforeBall", null, typeof(MeshFilter), typeof(MeshRenderer), typeof(beforeBallB)), -3, -1.5f).GetComponent<beforeBallB>().balls = shots;
 
         // The aiming plane under the balls (top face at y 0), the top limit, the bottom line and the eraser below it.

@@ -82,7 +82,7 @@ if((Input.GetMouseButtonDown(0))&&(canPress==trans))
 				Destroy(snd, 3);
 			}
 			// Mask 262144 is 1<<18, so this ray only sees layer 18 where the basket is expected.
-			if((Physics.Raycast(ray, out hit, 262144))&&(hit.transform.name=="basket"))
+			if((Physics.Raycast(ray, out hit, Mathf.Infinity, 262144))&&(hit.transform.name=="basket"))
 			{
 				beforeBallF();
 			}
