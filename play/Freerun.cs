@@ -54,7 +54,7 @@ public static partial class Scenes
         hero.GetComponent<CapsuleCollider>().height = 6;
         heroE h = hero.GetComponent<heroE>();
         h.lightningObj = bolt; h.coinsP = coinsP; h.coins = coin;
-        h.particlePlant = Prefab("particlePlant"); h.floatingObjHitSnd = snd; h.lightPointsSnd = snd; h.winSnd = snd;
+        h.particlePlant = Prefab("particlePlant"); h.floatingObjHitSnd = snd; h.lightPointsSnd = snd; h.winSnd = snd; h.deadSnd = snd;
         h.barrellObj = new GameObject[4];
         string[] hazards = { "barrell1", "barrell2", "fence1", "ladder" };
         for (int i = 0; i < 4; i++) h.barrellObj[i] = FBox(Prefab(hazards[i]), Vector3.zero, Vector3.one).gameObject;

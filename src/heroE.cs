@@ -365,7 +365,7 @@ public class heroE : MonoBehaviour
 			((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;
 			yield return new WaitForSeconds(1);
 			this.GetComponent<Rigidbody>().isKinematic = true;
-			Object.Instantiate(winSnd, myT.position, myT.rotation);
+			Object.Instantiate(deadSnd, myT.position, myT.rotation);
 			controller.SendMessage("loseF");
 			speed = 0;
 			CancelInvoke("litFun");
