@@ -319,10 +319,9 @@ public class heroE : MonoBehaviour
 		}
 		if (((Component)aa).gameObject.name == "lightPoints(Clone)")
 		{
-			// Uses the previous sprayPos, since it is set after spray runs; the first pickup
-			// sprays around the origin.
-			spray();
+			// The coins spray around this pickup.
 			sprayPos = ((Component)aa).transform.localPosition;
+			spray();
 			Object.Instantiate(lightPointsSnd, myT.position, myT.rotation);
 		}
 		if (((Component)aa).gameObject.name == "out3plank")
