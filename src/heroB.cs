@@ -57,8 +57,10 @@ public class heroB : MonoBehaviour
 		check4remaingBirds();
 	}
 
-	public void FixedUpdate ()
+	public void Update ()
 	{var trans=true;
+		// Read each frame, so a one-frame click counts; like a physics step, nothing is read while paused.
+		if (Time.timeScale == 0) return;
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 // canPress is cleared on a shot, so only one ball is in flight until something sets it again.
 if((Input.GetMouseButtonDown(0))&&(canPress==trans))
@@ -80,7 +82,7 @@ if((Input.GetMouseButtonDown(0))&&(canPress==trans))
 				Destroy(snd, 3);
 			}
 			// Mask 262144 is 1<<18, so this ray only sees layer 18 where the basket is expected.
-			if((Physics.Raycast(ray, out hit, 262144))&&(hit.transform.name=="basket"))
+			if((Physics.Raycast(ray, out hit, Mathf.Infinity, 262144))&&(hit.transform.name=="basket"))
 			{
 				beforeBallF();
 			}

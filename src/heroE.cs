@@ -45,6 +45,7 @@ public class heroE : MonoBehaviour
 	private float yy;
 	private float zz;
 	private Vector3 sprayPos;
+	private bool swiped;
 	public virtual void Start()
 	{
 		myT = this.transform;
@@ -128,6 +129,10 @@ public class heroE : MonoBehaviour
 				fall2dead();
 				onFloor = false;
 				canJump = false;
+			}
+			else
+			{
+				walking = true;
 			}
 		}
 		else
@@ -314,10 +319,9 @@ public class heroE : MonoBehaviour
 		}
 		if (((Component)aa).gameObject.name == "lightPoints(Clone)")
 		{
-			// Uses the previous sprayPos, since it is set after spray runs; the first pickup
-			// sprays around the origin.
-			spray();
+			// The coins spray around this pickup.
 			sprayPos = ((Component)aa).transform.localPosition;
+			spray();
 			Object.Instantiate(lightPointsSnd, myT.position, myT.rotation);
 		}
 		if (((Component)aa).gameObject.name == "out3plank")
@@ -360,7 +364,7 @@ public class heroE : MonoBehaviour
 			((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;
 			yield return new WaitForSeconds(1);
 			this.GetComponent<Rigidbody>().isKinematic = true;
-			Object.Instantiate(winSnd, myT.position, myT.rotation);
+			Object.Instantiate(deadSnd, myT.position, myT.rotation);
 			controller.SendMessage("loseF");
 			speed = 0;
 			CancelInvoke("litFun");
@@ -397,20 +401,25 @@ public class heroE : MonoBehaviour
 	}
 
 	/// <summary>
-	/// With one touch, any horizontal drag turns each frame it moves; vertical drag above 5 pixels
-	/// jumps.
+	/// With one touch, a horizontal drag turns once per touch; vertical drag above 5 pixels jumps.
 	/// </summary>
 	public virtual void androidF()
 	{
 		if (Input.touchCount == 1)
 		{
-			if (Input.GetTouch(0).deltaPosition.x > 0)
+			if (Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				swiped = false;
+			}
+			if (Input.GetTouch(0).deltaPosition.x > 0 && !swiped)
 			{
 				RR();
+				swiped = true;
 			}
-			if (Input.GetTouch(0).deltaPosition.x < 0)
+			if (Input.GetTouch(0).deltaPosition.x < 0 && !swiped)
 			{
 				LL();
+				swiped = true;
 			}
 			if (Input.GetTouch(0).deltaPosition.y > 5)
 			{
@@ -419,7 +428,7 @@ public class heroE : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		this.GetComponent<Animation>()["stand"].speed = 0.2f;
 		this.GetComponent<Animation>()["walk"].speed = 0.8f;

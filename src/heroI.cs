@@ -277,6 +277,7 @@ public class heroI : MonoBehaviour {
 
 	public GameObject coins;
 	public void spray() {
+			tubT = myT.position;
 			for(int i = 0; i < 5; i++) {
 				float X  = Random.Range (tubT.x -0.2f, tubT.x + 0.2f);
 				float H  = Random.Range (tubT.z - 0.2f, tubT.z + 0.2f);
@@ -303,9 +304,10 @@ public class heroI : MonoBehaviour {
 	private	Vector2 lp;
 	public IEnumerator bonesF() {
 		// The animation is destroyed so it no longer drives the bones once they are handed to
-		// physics.
+		// physics; Update, which plays its clips, stops with it.
 		GetComponent<SphereCollider>().enabled = false;
 		Destroy(GetComponent<Animation>());	
+		enabled = false;
 		for(int a = 0; a< bones.Length; a++ ) {
 			bones[a].GetComponent<Rigidbody>().isKinematic = false;
 			bones[a].GetComponent<Rigidbody>().useGravity = true;
@@ -409,9 +411,9 @@ public class heroI : MonoBehaviour {
 	public bool trig;
 
 	/// <summary>
-	/// Main is not a Unity message, so these clip speeds apply only when something calls it.
+	/// The clip speeds, set as the skier loads.
 	/// </summary>
-	public void Main () {
+	public void Awake () {
  		GetComponent<Animation>()["stand"].speed = 0.2f;
 	  	GetComponent<Animation>()["push"].speed = 0.5f;
 	  	GetComponent<Animation>()["jump"].speed = 0.6f;

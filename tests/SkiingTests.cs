@@ -141,6 +141,16 @@ public class SkiingTests : SceneTest
     }
 
     [Fact]
+    public void SprayedCoinsBurstAroundTheSkier()
+    {
+        Run();
+        Do("key UpArrow", "wait 0.2", "send hero spray");
+        GameObject[] coins = Host.Objects().Where(g => g.name == "coinSpill(Clone)").ToArray();
+        Assert.Equal(5, coins.Length);
+        Assert.All(coins, c => Assert.InRange((c.transform.position - Obj("hero").transform.position).magnitude, 1.5f, 2.5f));
+    }
+
+    [Fact]
     public void WinKeyGivesThousandBannerAndNextLevelLoseKeyOffersRetry()
     {
         Start("skiing");
@@ -227,6 +237,19 @@ public class SkiingTests : SceneTest
         GameObject ball = Host.Objects().First(g => g.name == "snowBall(Clone)" && g.GetComponent<Rigidbody>() == null);
         Assert.InRange(ball.transform.position.y - Ground(ball.transform.position), 0.5f, 2);
         Assert.True(ball.GetComponent<snowBallI>().partiSmoke.emit);
+    }
+
+    [Fact]
+    public void TheDragScriptMovesATouchedBodyAndLeavesTheGround()
+    {
+        Start("skiing");
+        Obj("CameraHero").AddComponent<cI>();   // Arranged: the drag script, which play/'s scene does not place.
+        Do("touch 100 20 10 0");
+        Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
+        Vector3 on = Camera.main.WorldToScreenPoint(Obj("hero").transform.position + new Vector3(0, 0.5f, 0));
+        Vector3 to = Camera.main.ScreenToWorldPoint(new Vector3(on.x, on.y, 5));
+        Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1} 1 0", on.x - 1, on.y));
+        Assert.True((Obj("hero").transform.position - to).magnitude < 0.01f);
     }
 
     [Fact]
