@@ -63,9 +63,8 @@ public class eBodyR : MonoBehaviour {
         inputTorque = point.z/point.magnitude - Mathf.Abs(inputSteer);
         else
         inputTorque = 0;
-        if (point.magnitude < 40) {
-            // Advancing within 40 units never wraps, so the index must stay within the waypoint
-            // array.
+        if (point.magnitude < 40 && currentWaypoint < waypoint.Length-1) {
+            // Advancing within 40 units never wraps; the index stops at the last waypoint.
             currentWaypoint++;
         }
         FrontLeftWheel.steerAngle = 10*inputSteer;

@@ -134,7 +134,7 @@ public class heroR : UnityEngine.MonoBehaviour {
         // The waypoint is taken at the car's own height, so the 40-unit test ignores vertical
         // offset. The index moves up by at most one per physics step and is never reset.
         UnityEngine.Vector3 relativeWaypointPosition = (UnityEngine.Vector3)(this.myTransform.InverseTransformPoint((UnityEngine.Vector3)(new UnityEngine.Vector3(this.waypoint[this.currentWaypoint].transform.position.x, this.myTransform.position.y, this.waypoint[this.currentWaypoint].transform.position.z))));
-        if (!(relativeWaypointPosition.magnitude >= 40)) this.currentWaypoint++;
+        if (!(relativeWaypointPosition.magnitude >= 40) && this.currentWaypoint < this.waypoint.Length - 1) this.currentWaypoint++;
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider other) {
         if (((UnityEngine.Component)other).gameObject.tag == "tagcollisionSparks") UnityEngine.Object.Instantiate((UnityEngine.Object)(this.crashSND), (UnityEngine.Vector3)(this.myTransform.position), (UnityEngine.Quaternion)(this.myTransform.rotation));

@@ -152,6 +152,25 @@ public class RoadsterTests : SceneTest
     }
 
     [Fact]
+    public void TheCarsStopCountingAtTheirLastWaypoint()
+    {
+        Race();
+        // Over the line, the car and a rival are set near the end of the waypoints (two laps and 20 more); the player
+        // steers the car toward its next one.
+        Do("send hero FrontDn", "wait 2", "set hero heroR currentWaypoint 155", "set e1 eBodyR currentWaypoint 162");
+        heroR car = Obj("hero").GetComponent<heroR>();
+        for (int i = 0; i < 300 && car.currentWaypoint < 169; i++)
+        {
+            Vector3 to = car.transform.InverseTransformPoint(car.waypoint[car.currentWaypoint].transform.position);
+            Do(to.x < -2 ? "send hero LeftDn" : "send hero LeftUp", to.x > 2 ? "send hero RightDn" : "send hero RightUp", "wait 0.1");
+        }
+        Do("wait 3");
+        Assert.Equal(169, car.currentWaypoint);
+        Assert.Equal(169, Obj("e1").GetComponent<eBodyR>().currentWaypoint);
+        Assert.DoesNotContain(Debug.log, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
     public void TheNextRaceIsRunAtNight()
     {
         Start("roadster");
