@@ -173,13 +173,15 @@ public class controllerT : UnityEngine.MonoBehaviour
     public virtual void loseF()
     {
 
-        // Asks for an interstitial, then pauses, lowers the music and offers a retry.
+        // Asks for an interstitial, then pauses, lowers the music and offers a retry; titleBG keeps
+        // Escape from offering a resume.
         this.admob.SendMessage("showInter");
         UnityEngine.Time.timeScale = (float) 0;
         (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
         this.bg.SetActive(true);
         this.btnBg.SetActive(true);
         this.retBtn.SetActive(true);
+        this.titleBG = true;
     }
 
     public virtual void sndF()

@@ -100,6 +100,8 @@ public class TankvelrodexTests : SceneTest
         Assert.Contains("retBtn: RETRY", lost);
         Assert.Contains("interstitials requested 1, shown 1", lost);
         Assert.False(Obj("hero").GetComponent<heroT>().loaded);
+        // Escape offers no resume of the lost game.
+        Assert.DoesNotContain("resBtn", Do("key Escape", "show"));
         string again = Do("send controller retryF", "wait 0.1", "show");
         Assert.Equal(2, Obj("interScene").GetComponent<interSceneT>().scene);
         Assert.Contains("timeScale 1", again);
