@@ -80,7 +80,8 @@ public class controllerW : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		// GetKey is true every frame while Escape is held. It is ignored while the title is up.
+		// GetKey is true every frame while Escape is held. It is ignored while the title or the
+		// lose menu is up.
 		if (Input.GetKey(KeyCode.Escape) && !titleBG)
 		{
 			Time.timeScale = (float) 0;
@@ -175,6 +176,7 @@ public class controllerW : MonoBehaviour
 		bg.SetActive(true);
 		btnBg.SetActive(true);
 		retBtn.SetActive(true);
+		titleBG = true;
 	}
 	
 	public virtual void  sndF()

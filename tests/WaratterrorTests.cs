@@ -160,6 +160,9 @@ public class WaratterrorTests : SceneTest
         Assert.True(Obj("retBtn").activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("shown 1", Do("show"));
+        // Escape offers no resume of the lost game.
+        Do("key escape");
+        Assert.False(Obj("resBtn").activeSelf);
         Assert.Contains("pointsNo: 20", Do("send controller retryF", "wait 0.5", "show"));
         Assert.Equal(2, Obj("interScene").GetComponent<interSceneW>().scene);
         Assert.True(Obj("hero").GetComponent<MeshRenderer>().enabled);
