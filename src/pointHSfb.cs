@@ -57,29 +57,31 @@ public class pointHSfb : UnityEngine.MonoBehaviour
         if (points == 3 | points == 6 | points == 9 | points == 12 | points == 15)
         {
             reminder.SetActive(true);
+            // The count is kept here, as another goal may change points during the waits.
+            int goal = points;
             yield return new WaitForSeconds(1);
 
-            if (points == 3)
+            if (goal == 3)
             {
                 star[1].SetActive(true);
             }
 
-            if (points == 6)
+            if (goal == 6)
             {
                 star[2].SetActive(true);
             }
 
-            if (points == 9)
+            if (goal == 9)
             {
                 star[3].SetActive(true);
             }
 
-            if (points == 12)
+            if (goal == 12)
             {
                 star[4].SetActive(true);
             }
 
-            if (points == 15)
+            if (goal == 15)
             {
                 star[5].SetActive(true);
             }
@@ -90,7 +92,7 @@ public class pointHSfb : UnityEngine.MonoBehaviour
             reminder.SetActive(false);
             controller.SendMessage("winF");
 
-            if (points == 15)
+            if (goal == 15)
             {
                 // Fifteen goals end the level.
                 Application.LoadLevel("letfishlive");

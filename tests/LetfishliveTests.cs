@@ -159,6 +159,15 @@ public class LetfishliveTests : SceneTest
     }
 
     [Fact]
+    public void AGoalDuringTheFifteenthsReminderStillLightsItsStarAndRestarts()
+    {
+        // Space scores a hero goal; the second comes while the fifteenth's reminder is up.
+        Do("set pointsH pointHSfb points 14", "key Space", "wait 0.5", "key Space", "wait 0.6");
+        Assert.True(Obj("star5").activeSelf);
+        Assert.Contains("pointsH: 0", Do("wait 2.5", "show"));
+    }
+
+    [Fact]
     public void TheThirdGoalInTheHeroNetLosesTheRound()
     {
         Do("set pointsV pointVSfb points 2");
