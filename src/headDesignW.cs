@@ -31,9 +31,8 @@ public class headDesignW : MonoBehaviour
 	private GameObject pts;
 
 	/// <summary>
-	/// h is set from scene, so the 40 is always overwritten: scenes up to 2 get 30 hits, scene 3
-	/// gets 60, scene 4 and above get 90. scene is never read from interSceneW here, so it keeps
-	/// its inspector value.
+	/// h is set from interSceneW's scene, so the 40 is always overwritten: scenes up to 2 get 30
+	/// hits, scene 3 gets 60, scene 4 and above get 90.
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
@@ -41,6 +40,8 @@ public class headDesignW : MonoBehaviour
 		h = 40;
 		hero = GameObject.Find("hero");
 		points = GameObject.Find("pointsNo");
+		interScene = GameObject.Find("interScene");
+		scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
 		
 		if (scene <= 2)
 		{

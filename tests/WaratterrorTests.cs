@@ -124,6 +124,14 @@ public class WaratterrorTests : SceneTest
     }
 
     [Fact]
+    public void OnSceneThreeTheBossPartsTakeSixtyHits()
+    {
+        Start("waratterror");
+        Do("set interScene interSceneW scene 2", "send controller nextF", "send controller gameLength100", "wait 0.1");
+        Assert.Equal(new[] { 60, 60, 60 }, new[] { Obj("headL").GetComponent<headBaseW>().h, Obj("headC").GetComponent<headSprinkW>().h, Obj("headR").GetComponent<headDesignW>().h });
+    }
+
+    [Fact]
     public void KillingTheBossPartsWinsAndCarriesThePoints()
     {
         Start("waratterror");
