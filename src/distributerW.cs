@@ -235,8 +235,8 @@ public class distributerW : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Stops the ground spawns only. Planes, health bombs, guards and health pickups keep coming.
-	/// Each call spawns another head.
+	/// Stops the ground spawns only. Planes, health bombs, guards and health pickups keep coming,
+	/// at points newPosF still moves with the hero every second. Each call spawns another head.
 	/// </summary>
 	public virtual void  headFun()
 	{
@@ -245,6 +245,7 @@ public class distributerW : MonoBehaviour
 		CancelInvoke("wellFun");
 		CancelInvoke("tanksFun");
 		CancelInvoke("baseFun");
+		InvokeRepeating("newPosF", (float) 1, (float) 1);
 		
 		
 		GameObject go = (GameObject) UnityEngine.Object.Instantiate(head, newPos, Quaternion.Euler((float) 0, (float) 0, (float) 0));

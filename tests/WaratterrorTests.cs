@@ -132,6 +132,17 @@ public class WaratterrorTests : SceneTest
     }
 
     [Fact]
+    public void WithTheBossUpPickupsStillComeAheadOfTheHero()
+    {
+        Start("waratterror");
+        Do("send controller playF", "wait 1.5", "send controller gameLength100", "wait 15");
+        Func<int> count = () => Host.Objects().Count(g => g.name == "plus(Clone)");
+        int before = count();
+        for (int i = 0; i < 100 && count() == before; i++) Do("send controller health");
+        Assert.True(Host.Objects().Last(g => g.name == "plus(Clone)").transform.position.z > Pos("hero").z + 2.2f);
+    }
+
+    [Fact]
     public void KillingTheBossPartsWinsAndCarriesThePoints()
     {
         Start("waratterror");
