@@ -34,9 +34,9 @@ public class ctDownGoR : MonoBehaviour {
     }
 
     public IEnumerator offing () {
-        // Removes the countdown audio at once; the countdown object itself lives on for one more
-        // second.
-        Destroy (countDown.GetComponent<AudioSource>());
+        // Silences the countdown audio at once, but keeps it, since the countdown's last tick ("Go")
+        // still calls Play on it; the countdown object lives on for one more second, past that tick.
+        countDown.GetComponent<AudioSource>().enabled = false;
         yield return new WaitForSeconds (1);
         goTxtReset=2;
         Destroy(gameObject);
