@@ -46,10 +46,10 @@ public class heroTouchW : MonoBehaviour
 						transform.position = pos;
 					}
 				}
-				if (tahc.phase == TouchPhase.Ended)
-				{
-					touched = false;
-				}
+			}
+			if (tahc.phase == TouchPhase.Ended || tahc.phase == TouchPhase.Canceled)
+			{
+				touched = false;
 			}
 		}
 		// Arrow keys replace the velocity rather than adding to it; the last pressed key in this
