@@ -36,6 +36,9 @@ public class heroPosR : MonoBehaviour {
     }
 
     public void almost () {
+        // Once the race is finished heroR is gone, and the last position stays shown.
+        if (hero.GetComponent<heroR>() == null)
+        return;
         car1 = a.GetComponent<eBodyR>().currentWaypoint;
         car2 = b.GetComponent<eBodyR>().currentWaypoint;
         car3 = c.GetComponent<eBodyR>().currentWaypoint;
