@@ -28,6 +28,7 @@ public GameObject coins;
 	{
 		bool c = true;
 myTransform = transform;
+GetComponent<Animation>()["shoot"].speed = 2;
 gui = GameObject.Find("gui");
 hero = GameObject.Find("heroTar");
 body.gameObject.SetActive(false);
@@ -175,6 +176,5 @@ clone.gameObject.SendMessage("blst");
 
 	public virtual void Main ()
 	{
-GetComponent<Animation>()["shoot"].speed = 2;
 	}
 }
