@@ -44,7 +44,9 @@ cloneMark.transform.localScale = new Vector3(6, 6, 6);
  points.SendMessage("plus10");
 GetComponent<AudioSource>().Play();
 ((MeshRenderer)GetComponent(typeof(MeshRenderer))).enabled = false;
-Destroy(gameObject);
+// The hidden base stays 2 s so its sound plays out; with this script gone a bomb can't hit it again.
+Destroy(this);
+Destroy(gameObject, 2);
 
 	}
 
