@@ -43,9 +43,9 @@ public class coinsW : MonoBehaviour
 		
 		int yy2 = 0;
 		
-		Quaternion tempVar2 = myT.localRotation;
+		Vector3 tempVar2 = myT.localEulerAngles;
 		tempVar2.z = yy2;
-		myT.localRotation = tempVar2;
+		myT.localEulerAngles = tempVar2;
 	}
 	
 	/// <summary>
