@@ -15,6 +15,8 @@ public class lapNoR : UnityEngine.MonoBehaviour {
         base.InvokeRepeating("almost", (float)(0), (float)(2));
     }
     public virtual void almost() {
+        // heroR is gone once the race is finished; the last lap stays shown.
+        if (this.hero.GetComponent(typeof(heroR)) == null) return;
         this.lap = (int)(((heroR)this.hero.GetComponent(typeof(heroR))).lap);
         this.txt2no = (string)(System.Convert.ToString(((int)this.lap)));
         ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.UI.Text>()).GetComponent<UnityEngine.UI.Text>().text = (string)(this.txt2no);

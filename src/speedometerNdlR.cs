@@ -23,6 +23,8 @@ public class speedometerNdlR : MonoBehaviour {
 
 	public void almost () {
 	 
+		// heroR is gone once the race is finished; the needle keeps its last reading.
+		if (hero.GetComponent<heroR>() != null)
 		kmph = hero.GetComponent<heroR>().kmph;
 		myT.localRotation = Quaternion.Euler(0,0,(  kmph*(kmphRatio)));
 		

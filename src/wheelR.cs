@@ -49,6 +49,8 @@ public class wheelR : MonoBehaviour {
 	public void Update () {
 		
 		var breaksj = true;
+		// heroR is gone once the race is finished; the wheels still turn.
+		if (hero.GetComponent<heroR>() != null)
 		kmph = hero.GetComponent<heroR>().kmph;
 	
 	
