@@ -124,6 +124,25 @@ public class WaratterrorTests : SceneTest
     }
 
     [Fact]
+    public void OnSceneThreeTheBossPartsTakeSixtyHits()
+    {
+        Start("waratterror");
+        Do("set interScene interSceneW scene 2", "send controller nextF", "send controller gameLength100", "wait 0.1");
+        Assert.Equal(new[] { 60, 60, 60 }, new[] { Obj("headL").GetComponent<headBaseW>().h, Obj("headC").GetComponent<headSprinkW>().h, Obj("headR").GetComponent<headDesignW>().h });
+    }
+
+    [Fact]
+    public void WithTheBossUpPickupsStillComeAheadOfTheHero()
+    {
+        Start("waratterror");
+        Do("send controller playF", "wait 1.5", "send controller gameLength100", "wait 15");
+        Func<int> count = () => Host.Objects().Count(g => g.name == "plus(Clone)");
+        int before = count();
+        for (int i = 0; i < 100 && count() == before; i++) Do("send controller health");
+        Assert.True(Host.Objects().Last(g => g.name == "plus(Clone)").transform.position.z > Pos("hero").z + 2.2f);
+    }
+
+    [Fact]
     public void KillingTheBossPartsWinsAndCarriesThePoints()
     {
         Start("waratterror");
@@ -160,6 +179,9 @@ public class WaratterrorTests : SceneTest
         Assert.True(Obj("retBtn").activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("shown 1", Do("show"));
+        // Escape offers no resume of the lost game.
+        Do("key escape");
+        Assert.False(Obj("resBtn").activeSelf);
         Assert.Contains("pointsNo: 20", Do("send controller retryF", "wait 0.5", "show"));
         Assert.Equal(2, Obj("interScene").GetComponent<interSceneW>().scene);
         Assert.True(Obj("hero").GetComponent<MeshRenderer>().enabled);
