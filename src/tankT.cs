@@ -28,7 +28,6 @@ public GameObject coins;
 	{
 		bool c = true;
 myTransform = transform;
-GetComponent<Animation>()["shoot"].speed = 2;
 gui = GameObject.Find("gui");
 hero = GameObject.Find("heroTar");
 body.gameObject.SetActive(false);
@@ -174,7 +173,8 @@ clone.gameObject.SendMessage("blst");
 	}
 
 
-	public virtual void Main ()
+	public virtual void Awake ()
 	{
+GetComponent<Animation>()["shoot"].speed = 2;
 	}
 }
