@@ -71,6 +71,9 @@ public static partial class Scenes
         GameObject countDown = Obj("countDown", null, typeof(Text), typeof(AudioSource), typeof(countDownR));
         countDown.GetComponent<countDownR>().timeRemain = 3;
         countDown.GetComponent<countDownR>().ignition = Prefab("ignition", typeof(AudioSource));
+        GameObject ctDownGo = Obj("ctDownGo", null, typeof(GUIText), typeof(ctDownGoR));   // shown as the count reaches 0
+        ctDownGo.GetComponent<GUIText>().text = "Go";
+        ctDownGo.GetComponent<ctDownGoR>().yourGUItext = ctDownGo.GetComponent<GUIText>();
         Obj("pointsNo", null, typeof(Text), typeof(points));
         BankPanel();
         Obj("lapNo", null, typeof(Text), typeof(lapNoR));

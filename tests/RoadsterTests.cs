@@ -39,9 +39,13 @@ public class RoadsterTests : SceneTest
         Assert.True(Obj("hero").GetComponent<Rigidbody>().isKinematic);
         Assert.All(Rivals, e => Assert.False(Obj(e).GetComponent<eBodyR>().enabled));
 
-        Assert.Contains("countDown: Go", Do("wait 2.5", "show"));
+        // ctDownGo silences the count at 0; its "Go" tick still plays, then both leave.
+        Assert.Contains("ctDownGo: Go", Do("wait 1.5", "show"));
+        Assert.Contains("countDown: Go", Do("wait 0.9", "show"));
         Assert.False(Obj("hero").GetComponent<Rigidbody>().isKinematic);
         Assert.All(Rivals, e => Assert.True(Obj(e).GetComponent<eBodyR>().enabled));
+        Do("wait 0.5");
+        Assert.Null(Obj("countDown"));
 
         // SmoothFollowR keeps the camera behind and above the car as it drives off.
         Do("send hero FrontDn", "wait 3");
