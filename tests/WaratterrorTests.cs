@@ -180,7 +180,7 @@ public class WaratterrorTests : SceneTest
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("shown 1", Do("show"));
         // Escape offers no resume of the lost game.
-        Do("key escape");
+        Do("key Escape");
         Assert.False(Obj("resBtn").activeSelf);
         Assert.Contains("pointsNo: 20", Do("send controller retryF", "wait 0.5", "show"));
         Assert.Equal(2, Obj("interScene").GetComponent<interSceneW>().scene);
@@ -191,7 +191,7 @@ public class WaratterrorTests : SceneTest
     public void EscapePausesResumeAndSound()
     {
         Start("waratterror");
-        Do("key escape");
+        Do("key Escape");
         Assert.False(Obj("resBtn").activeSelf);
         Do("send controller playF", "key escape");
         Assert.Equal(0, Time.timeScale);
