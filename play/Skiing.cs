@@ -73,7 +73,7 @@ public static partial class Scenes
         spill.GetComponent<SphereCollider>().enabled = false;
         spill.GetComponent<SphereCollider>().isTrigger = true;
         coinsSpillI cs = spill.GetComponent<coinsSpillI>();
-        cs.child = PrefabPart("coinImg", spill); cs.coin2points = Prefab("coin2points"); cs.coinsSnd = Prefab("coinsSnd", typeof(AudioSource));
+        cs.child = PrefabPart("coinImg", spill);
         hero.coins = spill;
 
         // What distributerI spawns 3500 high: trees and coins are dropped onto the ground by rampI, rocks by rockI.
@@ -83,8 +83,8 @@ public static partial class Scenes
         GameObject coin = PrefabPart("coin", coins, typeof(coinsI), typeof(SphereCollider));
         coin.GetComponent<SphereCollider>().isTrigger = true;
         coin.GetComponent<SphereCollider>().radius = 1;
-        coin.GetComponent<coinsI>().coin2points = Prefab("coin2points");
-        coin.GetComponent<coinsI>().coinsSnd = Prefab("coinsSnd", typeof(AudioSource));
+        coin.GetComponent<coinsI>().coin2points = cs.coin2points = Prefab("coin2points");
+        coin.GetComponent<coinsI>().coinsSnd = cs.coinsSnd = Prefab("coinsSnd", typeof(AudioSource));
         // A snowball rolls on the ground; its second, larger sphere is the trigger that feels the "Terrain".
         GameObject ball = Prefab("snowBall", typeof(snowBallI), typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource));
         SphereCollider feel = ball.AddComponent<SphereCollider>();
