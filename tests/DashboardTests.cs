@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The dashboard's jobs (issue 5), run through play/'s commands against the game server stand-in.</summary>
+/// <summary>The dashboard's jobs, run through play/'s commands against the game server stand-in.</summary>
 public class DashboardTests : SceneTest
 {
     static readonly string[] prizes = { "s0", "s100", "s200", "s500", "s1000", "s2000", "s10000" };
@@ -333,7 +333,7 @@ public class DashboardTests : SceneTest
         Assert.Contains("countDown: 00d:23h:59m:59", Do("wait 1", "show"));
     }
 
-    // The shared helper scripts on the dashboard (issue 13).
+    // The shared helper scripts on the dashboard.
 
     [Fact]
     public void SpawnerCursorFollowsTheMouseAndPlacesTheChosenPrefab()

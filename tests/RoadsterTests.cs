@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The "roadster" race, played through play/'s commands (issue 10).</summary>
+/// <summary>The "roadster" race, played through play/'s commands.</summary>
 public class RoadsterTests : SceneTest
 {
     // Played with the game server up: offline, the net watchdog pauses a game behind its notice.

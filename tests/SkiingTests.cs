@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The "skiing" scene: each job of issue 8, driven through play/'s commands.</summary>
+/// <summary>The "skiing" scene: each job, driven through play/'s commands.</summary>
 public class SkiingTests : SceneTest
 {
     // Played with the game server up: offline, the net watchdog pauses a game behind its notice.

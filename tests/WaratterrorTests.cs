@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The "waratterror" shooter, one test per job of issue 12.</summary>
+/// <summary>The "waratterror" shooter, one test per job.</summary>
 public class WaratterrorTests : SceneTest
 {
     // Played with the game server up: offline, the net watchdog pauses a game behind its notice.
