@@ -67,7 +67,6 @@ public class guiMain : MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        var c0 = true;
         this.h = 1;
         this.usernewTxr = (UnityEngine.GUITexture)(this.usernew.GetComponent(typeof(UnityEngine.GUITexture)));
         this.useroldTxr = (UnityEngine.GUITexture)(this.userold.GetComponent(typeof(UnityEngine.GUITexture)));
@@ -75,7 +74,7 @@ public class guiMain : MonoBehaviour
         this.currentUser = GameObject.Find("currentUser");
         this.userData = GameObject.Find("userData");
         this.loggedIn = (this.currentUser.GetComponent(typeof(carryUser)) as carryUser).user4mGames;
-        if(this.loggedIn == c0)
+        if(this.loggedIn)
         {
             this.dashBoard.SetActive(true);
             this.mainBtns.SetActive(true);
@@ -92,8 +91,8 @@ public class guiMain : MonoBehaviour
 
     public virtual void btnF()
     {
-        var c0 = (GameObject)(UnityEngine.Object.Instantiate((UnityEngine.Object)this.btn, this.transform.position, this.transform.rotation));
-        UnityEngine.Object.Destroy((UnityEngine.Object)(c0), 2f);
+        var btnPre = (GameObject)(UnityEngine.Object.Instantiate(this.btn, this.transform.position, this.transform.rotation));
+        UnityEngine.Object.Destroy(btnPre, 2f);
     }
 
     public virtual void Update()
@@ -137,19 +136,18 @@ public class guiMain : MonoBehaviour
 
     public virtual void hideNonetImg()
     {
-        (this.nonetImg.GetComponent<UnityEngine.UI.Image>() as UnityEngine.UI.Image).enabled = false;
-        (this.nonetImg.GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = false;
+        this.nonetImg.GetComponent<UnityEngine.UI.Image>().enabled = false;
+        this.nonetImg.GetComponent<UnityEngine.UI.Button>().enabled = false;
     }
 
     public virtual void bk()
     {
-        var c0 = true;
-        if(this.pageGuest == c0)
+        if(this.pageGuest)
         {
             this.pageGuest = false;
             Application.LoadLevel("dashboard");
         }
-        if(this.pageHow == c0)
+        if(this.pageHow)
         {
             this.mainBtns.SetActive(true);
             this.hideHowbtns();
@@ -158,21 +156,21 @@ public class guiMain : MonoBehaviour
             this.dimmer.SetActive(false);
             this.dashBoard.SetActive(true);
         }
-        if(this.pageWorks == c0)
+        if(this.pageWorks)
         {
             this.showHowbtns();
             this.pageWorks = false;
             this.pageHow = true;
             this.howitworks_grp_p.SetActive(false);
         }
-        if(this.pageRules == c0)
+        if(this.pageRules)
         {
             this.showHowbtns();
             this.pageRules = false;
             this.pageHow = true;
             this.contestRulesText.SetActive(false);
         }
-        if(this.pagePrize == c0)
+        if(this.pagePrize)
         {
             this.mainBtns.SetActive(true);
             this.pagePrize = false;
@@ -181,7 +179,7 @@ public class guiMain : MonoBehaviour
             this.dimmer.SetActive(false);
             this.back.SetActive(false);
         }
-        if(this.pageBank == c0)
+        if(this.pageBank)
         {
             this.mainBtns.SetActive(true);
             this.pageBank = false;
@@ -190,7 +188,7 @@ public class guiMain : MonoBehaviour
             this.dimmer.SetActive(false);
             this.back.SetActive(false);
         }
-        if(this.pagePos == c0)
+        if(this.pagePos)
         {
             this.mainBtns.SetActive(true);
             this.pagePos = false;
@@ -200,7 +198,7 @@ public class guiMain : MonoBehaviour
             this.back.SetActive(false);
             this.kil++;
         }
-        if(this.pageFree == c0)
+        if(this.pageFree)
         {
             this.mainBtns.SetActive(true);
             this.pageFree = false;
@@ -209,12 +207,12 @@ public class guiMain : MonoBehaviour
             this.dimmer.SetActive(false);
             this.back.SetActive(false);
         }
-        if(this.wheel == c0)
+        if(this.wheel)
         {
             this.wheelGrp.SetActive(false);
             this.wheelCanvas.SetActive(false);
-            var c1 = GameObject.Find("userData");
-            c1.SendMessage("wheelEndF");
+            var getUser = GameObject.Find("userData");
+            getUser.SendMessage("wheelEndF");
             this.back.SetActive(false);
             this.wheel = false;
         }
@@ -273,8 +271,7 @@ public class guiMain : MonoBehaviour
 
     public virtual void oo()
     {
-        var c0 = true;
-        if(this.isNet == c0)
+        if(this.isNet)
         {
             this.mainBtns.SetActive(false);
             this.top100.SetActive(true);
@@ -285,8 +282,8 @@ public class guiMain : MonoBehaviour
         }
         else
         {
-            (this.nonetImg.GetComponent<UnityEngine.UI.Image>() as UnityEngine.UI.Image).enabled = true;
-            (this.nonetImg.GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = true;
+            this.nonetImg.GetComponent<UnityEngine.UI.Image>().enabled = true;
+            this.nonetImg.GetComponent<UnityEngine.UI.Button>().enabled = true;
         }
     }
 
@@ -302,8 +299,7 @@ public class guiMain : MonoBehaviour
 
     public virtual void ff()
     {
-        var c0 = true;
-        if(this.isNet == c0)
+        if(this.isNet)
         {
             this.mainBtns.SetActive(false);
             this.freeStuf.SetActive(true);
@@ -315,15 +311,14 @@ public class guiMain : MonoBehaviour
         }
         else
         {
-            (this.nonetImg.GetComponent<UnityEngine.UI.Image>() as UnityEngine.UI.Image).enabled = true;
-            (this.nonetImg.GetComponent<UnityEngine.UI.Button>() as UnityEngine.UI.Button).enabled = true;
+            this.nonetImg.GetComponent<UnityEngine.UI.Image>().enabled = true;
+            this.nonetImg.GetComponent<UnityEngine.UI.Button>().enabled = true;
         }
     }
 
     public virtual void rr()
     {
-        var c0 = true;
-        if(this.isNet == c0)
+        if(this.isNet)
             if(!this.loggedIn)
             {
                 this.register.SetActive(false);
@@ -401,41 +396,40 @@ public class guiMain : MonoBehaviour
 
     public virtual void androidF()
     {
-        var c0 = true;
         if(UnityEngine.Input.touches.Length <= 0)
             return;
-        for(var c1 = 0; c1 < UnityEngine.Input.touchCount; c1++)
-            if(UnityEngine.Input.GetTouch(c1).phase == TouchPhase.Ended)
+        for(var i = 0; i < UnityEngine.Input.touchCount; i++)
+            if(UnityEngine.Input.GetTouch(i).phase == TouchPhase.Ended)
             {
-                if((this.InvalidIDPASS.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.InvalidIDPASS.active == c0)
+                if((this.InvalidIDPASS.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.InvalidIDPASS.active)
                 {
                     this.InvalidIDPASS.SetActive(false);
                     this.userInputs.SetActive(true);
                     this.userData.SendMessage("reenter");
                 }
-                if((this.back.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.back.active == c0)
+                if((this.back.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.back.active)
                     this.bk();
-                if((this.loginAsGuestTxrBtn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.loginAsGuestTxrBtn.active == c0)
+                if((this.loginAsGuestTxrBtn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.loginAsGuestTxrBtn.active)
                     this.gg();
-                if((this.m1_bank.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.m1_bank.active == c0)
+                if((this.m1_bank.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.m1_bank.active)
                     this.kk();
-                if((this.m2_prize.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.m2_prize.active == c0)
+                if((this.m2_prize.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.m2_prize.active)
                     this.pp();
-                if((this.m3_free.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.m3_free.active == c0)
+                if((this.m3_free.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.m3_free.active)
                     this.ff();
-                if((this.m4_how.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.m4_how.active == c0)
+                if((this.m4_how.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.m4_how.active)
                     this.hh();
-                if((this.m5_pos.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.m5_pos.active == c0)
+                if((this.m5_pos.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.m5_pos.active)
                     this.oo();
-                if((this.register.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.register.active == c0)
+                if((this.register.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.register.active)
                     this.rr();
-                if((this.howitworks.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.howitworks.active == c0)
+                if((this.howitworks.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.howitworks.active)
                     this.ww();
-                if((this.nextBtn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.nextBtn.active == c0)
+                if((this.nextBtn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.nextBtn.active)
                     this.nn();
-                if((this.contestRules.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.contestRules.active == c0)
+                if((this.contestRules.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.contestRules.active)
                     this.cc();
-                if((this.alreadyLoggedIn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest((Vector3)(UnityEngine.Input.GetTouch(c1).position)) && this.alreadyLoggedIn.active == c0)
+                if((this.alreadyLoggedIn.GetComponent(typeof(UnityEngine.GUITexture)) as UnityEngine.GUITexture).HitTest(UnityEngine.Input.GetTouch(i).position) && this.alreadyLoggedIn.active)
                     this.yy();
             }
     }
