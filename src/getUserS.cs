@@ -45,12 +45,11 @@ public class getUserS : MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        var c0 = true;
         this.t++;
         this.currentUser = GameObject.Find("currentUser");
         yield return new WaitForEndOfFrame();
         this.user4mGames = this.currentUser.GetComponent<carryUser>().user4mGames;
-        if(this.user4mGames == c0)
+        if(this.user4mGames)
         {
             this.inputEmail = this.currentUser.GetComponent<carryUser>().inputEmail;
             this.inputPassword = this.currentUser.GetComponent<carryUser>().inputPassword;
@@ -73,11 +72,10 @@ public class getUserS : MonoBehaviour
 
     public virtual System.Collections.IEnumerator validateUser()
     {
-        var c0 = true;
         this.inputEmail = (this.gameObject.GetComponent(typeof(dataInserter)) as dataInserter).inputEmail;
         this.result = VerifyEmailAddress(this.inputEmail);
         yield return new WaitForEndOfFrame();
-        if(this.result == c0)
+        if(this.result)
             StartCoroutine(this.checkInputs());
         else
         {
@@ -88,36 +86,32 @@ public class getUserS : MonoBehaviour
 
     public virtual System.Collections.IEnumerator checkInputs()
     {
-        var x0 = default(int);
-        var x1 = default(GameObject);
-        var x2 = default(string);
-        var x3 = default(int);
         if(!this.user4mGames)
         {
             this.inputEmail = (this.gameObject.GetComponent(typeof(dataInserter)) as dataInserter).inputEmail;
             this.inputPassword = (this.gameObject.GetComponent(typeof(dataInserter)) as dataInserter).inputPassword;
         }
         this.arrayLength = this.userDataArray.Length;
-        for(x0 = 0; x0 < this.userDataArray.Length; x0++)
+        for(var i = 0; i < this.userDataArray.Length; i++)
         {
             this.ii = this.ii + 1;
-            if(this.inputEmail == this.userDataArray[x0])
+            if(this.inputEmail == this.userDataArray[i])
             {
                 this.inputEmail_matched = true;
-                if(this.inputPassword == this.userDataArray[(x0 + 1)])
+                if(this.inputPassword == this.userDataArray[(i + 1)])
                 {
-                    this.ttt = this.userDataArray[(x0 + 1)];
+                    this.ttt = this.userDataArray[(i + 1)];
                     this.currentUser.GetComponent<carryUser>().inputEmail = this.inputEmail;
                     this.currentUser.GetComponent<carryUser>().inputPassword = this.inputPassword;
                     this.currentUser.GetComponent<carryUser>().user4mGames = true;
                     this.guimain.GetComponent<guiMain>().loggedIn = true;
                     this.guimain.GetComponent<guiMain>().isNet = true;
                     this.useroldTxr.SetActive(true);
-                    this.userid = this.userDataArray[(x0 - 1)];
-                    this.userticket = this.userDataArray[(x0 + 2)];
-                    this.userdeposit = this.userDataArray[(x0 + 3)];
-                    this.usermoney = this.userDataArray[(x0 + 4)];
-                    this.userprocess = this.userDataArray[(x0 + 5)];
+                    this.userid = this.userDataArray[(i - 1)];
+                    this.userticket = this.userDataArray[(i + 2)];
+                    this.userdeposit = this.userDataArray[(i + 3)];
+                    this.usermoney = this.userDataArray[(i + 4)];
+                    this.userprocess = this.userDataArray[(i + 5)];
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).userName = this.inputEmail;
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).userid = this.userid;
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).tickets = this.userticket;
@@ -130,7 +124,7 @@ public class getUserS : MonoBehaviour
                 else
                 {
                     this.tt = 1;
-                    this.tttt = this.userDataArray[(x0 + 1)];
+                    this.tttt = this.userDataArray[(i + 1)];
                     this.InalidIDPASS.SetActive(true);
                     this.canvas.SetActive(false);
                 }
@@ -139,16 +133,16 @@ public class getUserS : MonoBehaviour
             {
                 if(!this.inputEmail_matched)
                 {
-                    x1 = UnityEngine.GameObject.Find("userNameDashboard");
-                    (x1.GetComponent(typeof(userNameS)) as userNameS).username = this.inputEmail;
+                    var displayCurrentUser = UnityEngine.GameObject.Find("userNameDashboard");
+                    (displayCurrentUser.GetComponent(typeof(userNameS)) as userNameS).username = this.inputEmail;
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).userName = this.inputEmail;
                     this.usernewTxr.SetActive(true);
                     this.currentUser.GetComponent<carryUser>().user4mGames = true;
                     this.guimain.GetComponent<guiMain>().loggedIn = true;
-                    x2 = this.userDataArray[(this.userDataArray.Length - 8)];
-                    x3 = int.Parse(x2);
-                    x3++;
-                    this.userid = x3.ToString();
+                    var lastId = this.userDataArray[(this.userDataArray.Length - 8)];
+                    var newId = int.Parse(lastId);
+                    newId++;
+                    this.userid = newId.ToString();
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).userid = this.userid;
                     (this.currentUser.GetComponent(typeof(updateTickets)) as updateTickets).id = this.userid;
                     (this.currentUser.GetComponent(typeof(currentUserS)) as currentUserS).tickets = "2000";
@@ -236,8 +230,8 @@ public class getUserS : MonoBehaviour
 
     public virtual void btnF()
     {
-        var c0 = (GameObject)(UnityEngine.Object.Instantiate((UnityEngine.Object)this.btn, this.transform.position, this.transform.rotation));
-        UnityEngine.Object.Destroy((UnityEngine.Object)(c0), 2f);
+        var btnPre = (GameObject)(UnityEngine.Object.Instantiate(this.btn, this.transform.position, this.transform.rotation));
+        UnityEngine.Object.Destroy(btnPre, 2f);
     }
 
     public virtual void closeusernewTxr()
@@ -253,12 +247,11 @@ public class getUserS : MonoBehaviour
 
     public static bool VerifyEmailAddress(string address)
     {
-        string[] x0 = (string[])null, x1 = (string[])null;
-        x0 = address.Split(new[]{ "@"[0] });
-        if((x0.Length == 2) && (x0[0].Length != 0))
+        string[] split = address.Split(new[]{ "@"[0] });
+        if((split.Length == 2) && (split[0].Length != 0))
         {
-            x1 = x0[1].Split(new[]{ "."[0] });
-            if((x1.Length >= 2) && (Array.IndexOf(x1, "") < 0))
+            string[] dotsplit = split[1].Split(new[]{ "."[0] });
+            if((dotsplit.Length >= 2) && (Array.IndexOf(dotsplit, "") < 0))
                 return true;
             else
                 return false;
