@@ -84,10 +84,8 @@ public class wheel : MonoBehaviour {
 	
 	public virtual void FixedUpdate () {
 		
-		bool z = true;
-		
 		// While canCal is set, spd mirrors the arrow's angular speed.
-		if (canCal == z) {
+		if (canCal) {
 			
 		vel = aew.GetComponent<Rigidbody>().angularVelocity;
 		
@@ -97,7 +95,7 @@ public class wheel : MonoBehaviour {
 		
 		// The payout waits until spd is exactly 0, meaning the rigidbody has fully stopped.
 		// canGive is cleared in the same step so giveLuck starts once per spin.
-		if (canGive == z && spd == 0) {
+		if (canGive && spd == 0) {
 			
 			StartCoroutine (giveLuck ());
 			
@@ -107,17 +105,15 @@ public class wheel : MonoBehaviour {
 
 		// The group grows on y by spd1*4 per second up to 10. Once past 5, the prize label grows
 		// by spd1 per second. When the label reaches scale 1, the wheel closes 2 s later.
-		if (wheelGrpScale == z){
+		if (wheelGrpScale){
 			
 			if (wheelGrp.transform.localScale.y < 10){
 			
-				float yy = wheelGrp.transform.localScale.y + spd1 * 4 * Time.deltaTime;
+				Vector3 scale = wheelGrp.transform.localScale;
 				
-				Vector3 vc = wheelGrp.transform.localScale;
+				scale.y += spd1 * 4 * Time.deltaTime;
 				
-				vc.y = yy;
-				
-				wheelGrp.transform.localScale = vc;
+				wheelGrp.transform.localScale = scale;
 			
 			} 
 			
@@ -157,7 +153,7 @@ public class wheel : MonoBehaviour {
 		
 		aew.GetComponent<Rigidbody>().AddTorque (Vector3.up * Random.Range (a,b));
 
-		StartCoroutine (sss ());	
+		StartCoroutine (delayGive ());	
 		
 	}
 	
@@ -165,7 +161,7 @@ public class wheel : MonoBehaviour {
 	/// The 1 s delay keeps the payout check from seeing the resting speed before the torque takes
 	/// effect.
 	/// </summary>
-	public virtual IEnumerator sss () {
+	public virtual IEnumerator delayGive () {
 		
 		yield return new WaitForSeconds (1);
 		
@@ -177,9 +173,9 @@ public class wheel : MonoBehaviour {
 	/// currentLuck is the last segment whose trigger the arrow touched, which is the segment it
 	/// stops on.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider aa) {
+	public virtual void OnTriggerEnter(Collider other) {
 
-		currentLuck = aa.gameObject;
+		currentLuck = other.gameObject;
 		
 	}
 
@@ -189,7 +185,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("zero");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = zero;
 			
@@ -199,7 +195,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s100");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss100;
 			
@@ -209,7 +205,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s200");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss200;
 			
@@ -219,7 +215,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s500");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss500;
 			
@@ -229,7 +225,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s1000");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss1000;	
 			
@@ -239,7 +235,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s2000");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss2000;				
 			
@@ -249,7 +245,7 @@ public class wheel : MonoBehaviour {
 			
 			currentUser.SendMessage ("s10000");
 			
-			StartCoroutine (ss ());
+			StartCoroutine (showLuck ());
 			
 			currentLuckNo = ss10000;	
 			
@@ -271,16 +267,16 @@ public class wheel : MonoBehaviour {
 
 	}
 
-	public virtual IEnumerator ss () {
+	public virtual IEnumerator showLuck () {
 
 		// Stopping speed tracking freezes spd, which the button also uses as its sound volume.
 		canCal = false;
 		
 		yield return new WaitForSeconds (1);
 		
-		GameObject bt = (GameObject) Instantiate (wheelTicketsSnd,transform.position,transform.rotation);
+		GameObject ticketsSnd = (GameObject) Instantiate (wheelTicketsSnd,transform.position,transform.rotation);
 		
-		Destroy (bt,5.0f);		
+		Destroy (ticketsSnd,5.0f);		
 		
 		wheelGrpScale = true;	
 
