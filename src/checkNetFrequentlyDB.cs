@@ -53,7 +53,6 @@ public void aa()
 }
 public IEnumerator almost () 
 {
- bool check = true;
  WWW itemsData = new WWW("http://www.gameserver.example/unitychecknetfreq.php");
  yield return new WaitForSeconds(5);
  reCheck = true;
@@ -62,7 +61,7 @@ public IEnumerator almost ()
  items = itemsDataString.Split(";"[0]);
  if ( items.Length < 5)
  {
-	 if ( dbS == check)
+	 if ( dbS)
 	 {
 		 nonetconnec.SetActive(true);
 		 gui.GetComponent<guiMain>().isNet = false;
@@ -72,7 +71,7 @@ public IEnumerator almost ()
 		 freeStf.GetComponent<freeStuff>().net = false;
 		 }
 	 }
-	 if ( gmsS == check && intimated == false )
+	 if ( gmsS && intimated == false )
 	 {
 		nonetimage.GetComponent<Image>().enabled = true;
 		nonetimage.GetComponent<Button>().enabled = true;
@@ -80,7 +79,7 @@ public IEnumerator almost ()
 	 }
  }else
  {
-		if ( items [1] =="netchecker" && dbS == check )
+		if ( items [1] =="netchecker" && dbS )
 		{
 			if ( nonetconnec != null)
 			{
@@ -98,8 +97,7 @@ public IEnumerator almost ()
 }
 public void Update()
 {
-	bool check = true;
-	if ( reCheck == check )
+	if ( reCheck )
 	{
 		inc+= 5*Time.deltaTime;
 		if ( inc > 30)

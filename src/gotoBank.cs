@@ -44,8 +44,7 @@ public class gotoBank : MonoBehaviour
     {
         // timeScale carries across scene loads, so it is restored before leaving.
         Time.timeScale = 1;
-        GameObject currentUser;
-        currentUser = GameObject.Find("currentUser");
+        GameObject currentUser = GameObject.Find("currentUser");
         // Without a currentUser object, the score is not passed on.
         if (currentUser != null)
         { currentUser.GetComponent<updateTickets>().game2dashboard = points2send; }
@@ -54,9 +53,8 @@ public class gotoBank : MonoBehaviour
 
     public void exitgotoBankF()
     {
-        bool a = true;
         // Time resumes on close only when titleBG is set.
-        if (titleBG == a)
+        if (titleBG)
         {
             Time.timeScale = 1;
         }

@@ -20,8 +20,7 @@ public class showWinnerZoom : MonoBehaviour
 
     public void Update()
     {
-        bool a = true;
-        if (trig == a)
+        if (trig)
         {
             // Scale grows by spd per second. With spd 5, full size is reached in 0.2 seconds.
             b += spd * Time.deltaTime;

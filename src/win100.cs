@@ -16,8 +16,7 @@ public class win100 : MonoBehaviour
 
     public void Update()
     {
-        bool a = true;
-        if (trig == a)
+        if (trig)
         {
             b += spd * Time.deltaTime;
 
@@ -44,8 +43,7 @@ public class win100 : MonoBehaviour
         aa.localScale = new Vector3(0, 0, 1);
         trig = true; b = 0; enabled = false;
 
-        GameObject ctrl;
-        ctrl = GameObject.Find("controller");
+        GameObject ctrl = GameObject.Find("controller");
         ctrl.SendMessage("winFF");
     }
 }
