@@ -19,9 +19,9 @@ public class ts : MonoBehaviour
         }
     }
 
-    public void OnTriggerEnter(Collider aa)
+    public void OnTriggerEnter(Collider other)
     {
-        if (aa.gameObject.name == "Plane")
+        if (other.gameObject.name == "Plane")
         {
             Destroy(this.gameObject);
         }

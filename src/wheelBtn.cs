@@ -55,11 +55,9 @@ public class wheelBtn : MonoBehaviour {
 	
 	public virtual void OnMouseDown () {
 		
-		bool dbt = true;
-		
 		// canbtn blocks a second press until respin re-enables it. Each accepted press spends a
 		// ticket through ticketsMinus.
-		if (canbtn == dbt) {
+		if (canbtn) {
 			
 			wheelArrow.SendMessage ("tor");
 
@@ -67,9 +65,9 @@ public class wheelBtn : MonoBehaviour {
 			
 			wheelText.SetActive (false);
 			
-			GameObject ss = (GameObject) Instantiate (btn,transform.position,transform.rotation);
+			GameObject btnPre = (GameObject) Instantiate (btn,transform.position,transform.rotation);
 			
-			Destroy (ss,2.0f);
+			Destroy (btnPre,2.0f);
 			
 			gui.SendMessage ("hideBackBtn");
 			
@@ -91,9 +89,9 @@ public class wheelBtn : MonoBehaviour {
 		
 		canbtn = true;
 			
-		GameObject ss2 = (GameObject) Instantiate (reSpinSnd,transform.position,transform.rotation);
+		GameObject snd = (GameObject) Instantiate (reSpinSnd,transform.position,transform.rotation);
 			
-		Destroy (ss2,3.0f);
+		Destroy (snd,3.0f);
 			
 		((SpriteRenderer) gameObject.GetComponent (typeof(SpriteRenderer))).sprite = spriteImageNor;
 		
