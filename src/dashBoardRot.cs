@@ -12,9 +12,8 @@ public class dashBoardRot : MonoBehaviour {
 	public void Start()
 	{
 		rotationSpeed = 20;
-    	int the_x = 25;
     	Vector3 rot = transform.localEulerAngles;
-    	rot.y = the_x;
+    	rot.y = 25;
     	transform.localEulerAngles = rot;
 	}
     public void Update()
@@ -39,7 +38,7 @@ public class dashBoardRot : MonoBehaviour {
                 || touch.phase == TouchPhase.Canceled)
                 {
                     // stop moving
-                    rightFingerInput = new Vector2(0, 0);
+                    rightFingerInput = Vector2.zero;
                 }
             }
         }

@@ -20,8 +20,7 @@ public void Start()
 	}
 	public void OnLevelWasLoaded()
 	{
-		GameObject currentUser;
-		currentUser =	GameObject.Find("currentUser");
+		GameObject currentUser = GameObject.Find("currentUser");
 		dep_amount = currentUser.GetComponent<currentUserS>().totalDeposits;
 	}
 }

@@ -19,14 +19,12 @@ public void Update ()
 {
 dist = Vector3.Distance(tar.transform.position, transform.position);
 
-	float ne = d/dist;
 	Vector3 scale = transform.localScale;
-	scale.x = ne;
+	scale.x = d/dist;
 	this.transform.localScale = scale;
 	
- 	float cc = d/dist;
 	scale = transform.localScale;
-	scale.z = cc;
+	scale.z = d/dist;
 	this.transform.localScale = scale;
 
 a = (int)transform.parent.transform.eulerAngles.y;

@@ -124,9 +124,8 @@ sss = "s ss";
 }
 public void Update()
 {
-float a = names.transform.position.y;
 Vector3 pos = scores.transform.position;
-pos.y = a;
+pos.y = names.transform.position.y;
 scores.transform.position = pos;
 }
 }
