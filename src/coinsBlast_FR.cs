@@ -56,8 +56,7 @@ public class coinsBlast_FR : MonoBehaviour
     public void FixedUpdate()
     {
 
-        bool a = true;
-        if (freefall == a)
+        if (freefall)
         {
             myT.LookAt(dollarTar.transform);
             myT.Translate(Vector3.forward * Time.deltaTime * 80);

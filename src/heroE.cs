@@ -108,8 +108,7 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool c = true;
-		if (walking == c)
+		if (walking)
 		{
 			this.GetComponent<Rigidbody>().velocity = myT.forward * speed;
 		}
@@ -143,7 +142,6 @@ public class heroE : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool m = true;
 		androidF();
 		rayPos = new Vector3(myT.position.x, myT.position.y + 1, myT.position.z);
 		if (Input.GetKeyDown(KeyCode.LeftArrow))
@@ -160,7 +158,7 @@ public class heroE : MonoBehaviour
 		}
 		// Seeing earth below stops the walk and hands the decision to checkEarthIfWal; clearing
 		// walking keeps one probe running at a time.
-		if (walking == m)
+		if (walking)
 		{
 			if (Physics.Raycast(rayPos, fwd, out hit, 15))
 			{
@@ -171,7 +169,7 @@ public class heroE : MonoBehaviour
 				}
 			}
 		}
-		if (jumping == m)
+		if (jumping)
 		{
 			onFloor = false;
 		}
@@ -182,10 +180,9 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void UU()
 	{
-		bool c = true;
 		if (falling == false)
 		{
-			if (canJump == c)
+			if (canJump)
 			{
 				jumping = true;
 				walking = false;
@@ -245,8 +242,7 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void LL()
 	{
-		bool w = true;
-		if (onFloor == w)
+		if (onFloor)
 		{
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y - 90;
@@ -260,8 +256,7 @@ public class heroE : MonoBehaviour
 
 	public virtual void RR()
 	{
-		bool w = true;
-		if (onFloor == w)
+		if (onFloor)
 		{
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y + 90;

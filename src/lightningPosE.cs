@@ -18,7 +18,6 @@ public class lightningPosE : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool h = true;
 		myT.Translate(spd * Time.deltaTime, 0, 0);
 		if (barPos == false)
 		{
@@ -31,7 +30,7 @@ public class lightningPosE : MonoBehaviour
 				spd = 5;
 			}
 		}
-		if (barPos == h)
+		if (barPos)
 		{
 			if (myT.position.x > 20)
 			{
