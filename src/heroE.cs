@@ -247,8 +247,7 @@ public class heroE : MonoBehaviour
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y - 90;
 			Vector3 localEulerAngles = myT.localEulerAngles;
-            float x;
-			localEulerAngles.y = x = y;
+			localEulerAngles.y = y;
 
 			myT.localEulerAngles = localEulerAngles;
 		}
@@ -260,11 +259,10 @@ public class heroE : MonoBehaviour
 		{
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y + 90;
-			Vector3 localEulerAngles2 = myT.localEulerAngles;
-            float x;
-			localEulerAngles2.y = x = y;
+			Vector3 localEulerAngles = myT.localEulerAngles;
+			localEulerAngles.y = y;
 
-			myT.localEulerAngles = localEulerAngles2;
+			myT.localEulerAngles = localEulerAngles;
 		}
 	}
 
