@@ -304,24 +304,24 @@ public class heroE : MonoBehaviour
 	/// A coroutine so the earth case can wait before declaring the loss; hazard name checks rely on
 	/// "(Clone)" names from Instantiate.
 	/// </summary>
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((Component)aa).gameObject.name == "tan")
+		if (other.gameObject.name == "tan")
 		{
 			StartCoroutine(hit2dead());
 		}
-		if (((Component)aa).gameObject.name == "lightPoints(Clone)")
+		if (other.gameObject.name == "lightPoints(Clone)")
 		{
 			// The coins spray around this pickup.
-			sprayPos = ((Component)aa).transform.localPosition;
+			sprayPos = other.transform.localPosition;
 			spray();
 			Object.Instantiate(lightPointsSnd, myT.position, myT.rotation);
 		}
-		if (((Component)aa).gameObject.name == "out3plank")
+		if (other.gameObject.name == "out3plank")
 		{
 			Object.Instantiate(particlePlant, myT.position, myT.rotation);
 		}
-		if ((((Component)aa).gameObject.name == "barrell1(Clone)" || ((Component)aa).gameObject.name == "barrell2(Clone)" || ((Component)aa).gameObject.name == "fence1(Clone)") || ((Component)aa).gameObject.name == "ladder(Clone)")
+		if ((other.gameObject.name == "barrell1(Clone)" || other.gameObject.name == "barrell2(Clone)" || other.gameObject.name == "fence1(Clone)") || other.gameObject.name == "ladder(Clone)")
 		{
 			Object.Instantiate(floatingObjHitSnd, myT.position, myT.rotation);
 			walking = false;
@@ -331,7 +331,7 @@ public class heroE : MonoBehaviour
 			climbing = false;
 			StartCoroutine(hit2dead());
 		}
-		if ((((Component)aa).gameObject.name == "out1(Clone)" || ((Component)aa).gameObject.name == "out2(Clone)" || ((Component)aa).gameObject.name == "out3(Clone)") || ((Component)aa).gameObject.name == "out4(Clone)")
+		if ((other.gameObject.name == "out1(Clone)" || other.gameObject.name == "out2(Clone)" || other.gameObject.name == "out3(Clone)") || other.gameObject.name == "out4(Clone)")
 		{
 			jumpStanding = true;
 			falling = false;
@@ -339,7 +339,7 @@ public class heroE : MonoBehaviour
 			this.GetComponent<Animation>().Play("jumpStand");
 		}
 		// Name check limits the win to the object called "hero".
-		if (((Component)aa).gameObject.name == "ender" && ((Component)((Component)this.transform)).gameObject.name == "hero")
+		if (other.gameObject.name == "ender" && this.transform.gameObject.name == "hero")
 		{
 			this.GetComponent<Rigidbody>().isKinematic = true;
 			Object.Instantiate(winSnd, myT.position, myT.rotation);
@@ -351,7 +351,7 @@ public class heroE : MonoBehaviour
 			// Destroys only this script; the hero object remains.
 			Destroy(this);
 		}
-		if (((Component)aa).gameObject.name == "earth")
+		if (other.gameObject.name == "earth")
 		{
 			this.GetComponent<Animation>().Play("headDown");
 			((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;

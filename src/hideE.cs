@@ -28,7 +28,7 @@ public class hideE : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerEnter(Collider aa)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 	}
 

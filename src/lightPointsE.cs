@@ -20,9 +20,9 @@ public class lightPointsE : MonoBehaviour
 	/// <summary>
 	/// Brightens on hero contact, then vanishes 0.3 s later.
 	/// </summary>
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((Component)aa).gameObject.name == "hero")
+		if (other.gameObject.name == "hero")
 		{
 			((Light)lit.GetComponent(typeof(Light))).intensity = 1.5f;
 			yield return new WaitForSeconds(0.3f);

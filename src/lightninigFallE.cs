@@ -17,10 +17,10 @@ public class lightninigFallE : MonoBehaviour
 		this.GetComponent<Rigidbody>().velocity = new Vector3(0, -25, 0);
 	}
 
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
 		// rept makes only the first platform hit spawn points and sound.
-		if ((((((Component)aa).gameObject.name == "out1(Clone)" || ((Component)aa).gameObject.name == "out2(Clone)") || ((Component)aa).gameObject.name == "out3(Clone)") || ((Component)aa).gameObject.name == "out4(Clone)") && rept == false)
+		if ((((other.gameObject.name == "out1(Clone)" || other.gameObject.name == "out2(Clone)") || other.gameObject.name == "out3(Clone)") || other.gameObject.name == "out4(Clone)") && rept == false)
 		{
 			// Removing the rigidbody stops the fall so the glow stays where it landed for the
 			// one-second wait.
