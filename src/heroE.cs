@@ -123,7 +123,7 @@ public class heroE : MonoBehaviour
 		// Casts 15 units down from one unit above the feet.
 		if (Physics.Raycast(rayPos, fwd, out hit, 15))
 		{
-			if (((Component)hit.collider).gameObject.name == "earth")
+			if (hit.collider.gameObject.name == "earth")
 			{
 				fall2dead();
 				onFloor = false;
@@ -162,7 +162,7 @@ public class heroE : MonoBehaviour
 		{
 			if (Physics.Raycast(rayPos, fwd, out hit, 15))
 			{
-				if (((Component)hit.collider).gameObject.name == "earth")
+				if (hit.collider.gameObject.name == "earth")
 				{
 					StartCoroutine(checkEarthIfWal());
 					walking = false;
@@ -286,7 +286,7 @@ public class heroE : MonoBehaviour
 	public virtual IEnumerator hit2dead()
 	{
 		this.GetComponent<Animation>().Play("headDown");
-		((SmoothFollowE)((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE)))).enabled = false;
+		((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;
 		yield return new WaitForSeconds(1);
 		// Reloads the run scene one second after the crash animation starts.
 		Application.LoadLevel("freerun");
