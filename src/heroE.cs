@@ -213,16 +213,11 @@ public class heroE : MonoBehaviour
 
 	public virtual void barrellFun()
 	{
-		float xx = lightningPos.transform.position.x;
-		float yy = -25.2f;
-		Vector3 v;
-		int c;
-		Vector3 z=lightningPos.transform.position;
-		v = new Vector3(xx, yy, z.z);
-		Object.Instantiate(coinsP, v, myT.rotation);
+		Vector3 litPos = lightningPos.transform.position;
+		Object.Instantiate(coinsP, new Vector3(litPos.x, -25.2f, litPos.z), myT.rotation);
 		tt++;
 		// Range(0, 9) gives 0 to 8: 4 of 9 at posA, 4 of 9 at posB, 1 of 9 at the lightning point.
-		c = Random.Range(0, 9);
+		int c = Random.Range(0, 9);
 		if (c < 4)
 		{
 			Object.Instantiate(barrellObj[Random.Range(0, barrellObj.Length)], posA.transform.position, myT.rotation);
