@@ -83,8 +83,8 @@ public class coinsBlast_FR : MonoBehaviour
 
     public void give()
     {
-        GameObject aa = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
-        Destroy(aa, 2);
+        GameObject pointsEffect = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
+        Destroy(pointsEffect, 2);
         points.SendMessage("plus10");
         Destroy(this.gameObject);
     }

@@ -58,7 +58,7 @@ public class lightE : MonoBehaviour
 					vv = thunPos.transform.TransformPoint(Vector3.right * Random.Range(-2, 2));
 					// Range(0, 4) picks one of the first four entries, so thunder needs at least
 					// four.
-					Instantiate(thunder[Random.Range(0, 4)], vv, Quaternion.Euler(0, 0, 0));
+					Instantiate(thunder[Random.Range(0, 4)], vv, Quaternion.identity);
 
 					rdm = Random.Range(0, 9);
 					// About 2 in 9 strikes play a sound, and never while one is already within its
