@@ -108,8 +108,7 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool c = true;
-		if (walking == c)
+		if (walking)
 		{
 			this.GetComponent<Rigidbody>().velocity = myT.forward * speed;
 		}
@@ -124,7 +123,7 @@ public class heroE : MonoBehaviour
 		// Casts 15 units down from one unit above the feet.
 		if (Physics.Raycast(rayPos, fwd, out hit, 15))
 		{
-			if (((Component)hit.collider).gameObject.name == "earth")
+			if (hit.collider.gameObject.name == "earth")
 			{
 				fall2dead();
 				onFloor = false;
@@ -143,7 +142,6 @@ public class heroE : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool m = true;
 		androidF();
 		rayPos = new Vector3(myT.position.x, myT.position.y + 1, myT.position.z);
 		if (Input.GetKeyDown(KeyCode.LeftArrow))
@@ -160,18 +158,18 @@ public class heroE : MonoBehaviour
 		}
 		// Seeing earth below stops the walk and hands the decision to checkEarthIfWal; clearing
 		// walking keeps one probe running at a time.
-		if (walking == m)
+		if (walking)
 		{
 			if (Physics.Raycast(rayPos, fwd, out hit, 15))
 			{
-				if (((Component)hit.collider).gameObject.name == "earth")
+				if (hit.collider.gameObject.name == "earth")
 				{
 					StartCoroutine(checkEarthIfWal());
 					walking = false;
 				}
 			}
 		}
-		if (jumping == m)
+		if (jumping)
 		{
 			onFloor = false;
 		}
@@ -182,10 +180,9 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void UU()
 	{
-		bool c = true;
 		if (falling == false)
 		{
-			if (canJump == c)
+			if (canJump)
 			{
 				jumping = true;
 				walking = false;
@@ -216,16 +213,11 @@ public class heroE : MonoBehaviour
 
 	public virtual void barrellFun()
 	{
-		float xx = lightningPos.transform.position.x;
-		float yy = -25.2f;
-		Vector3 v;
-		int c;
-		Vector3 z=lightningPos.transform.position;
-		v = new Vector3(xx, yy, z.z);
-		Object.Instantiate(coinsP, v, myT.rotation);
+		Vector3 litPos = lightningPos.transform.position;
+		Object.Instantiate(coinsP, new Vector3(litPos.x, -25.2f, litPos.z), myT.rotation);
 		tt++;
 		// Range(0, 9) gives 0 to 8: 4 of 9 at posA, 4 of 9 at posB, 1 of 9 at the lightning point.
-		c = Random.Range(0, 9);
+		int c = Random.Range(0, 9);
 		if (c < 4)
 		{
 			Object.Instantiate(barrellObj[Random.Range(0, barrellObj.Length)], posA.transform.position, myT.rotation);
@@ -245,14 +237,12 @@ public class heroE : MonoBehaviour
 	/// </summary>
 	public virtual void LL()
 	{
-		bool w = true;
-		if (onFloor == w)
+		if (onFloor)
 		{
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y - 90;
 			Vector3 localEulerAngles = myT.localEulerAngles;
-            float x;
-			localEulerAngles.y = x = y;
+			localEulerAngles.y = y;
 
 			myT.localEulerAngles = localEulerAngles;
 		}
@@ -260,16 +250,14 @@ public class heroE : MonoBehaviour
 
 	public virtual void RR()
 	{
-		bool w = true;
-		if (onFloor == w)
+		if (onFloor)
 		{
 			StartCoroutine(slow());
 			float y = myT.localEulerAngles.y + 90;
-			Vector3 localEulerAngles2 = myT.localEulerAngles;
-            float x;
-			localEulerAngles2.y = x = y;
+			Vector3 localEulerAngles = myT.localEulerAngles;
+			localEulerAngles.y = y;
 
-			myT.localEulerAngles = localEulerAngles2;
+			myT.localEulerAngles = localEulerAngles;
 		}
 	}
 
@@ -293,7 +281,7 @@ public class heroE : MonoBehaviour
 	public virtual IEnumerator hit2dead()
 	{
 		this.GetComponent<Animation>().Play("headDown");
-		((SmoothFollowE)((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE)))).enabled = false;
+		((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;
 		yield return new WaitForSeconds(1);
 		// Reloads the run scene one second after the crash animation starts.
 		Application.LoadLevel("freerun");
@@ -311,24 +299,24 @@ public class heroE : MonoBehaviour
 	/// A coroutine so the earth case can wait before declaring the loss; hazard name checks rely on
 	/// "(Clone)" names from Instantiate.
 	/// </summary>
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((Component)aa).gameObject.name == "tan")
+		if (other.gameObject.name == "tan")
 		{
 			StartCoroutine(hit2dead());
 		}
-		if (((Component)aa).gameObject.name == "lightPoints(Clone)")
+		if (other.gameObject.name == "lightPoints(Clone)")
 		{
 			// The coins spray around this pickup.
-			sprayPos = ((Component)aa).transform.localPosition;
+			sprayPos = other.transform.localPosition;
 			spray();
 			Object.Instantiate(lightPointsSnd, myT.position, myT.rotation);
 		}
-		if (((Component)aa).gameObject.name == "out3plank")
+		if (other.gameObject.name == "out3plank")
 		{
 			Object.Instantiate(particlePlant, myT.position, myT.rotation);
 		}
-		if ((((Component)aa).gameObject.name == "barrell1(Clone)" || ((Component)aa).gameObject.name == "barrell2(Clone)" || ((Component)aa).gameObject.name == "fence1(Clone)") || ((Component)aa).gameObject.name == "ladder(Clone)")
+		if ((other.gameObject.name == "barrell1(Clone)" || other.gameObject.name == "barrell2(Clone)" || other.gameObject.name == "fence1(Clone)") || other.gameObject.name == "ladder(Clone)")
 		{
 			Object.Instantiate(floatingObjHitSnd, myT.position, myT.rotation);
 			walking = false;
@@ -338,7 +326,7 @@ public class heroE : MonoBehaviour
 			climbing = false;
 			StartCoroutine(hit2dead());
 		}
-		if ((((Component)aa).gameObject.name == "out1(Clone)" || ((Component)aa).gameObject.name == "out2(Clone)" || ((Component)aa).gameObject.name == "out3(Clone)") || ((Component)aa).gameObject.name == "out4(Clone)")
+		if ((other.gameObject.name == "out1(Clone)" || other.gameObject.name == "out2(Clone)" || other.gameObject.name == "out3(Clone)") || other.gameObject.name == "out4(Clone)")
 		{
 			jumpStanding = true;
 			falling = false;
@@ -346,7 +334,7 @@ public class heroE : MonoBehaviour
 			this.GetComponent<Animation>().Play("jumpStand");
 		}
 		// Name check limits the win to the object called "hero".
-		if (((Component)aa).gameObject.name == "ender" && ((Component)((Component)this.transform)).gameObject.name == "hero")
+		if (other.gameObject.name == "ender" && this.transform.gameObject.name == "hero")
 		{
 			this.GetComponent<Rigidbody>().isKinematic = true;
 			Object.Instantiate(winSnd, myT.position, myT.rotation);
@@ -358,7 +346,7 @@ public class heroE : MonoBehaviour
 			// Destroys only this script; the hero object remains.
 			Destroy(this);
 		}
-		if (((Component)aa).gameObject.name == "earth")
+		if (other.gameObject.name == "earth")
 		{
 			this.GetComponent<Animation>().Play("headDown");
 			((SmoothFollowE)cam.GetComponent(typeof(SmoothFollowE))).enabled = false;
