@@ -22,7 +22,6 @@ public class firstHitG : MonoBehaviour
 	private Transform myT;
 	public GameObject hitSameFallSnd;
 	public void Start () {
-	    bool trig = true;
 	    myT = transform;
 	    // Without its collider, this ball is not hit by its neighbours' raycasts.
 	    Destroy(((SphereCollider)GetComponent(typeof(SphereCollider))));
@@ -39,7 +38,7 @@ public class firstHitG : MonoBehaviour
 	    dirR = myT.TransformDirection(Vector3.right);
 	    ballsP = GameObject.Find("ballsP");
 	    // Only a ball still held kinematic in the grid spreads. Any other ball is destroyed.
-	    if (GetComponent<Rigidbody>().isKinematic == trig) {
+	    if (GetComponent<Rigidbody>().isKinematic) {
 	        StartCoroutine(aa());
 	    } else {
 	        Destroy(gameObject);

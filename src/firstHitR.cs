@@ -19,7 +19,6 @@ public class firstHitR : MonoBehaviour
 
 	public void Start ()
 	{
-		var trans=true;
 		myT = transform;
 		// Removed before spreading starts; Destroy only takes effect at the end of the frame.
 		Destroy(GetComponent(typeof(SphereCollider)));
@@ -37,7 +36,7 @@ public class firstHitR : MonoBehaviour
 		ballsP=GameObject.Find ("ballsP");
 		// Only balls still held in the grid (kinematic) spread the match; one that is already
 		// falling is removed instead.
-		if(GetComponent<Rigidbody>().isKinematic==trans)
+		if(GetComponent<Rigidbody>().isKinematic)
 		StartCoroutine(aa());
 		else
 			Destroy(gameObject);

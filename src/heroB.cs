@@ -58,12 +58,12 @@ public class heroB : MonoBehaviour
 	}
 
 	public void Update ()
-	{var trans=true;
+	{
 		// Read each frame, so a one-frame click counts; like a physics step, nothing is read while paused.
 		if (Time.timeScale == 0) return;
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 // canPress is cleared on a shot, so only one ball is in flight until something sets it again.
-if((Input.GetMouseButtonDown(0))&&(canPress==trans))
+if((Input.GetMouseButtonDown(0))&&(canPress))
 		{
 			// Only a hit on the object named bgTrig aims; the ball leaves along that line at speed
 			// 20.

@@ -81,42 +81,42 @@ public class initialBallB : MonoBehaviour
 	/// skipped, and null entries are skipped too.
 	/// </summary>
 	public void applRemoveR ()
-	{var trans=true;
+	{
 		for (int i=0; i<bagR.Length; i++) 
 		{
-			if((bagR[i]!=null)&&(bagR[i].gameObject.GetComponent<Rigidbody>().isKinematic==trans))
+			if((bagR[i]!=null)&&(bagR[i].gameObject.GetComponent<Rigidbody>().isKinematic))
 				bagR[i].gameObject.AddComponent(typeof(check2removeExtraB));
 		}		
 	}
 	public void applRemoveG ()
-	{var trans=true;
+	{
 		for (int i=0; i<bagG.Length; i++) 
 		{
-			if((bagG[i]!=null)&&(bagG[i].gameObject.GetComponent<Rigidbody>().isKinematic==trans))
+			if((bagG[i]!=null)&&(bagG[i].gameObject.GetComponent<Rigidbody>().isKinematic))
 				bagG[i].gameObject.AddComponent(typeof(check2removeExtraB));
 		}		
 	}
 	public void applRemoveB ()
-	{var trans=true;
+	{
 		for (int i=0; i<bagB.Length; i++) 
 		{
-			if((bagB[i]!=null)&&(bagB[i].gameObject.GetComponent<Rigidbody>().isKinematic==trans))
+			if((bagB[i]!=null)&&(bagB[i].gameObject.GetComponent<Rigidbody>().isKinematic))
 				bagB[i].gameObject.AddComponent(typeof(check2removeExtraB));
 		}		
 	}
 	public void applRemoveY ()
-	{var trans=true;
+	{
 		for (int i=0; i<bagY.Length; i++) 
 		{
-			if((bagY[i]!=null)&&(bagY[i].gameObject.GetComponent<Rigidbody>().isKinematic==trans))
+			if((bagY[i]!=null)&&(bagY[i].gameObject.GetComponent<Rigidbody>().isKinematic))
 				bagY[i].gameObject.AddComponent(typeof(check2removeExtraB));
 		}		
 	}
 	public void applRemoveK ()
-	{var trans=true;
+	{
 		for (int i=0; i<bagK.Length; i++) 
 		{
-			if((bagK[i]!=null)&&(bagK[i].gameObject.GetComponent<Rigidbody>().isKinematic==trans))
+			if((bagK[i]!=null)&&(bagK[i].gameObject.GetComponent<Rigidbody>().isKinematic))
 				bagK[i].gameObject.AddComponent(typeof(check2removeExtraB));
 		}		
 	}
@@ -200,9 +200,9 @@ public class initialBallB : MonoBehaviour
 }
 
 	public void OnTriggerEnter (Collider aa)
-	{var trans=true;
+	{
 		// Nothing reacts until the ball has been fired.
-		if(shooted==trans)//cuando dispara canPress es false y si toca algo no hace nada
+		if(shooted)//cuando dispara canPress es false y si toca algo no hace nada
 		{
 			// A same colour hit runs same() and a different colour runs notsame(); tags outside r,
 			// g, b, y fall through to the checks below.
