@@ -7,10 +7,10 @@ public class colliderApplierBtmB : UnityEngine.MonoBehaviour
 {
 	public colliderApplierBtmB(){}
 
-	public virtual void OnTriggerEnter(UnityEngine.Collider aa)
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
 		// Root objects have no parent, hence the null check.
-		if (aa.transform.parent != null && aa.transform.parent.name == "ballsP")
+		if (other.transform.parent != null && other.transform.parent.name == "ballsP")
 		{
 			UnityEngine.GameObject eraser = UnityEngine.GameObject.Find("eraser");
 			eraser.SendMessage("era");

@@ -26,13 +26,13 @@ public class eraserB : MonoBehaviour
 	    GameObject erb = (GameObject)Instantiate(eraserSnd, transform.position, transform.rotation);
 	    Destroy(erb, 3);
 	}
-	public void OnTriggerEnter (Collider aa) {
-	    if (aa.gameObject.tag == "r" || aa.gameObject.tag == "g" || aa.gameObject.tag == "b" || aa.gameObject.tag == "y" || aa.gameObject.tag == "k") {
-	        aa.gameObject.GetComponent<Renderer>().material = mat;
+	public void OnTriggerEnter (Collider other) {
+	    if (other.gameObject.tag == "r" || other.gameObject.tag == "g" || other.gameObject.tag == "b" || other.gameObject.tag == "y" || other.gameObject.tag == "k") {
+	        other.gameObject.GetComponent<Renderer>().material = mat;
 	    }
-	    if (aa.gameObject.name == "colliderApplier") {
+	    if (other.gameObject.name == "colliderApplier") {
 	        // Removing colliderApplier means this trigger sends winningF only once.
-	        Destroy(aa.gameObject);
+	        Destroy(other.gameObject);
 	        GameObject lossN = (GameObject)Instantiate(loseSnd, transform.position, transform.rotation);
 	        Destroy(lossN, 4);
 	        controller.SendMessage("winningF");

@@ -199,58 +199,58 @@ public class initialBallB : MonoBehaviour
 	created=true;}
 }
 
-	public void OnTriggerEnter (Collider aa)
+	public void OnTriggerEnter (Collider other)
 	{
 		// Nothing reacts until the ball has been fired.
 		if(shooted)//cuando dispara canPress es false y si toca algo no hace nada
 		{
 			// A same colour hit runs same() and a different colour runs notsame(); tags outside r,
 			// g, b, y fall through to the checks below.
-			hitObj=aa.gameObject;
+			hitObj=other.gameObject;
 			///red
 					if(gameObject.tag=="r")   
 					{
-						if(aa.tag=="r")
+						if(other.tag=="r")
 						{
 							Destroy(GetComponent(typeof(SphereCollider)));
 							same();
 						}
-					if((aa.tag=="g")||(aa.tag=="b")||(aa.tag=="y"))notsame();
+					if((other.tag=="g")||(other.tag=="b")||(other.tag=="y"))notsame();
 					}
 					else   //green
 					if(gameObject.tag=="g")
 					{
-					if(aa.tag=="g")
+					if(other.tag=="g")
 						{
 						Destroy(GetComponent(typeof(SphereCollider)));
 						same();
 						}
-					if((aa.tag=="r")||(aa.tag=="b")||(aa.tag=="y"))notsame();
+					if((other.tag=="r")||(other.tag=="b")||(other.tag=="y"))notsame();
 					}
 					else   //blue
 					if(gameObject.tag=="b")
 					{
-						if(aa.tag=="b")
+						if(other.tag=="b")
 						{
 						Destroy(GetComponent(typeof(SphereCollider)));
 						same();
 						}
-						if((aa.tag=="r")||(aa.tag=="g")||(aa.tag=="y"))notsame();
+						if((other.tag=="r")||(other.tag=="g")||(other.tag=="y"))notsame();
 					}
 					else   //yellow
 					if(gameObject.tag=="y")
 					{
-						if(aa.tag=="y")
+						if(other.tag=="y")
 						{
 						Destroy(GetComponent(typeof(SphereCollider)));
 						same();
 						}
-						if((aa.tag=="r")||(aa.tag=="g")||(aa.tag=="b"))notsame();
+						if((other.tag=="r")||(other.tag=="g")||(other.tag=="b"))notsame();
 					}
 
 
 				// Hitting the screen limit drops the shot and supplies the next ball.
-				if(aa.gameObject.name=="colliderApplier")//fins aqui el limit de la pantalla
+				if(other.gameObject.name=="colliderApplier")//fins aqui el limit de la pantalla
 				{
 					Destroy(GetComponent(typeof(SphereCollider)));
 
@@ -261,23 +261,23 @@ public class initialBallB : MonoBehaviour
 				}
 
 				// A bird gets kBall, a grid slot is left at its spot, and coins are sprayed.
-				if(aa.gameObject.tag=="k")
+				if(other.gameObject.tag=="k")
 				{
 					Destroy(GetComponent(typeof(SphereCollider)));
 					if(!created){
 						GameObject snd=Instantiate(hitBirdSnd, transform.position, transform.rotation);
 						Destroy(snd, 3);
 						snd.GetComponent<AudioSource>().Play();
-						aa.gameObject.AddComponent(typeof(kBall));
+						other.gameObject.AddComponent(typeof(kBall));
 						controller.SendMessage("createNewBall");
-						GameObject gg1= (GameObject)Instantiate (grid, aa.transform.position, transform.rotation) as GameObject;
+						GameObject gg1= (GameObject)Instantiate (grid, other.transform.position, transform.rotation) as GameObject;
 						gg1.transform.parent=ballsP.transform;
 						Destroy(gameObject);
 						spray();
 						created=true;}
 				}
 				///winning
-				if(aa.gameObject.name=="collider4bonus")controller.SendMessage("winningF");
+				if(other.gameObject.name=="collider4bonus")controller.SendMessage("winningF");
 		}
 	}
 

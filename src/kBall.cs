@@ -33,11 +33,11 @@ public class kBall : MonoBehaviour
     }
 
 
-    public void OnTriggerEnter(Collider aa)
+    public void OnTriggerEnter(Collider other)
     {
         // Matches on the object name, so renaming clockHouse in the scene stops the ball from ever
         // being destroyed.
-        if (aa.name == "clockHouse")
+        if (other.name == "clockHouse")
         {
             this.hero.SendMessage("reachedBirdsF");
             Destroy(this.gameObject);
