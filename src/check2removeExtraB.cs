@@ -58,7 +58,7 @@ public class check2removeExtraB : MonoBehaviour
 	}
 
 	/// <summary>
-	/// As firstHitX.aa: a gridDef slot is left in its place, and the ball is dropped to y = -3,
+	/// As firstHitX.spread: a gridDef slot is left in its place, and the ball is dropped to y = -3,
 	/// enlarged and handed to fallB.
 	/// </summary>
 	public void drop ()

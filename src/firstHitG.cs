@@ -39,7 +39,7 @@ public class firstHitG : MonoBehaviour
 	    ballsP = GameObject.Find("ballsP");
 	    // Only a ball still held kinematic in the grid spreads. Any other ball is destroyed.
 	    if (GetComponent<Rigidbody>().isKinematic) {
-	        StartCoroutine(aa());
+	        StartCoroutine(spread());
 	    } else {
 	        Destroy(gameObject);
 	    }
@@ -52,7 +52,7 @@ public class firstHitG : MonoBehaviour
 	        Destroy(shf, 2);
 	    }
 	}
-	public IEnumerator aa () {
+	public IEnumerator spread () {
 	    // Rays are 1 unit long, and mask 256 tests layer 8 only. The GetComponent check stops a
 	    // ball from starting twice.
 	    if (Physics.Raycast(myT.position, dirUL, out hit, 1, 256) && hit.collider.gameObject.tag == "g" && hit.collider.GetComponent(typeof(firstHitG)) == null) {

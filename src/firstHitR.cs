@@ -37,7 +37,7 @@ public class firstHitR : MonoBehaviour
 		// Only balls still held in the grid (kinematic) spread the match; one that is already
 		// falling is removed instead.
 		if(GetComponent<Rigidbody>().isKinematic)
-		StartCoroutine(aa());
+		StartCoroutine(spread());
 		else
 			Destroy(gameObject);
 
@@ -59,7 +59,7 @@ if(GameObject.Find ("hitSameFall(Clone)"))
 	/// gets its own firstHitR, whose Start repeats this, so the whole connected red group falls.
 	/// The null check keeps a ball from getting a second copy.
 	/// </summary>
-	public IEnumerator aa ()
+	public IEnumerator spread ()
 	{if((Physics.Raycast(myT.position, dirUL, out hit, 1, 256))&&(hit.collider.gameObject.tag=="r")&&((firstHitR)hit.collider.GetComponent(typeof(firstHitR))==null))
 		{
 		hit.collider.gameObject.AddComponent(typeof(firstHitR));

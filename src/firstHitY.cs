@@ -37,7 +37,7 @@ public class firstHitY : MonoBehaviour
 		// Only balls still held in the grid (kinematic) spread the match; one that is already
 		// falling is removed instead.
 		if(GetComponent<Rigidbody>().isKinematic)
-			StartCoroutine(aa());
+			StartCoroutine(spread());
 		else
 			Destroy(gameObject);
 // A "hitSameFall(Clone)" exists while a sound plays, so a chain plays it once. The coroutine is
@@ -59,7 +59,7 @@ if(GameObject.Find ("hitSameFall(Clone)"))
 	/// unit gets its own firstHitY, whose Start repeats this, so the connected yellow group falls.
 	/// The null check keeps a ball from getting a second copy.
 	/// </summary>
-	public IEnumerator aa ()
+	public IEnumerator spread ()
 	{if((Physics.Raycast(myT.position, dirUL, out hit, 1, 256))&&(hit.collider.gameObject.tag=="y")&&((firstHitY)hit.collider.GetComponent(typeof(firstHitY))==null))
 		{
 		hit.collider.gameObject.AddComponent(typeof(firstHitY));
