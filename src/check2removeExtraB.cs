@@ -63,8 +63,8 @@ public class check2removeExtraB : MonoBehaviour
 	/// </summary>
 	public void drop ()
 	{
-		GameObject gg1 = (GameObject)Instantiate(GameObject.Find("gridDef"), transform.position, transform.rotation);
-		gg1.transform.parent = GameObject.Find("ballsP").transform;
+		GameObject slot = (GameObject)Instantiate(GameObject.Find("gridDef"), transform.position, transform.rotation);
+		slot.transform.parent = GameObject.Find("ballsP").transform;
 		if (gameObject.tag == "k") GameObject.Find("hero").SendMessage("fallenBirdsF");
 		transform.parent = null;
 		GetComponent<Rigidbody>().isKinematic = false;

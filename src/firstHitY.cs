@@ -92,8 +92,8 @@ if(GameObject.Find ("hitSameFall(Clone)"))
 
 		// A fresh gridDef slot is left where the ball was, under ballsP, so a later shot can snap
 		// there.
-		GameObject gg1 = (GameObject)Instantiate(grid, myT.position, myT.rotation);
-		gg1.transform.parent=ballsP.transform;
+		GameObject slot = (GameObject)Instantiate(grid, myT.position, myT.rotation);
+		slot.transform.parent=ballsP.transform;
 		myT.parent=null;
 		GetComponent<Rigidbody>().isKinematic=false;
 		// Dropped to y = -3 and enlarged, then handed to fallB.

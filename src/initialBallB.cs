@@ -270,8 +270,8 @@ public class initialBallB : MonoBehaviour
 						snd.GetComponent<AudioSource>().Play();
 						other.gameObject.AddComponent(typeof(kBall));
 						controller.SendMessage("createNewBall");
-						GameObject gg1= (GameObject)Instantiate (grid, other.transform.position, transform.rotation) as GameObject;
-						gg1.transform.parent=ballsP.transform;
+						GameObject slot= (GameObject)Instantiate (grid, other.transform.position, transform.rotation) as GameObject;
+						slot.transform.parent=ballsP.transform;
 						Destroy(gameObject);
 						spray();
 						created=true;}
