@@ -270,7 +270,7 @@ public class initialBallB : MonoBehaviour
 						snd.GetComponent<AudioSource>().Play();
 						other.gameObject.AddComponent(typeof(kBall));
 						controller.SendMessage("createNewBall");
-						GameObject slot= (GameObject)Instantiate (grid, other.transform.position, transform.rotation) as GameObject;
+						GameObject slot= (GameObject)Instantiate (grid, other.transform.position, transform.rotation);
 						slot.transform.parent=ballsP.transform;
 						Destroy(gameObject);
 						spray();
@@ -287,7 +287,7 @@ public class initialBallB : MonoBehaviour
 		// one, and Destroy only acts at the end of the frame.
 		for(int i=0; i<4; i++)
 		{
-			GameObject coins=(GameObject)Instantiate (co, transform.position, Quaternion.Euler(0,180,0)) as GameObject;
+			GameObject coins=(GameObject)Instantiate (co, transform.position, Quaternion.Euler(0,180,0));
 			coins.gameObject.SendMessage("blst");
 			((coinsB)coins.GetComponent(typeof(coinsB))).enabled=true;
 			coins.name="con";

@@ -124,8 +124,8 @@ public class scramble : MonoBehaviour
         while (this.d < this.levels[this.ar2srmb].transform.childCount) {
             // Picks any slot in the whole array, so null or spare slots can be drawn, not only the
             // level's children.
-            this.a1 = this.chil[UnityEngine.Random.Range(0, ((Array)this.chil).Length)];
-            this.b1 = this.chil1[UnityEngine.Random.Range(0, ((Array)this.chil1).Length)];
+            this.a1 = this.chil[UnityEngine.Random.Range(0, this.chil.Length)];
+            this.b1 = this.chil1[UnityEngine.Random.Range(0, this.chil1.Length)];
             // Both arrays hold the same children, so each step swaps the positions of two random
             // children; a1 and b1 can be the same object, which leaves it in place.
             if (this.a1 != null && this.b1 != null){
