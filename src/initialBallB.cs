@@ -187,7 +187,7 @@ public class initialBallB : MonoBehaviour
 	GameObject snd=Instantiate(hitOtherSnd, transform.position, transform.rotation);
 	Destroy(snd, 3);
 	snd.GetComponent<AudioSource>().Play();
-		transform.eulerAngles=new Vector3(0, 0, 0);
+		transform.eulerAngles=Vector3.zero;
 			// Layer 8 makes this ball visible to the neighbour probes (mask 256) of later matches.
 			gameObject.layer=8;
 			transform.parent=ballsP.transform;
