@@ -15,8 +15,7 @@ public class kBall : MonoBehaviour
         hero = GameObject.Find("hero");
         this.points = GameObject.Find("pointsNo");
         this.clockHouse = GameObject.Find("clockHouse");
-        Vector3 pos;
-        pos = this.transform.position;
+        Vector3 pos = this.transform.position;
         pos.y = -3;
         this.transform.position = pos;
         this.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
