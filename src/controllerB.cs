@@ -71,15 +71,15 @@ public class controllerB : MonoBehaviour
 	}
 	public void retryF () {
 	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = scene;
-	    int g = ((points)pointsNo.GetComponent(typeof(points))).mq;
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = g;
+	    int p = ((points)pointsNo.GetComponent(typeof(points))).mq;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = p;
 	    Application.LoadLevel("shootingball");
 	    btn();
 	}
 	public void nextF () {
 	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene + 1;
-	    int g = ((points)pointsNo.GetComponent(typeof(points))).mq;
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = g;
+	    int p = ((points)pointsNo.GetComponent(typeof(points))).mq;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = p;
 	    Application.LoadLevel("shootingball");
 	    btn();
 	}
@@ -157,8 +157,8 @@ public class controllerB : MonoBehaviour
 	    StartCoroutine(winF());
 	}
 	public void btn () {
-	    GameObject bnts = (GameObject)Instantiate(buttonSnd, myT.position, myT.rotation);
-	    Destroy(bnts, 2);
+	    GameObject snd = (GameObject)Instantiate(buttonSnd, myT.position, myT.rotation);
+	    Destroy(snd, 2);
 	}
 	public GameObject hero;
 	public GameObject scramble;

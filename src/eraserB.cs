@@ -23,8 +23,8 @@ public class eraserB : MonoBehaviour
 	}
 	public void era () {
 	    trig = true;
-	    GameObject erb = (GameObject)Instantiate(eraserSnd, transform.position, transform.rotation);
-	    Destroy(erb, 3);
+	    GameObject snd = (GameObject)Instantiate(eraserSnd, transform.position, transform.rotation);
+	    Destroy(snd, 3);
 	}
 	public void OnTriggerEnter (Collider other) {
 	    if (other.gameObject.tag == "r" || other.gameObject.tag == "g" || other.gameObject.tag == "b" || other.gameObject.tag == "y" || other.gameObject.tag == "k") {
