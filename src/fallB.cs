@@ -34,7 +34,7 @@ public class fallB : MonoBehaviour
 	    insC.name = "con";
 	    }
 	    // Integer Range excludes the maximum, so x speed is 0–3 and z speed is 10–13.
-	    GetComponent<Rigidbody>().velocity = new Vector3(UnityEngine.Random.Range(0, +4), 0, UnityEngine.Random.Range(10, +14));
+	    GetComponent<Rigidbody>().velocity = new Vector3(UnityEngine.Random.Range(0, 4), 0, UnityEngine.Random.Range(10, 14));
 	}
 	public void FixedUpdate () {
 	    GetComponent<Rigidbody>().AddForce(0, 0, -40);
