@@ -58,13 +58,13 @@ public class check2removeExtraB : MonoBehaviour
 	}
 
 	/// <summary>
-	/// As firstHitX.aa: a gridDef slot is left in its place, and the ball is dropped to y = -3,
+	/// As firstHitX.spread: a gridDef slot is left in its place, and the ball is dropped to y = -3,
 	/// enlarged and handed to fallB.
 	/// </summary>
 	public void drop ()
 	{
-		GameObject gg1 = (GameObject)Instantiate(GameObject.Find("gridDef"), transform.position, transform.rotation);
-		gg1.transform.parent = GameObject.Find("ballsP").transform;
+		GameObject slot = (GameObject)Instantiate(GameObject.Find("gridDef"), transform.position, transform.rotation);
+		slot.transform.parent = GameObject.Find("ballsP").transform;
 		if (gameObject.tag == "k") GameObject.Find("hero").SendMessage("fallenBirdsF");
 		transform.parent = null;
 		GetComponent<Rigidbody>().isKinematic = false;

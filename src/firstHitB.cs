@@ -8,7 +8,6 @@ using UnityEngine;
 public class firstHitB : MonoBehaviour
 {
 	public void Start () {
-	    bool trig = true;
 	    myT = transform;
 		    // Without its collider, this ball is not hit by its neighbours' raycasts.
 		    Destroy(((SphereCollider)GetComponent(typeof(SphereCollider))));
@@ -24,8 +23,8 @@ public class firstHitB : MonoBehaviour
 	    dirR = myT.TransformDirection(Vector3.right);
 	    ballsP = GameObject.Find("ballsP");
 	    // Only a ball still held kinematic in the grid spreads. Any other ball is destroyed.
-	    if (GetComponent<Rigidbody>().isKinematic == trig) {
-	        StartCoroutine(aa());
+	    if (GetComponent<Rigidbody>().isKinematic) {
+	        StartCoroutine(spread());
 	    } else {
 	        Destroy(gameObject);
 	    }
@@ -40,7 +39,7 @@ public class firstHitB : MonoBehaviour
 	        Destroy(shf, 2);
 	    }
 	}
-	public IEnumerator aa () {
+	public IEnumerator spread () {
 	    // Rays are 1 unit long, and mask 256 tests layer 8 only. The GetComponent check stops a
 	    // ball from starting twice.
 	    if (Physics.Raycast(myT.position, dirUL, out hit, 1, 256) && hit.collider.gameObject.tag == "b" && hit.collider.GetComponent(typeof(firstHitB)) == null) {

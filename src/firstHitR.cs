@@ -19,7 +19,6 @@ public class firstHitR : MonoBehaviour
 
 	public void Start ()
 	{
-		var trans=true;
 		myT = transform;
 		// Removed before spreading starts; Destroy only takes effect at the end of the frame.
 		Destroy(GetComponent(typeof(SphereCollider)));
@@ -37,8 +36,8 @@ public class firstHitR : MonoBehaviour
 		ballsP=GameObject.Find ("ballsP");
 		// Only balls still held in the grid (kinematic) spread the match; one that is already
 		// falling is removed instead.
-		if(GetComponent<Rigidbody>().isKinematic==trans)
-		StartCoroutine(aa());
+		if(GetComponent<Rigidbody>().isKinematic)
+		StartCoroutine(spread());
 		else
 			Destroy(gameObject);
 
@@ -60,7 +59,7 @@ if(GameObject.Find ("hitSameFall(Clone)"))
 	/// gets its own firstHitR, whose Start repeats this, so the whole connected red group falls.
 	/// The null check keeps a ball from getting a second copy.
 	/// </summary>
-	public IEnumerator aa ()
+	public IEnumerator spread ()
 	{if((Physics.Raycast(myT.position, dirUL, out hit, 1, 256))&&(hit.collider.gameObject.tag=="r")&&((firstHitR)hit.collider.GetComponent(typeof(firstHitR))==null))
 		{
 		hit.collider.gameObject.AddComponent(typeof(firstHitR));
@@ -93,8 +92,8 @@ if(GameObject.Find ("hitSameFall(Clone)"))
 
 		// A fresh gridDef slot is left where the ball was, under ballsP, so a later shot can snap
 		// there.
-		GameObject gg1 = (GameObject)Instantiate(grid, myT.position, myT.rotation);
-		gg1.transform.parent=ballsP.transform;
+		GameObject slot = (GameObject)Instantiate(grid, myT.position, myT.rotation);
+		slot.transform.parent=ballsP.transform;
 		myT.parent=null;
 		GetComponent<Rigidbody>().isKinematic=false;
 		// Dropped to y = -3 and enlarged, then handed to fallB.
