@@ -15,39 +15,35 @@ public class heroTouchW : MonoBehaviour
 
 	public virtual void  FixedUpdate()
 	{
-		bool fi = true;
 		if (Input.touchCount > 0)
 		{
 			// d is the camera distance used by ScreenToWorldPoint, so it has to match the
 			// camera-to-play-plane distance.
-			Vector3 xo = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, d);
+			Vector3 touchPos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, d);
 			RaycastHit hit = default(RaycastHit);
-			Ray ray = Camera.main.ScreenPointToRay(xo);
-			Vector3 wtx = default(Vector3);
-			Touch tahc = default(Touch);
-			tahc = Input.GetTouch(0);
+			Ray ray = Camera.main.ScreenPointToRay(touchPos);
+			Touch touch = Input.GetTouch(0);
 			if (Physics.Raycast(ray, out hit, float.PositiveInfinity))
 			{
 				Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.down) * 5, Color.green);
-				if (tahc.phase == TouchPhase.Stationary || tahc.phase == TouchPhase.Moved)
+				if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
 				{
-					wtx = Camera.main.ScreenToWorldPoint(xo);
+					Vector3 worldPos = Camera.main.ScreenToWorldPoint(touchPos);
 					if (hit.collider.name == "hero")
 					{
 						touched = true;
 					}
-					if (touched == fi)
+					if (touched)
 					{
-						transform.position = wtx;
-						int y = 0;
+						transform.position = worldPos;
 						Vector3 pos = transform.position;
 						// Dragging keeps the hero on the y = 0 plane.
-						pos.y = y;
+						pos.y = 0;
 						transform.position = pos;
 					}
 				}
 			}
-			if (tahc.phase == TouchPhase.Ended || tahc.phase == TouchPhase.Canceled)
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 			{
 				touched = false;
 			}
@@ -79,16 +75,14 @@ public class heroTouchW : MonoBehaviour
 	{
 		if (transform.position.x > 2.5f)
 		{
-			float x = 2.5f;
 			Vector3 pos = transform.position;
-			pos.x = x;
+			pos.x = 2.5f;
 			transform.position = pos;
 		}
 		if (transform.position.x < -2.5f)
 		{
-			float x = -2.5f;
 			Vector3 pos = transform.position;
-			pos.x = x;
+			pos.x = -2.5f;
 			transform.position = pos;
 		}
 	}
