@@ -21,9 +21,8 @@ public class coinsW : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		bool zz = true;
 		// Coins only steer toward the target once blst has set gotoTar.
-		if (gotoTar == zz)
+		if (gotoTar)
 		{
 			myT.LookAt(dollarTar.transform);
 			myT.Translate(Vector3.forward * Time.deltaTime * (float) 9);

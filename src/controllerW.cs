@@ -46,8 +46,6 @@ public class controllerW : MonoBehaviour
 	
 	public virtual void  Start()
 	{
-		bool zz = true;
-		
 		cb = GameObject.Find("ChartboostExample");
 		admob = GameObject.Find("admob");
 		
@@ -68,7 +66,7 @@ public class controllerW : MonoBehaviour
 		bg.SetActive(false);
 		// The title screen appears only on scene 1 while titleBG is set. Every other scene starts
 		// playing at once.
-		if (titleBG == zz && scene == 1)
+		if (titleBG && scene == 1)
 		{
 			bg.SetActive(true);
 			btnBg.SetActive(true);

@@ -44,14 +44,13 @@ public class headBaseW : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		bool zz = true;
 		myT = transform;
 		h = 30;
 		hero = GameObject.Find("hero");
 		points = GameObject.Find("pointsNo");
 		interScene = GameObject.Find("interScene");
 		scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
-		if (tough == zz && scene <= 2)
+		if (tough && scene <= 2)
 			gameObject.SetActive(false);
 		if (scene <= 2)
 			h = 30;

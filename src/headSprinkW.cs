@@ -29,7 +29,6 @@ public class headSprinkW : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		bool ab = true;
 		myT = transform;
 		h = 20;
 		hero = GameObject.Find("hero");
@@ -38,7 +37,7 @@ public class headSprinkW : MonoBehaviour
 		scene = interScene.GetComponent<interSceneW>().scene;
 		// Turrets marked tough are switched off in scenes 1 and 2, so fewer turrets exist there
 		// and headW needs only 3 kills in those scenes.
-		if (tough == ab && scene <= 2)
+		if (tough && scene <= 2)
 		{
 			gameObject.SetActive(false);
 		}

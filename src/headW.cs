@@ -43,8 +43,7 @@ public class headW : MonoBehaviour
 
 	public virtual void  FixedUpdate()
 	{
-		bool fi = true;
-		if (time2move == fi)
+		if (time2move)
 		{
 			GetComponent<Rigidbody>().MovePosition((Vector3) (myT.position + (myT.forward * Time.deltaTime * spd)));
 		}
@@ -52,8 +51,7 @@ public class headW : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		bool u = true;
-		if (time2move == u)
+		if (time2move)
 		{
 			// inc rises 2 per second, so one loop of 80 takes about 40 s: left target from 2.5 s
 			// to 15 s, right to 30 s, down to 40 s. Below 5 the heading is left as it is.

@@ -16,8 +16,7 @@ public class heroGuardW : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		bool ab = true;
-		if (trig == ab)
+		if (trig)
 		{
 			p.minSize = p.minSize - (5 * Time.deltaTime);
 			p.maxSize = p.maxSize - (5 * Time.deltaTime);

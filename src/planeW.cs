@@ -58,11 +58,9 @@ public class planeW : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		
-		bool c = true;
-		
 		myT.Translate (0,0,speed * Time.deltaTime);
 		
-		if (gotoH == c) inc += 3 * Time.deltaTime;	
+		if (gotoH) inc += 3 * Time.deltaTime;	
 		
 		if(inc > 1){
 			

@@ -64,8 +64,6 @@ public class turretW : MonoBehaviour {
 	
 	public virtual void fire (){
 		
-		bool trr = true;
-		
 		head.transform.LookAt (tar.transform.position);
 		
 		GameObject bt = (GameObject) Instantiate (bullet,head.transform.position,head.transform.rotation);
@@ -78,7 +76,7 @@ public class turretW : MonoBehaviour {
 		
 		// The integer Random.Range excludes its max, so it picks 0 to 3. That gives the burst a
 		// 1-in-4 chance per shot.
-		if (sprink == trr && Random.Range (0,4) == 2) sprinkFun ();		
+		if (sprink && Random.Range (0,4) == 2) sprinkFun ();		
 		
 	}
 	
