@@ -46,18 +46,14 @@ public class cammW : MonoBehaviour
 		
 		if (!(transform.position.x <= 1.5f))
 		{
-			float zz2 = 1.5f;
-			
 			Vector3 tempVar3 = transform.position;
-			tempVar3.x = zz2;
+			tempVar3.x = 1.5f;
 			transform.position = tempVar3;
 		}
 		if (!(transform.position.x >= - 1.5f))
 		{
-			float zz3 = - 1.5f;
-			
 			Vector3 tempVar4 = transform.position;
-			tempVar4.x = zz3;
+			tempVar4.x = - 1.5f;
 			transform.position = tempVar4;
 		}
 	}

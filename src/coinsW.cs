@@ -34,16 +34,12 @@ public class coinsW : MonoBehaviour
 	/// </summary>
 	public virtual void  LateUpdate()
 	{
-		int yy = 0;
-		
 		Vector3 tempVar = myT.position;
-		tempVar.y = yy;
+		tempVar.y = 0;
 		myT.position = tempVar;
 		
-		int yy2 = 0;
-		
 		Vector3 tempVar2 = myT.localEulerAngles;
-		tempVar2.z = yy2;
+		tempVar2.z = 0;
 		myT.localEulerAngles = tempVar2;
 	}
 	

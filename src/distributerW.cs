@@ -217,9 +217,8 @@ public class distributerW : MonoBehaviour
 			GameObject go = (GameObject) UnityEngine.Object.Instantiate(@base, newPos, Quaternion.Euler((float) 0, (float) 0, (float) 0));
 			go.transform.parent = container.transform;
 			// Bases sit at y = -0.1 instead of the usual -0.15.
-			float yy = - 0.1f;
 			Vector3 tempVar = go.transform.position;
-			tempVar.y = yy;
+			tempVar.y = - 0.1f;
 			go.transform.position = tempVar;
 		}
 	}

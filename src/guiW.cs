@@ -29,32 +29,26 @@ public class guiW : MonoBehaviour
 		
 		// The bar starts at 1/6 of the screen width and spans 2/3 of it. On a 1200 px screen that
 		// gives x 200 and width 800, and le keeps that full width.
-		int qq = (int) (Screen.width / 6.0f);
-		
 		Rect tempVar = healthIn.pixelInset;
-		tempVar.x = qq;
+		tempVar.x = (int) (Screen.width / 6.0f);
 		healthIn.pixelInset = tempVar;
 		
-		int qq2 = (int) (Screen.width / 6.0f);
-		
 		Rect tempVar2 = healthOt.pixelInset;
-		tempVar2.x = qq2;
+		tempVar2.x = (int) (Screen.width / 6.0f);
 		healthOt.pixelInset = tempVar2;
 		
 		
-		float xx = Screen.width / 1.5f;
+		float width = Screen.width / 1.5f;
 		
 		Rect tempVar3 = healthOt.pixelInset;
-		tempVar3.width = xx;
+		tempVar3.width = width;
 		healthOt.pixelInset = tempVar3;
 		
-		float yy = xx;
-		
 		Rect tempVar4 = healthIn.pixelInset;
-		tempVar4.width = yy;
+		tempVar4.width = width;
 		healthIn.pixelInset = tempVar4;
 		
-		le = (int) yy;
+		le = (int) width;
 		
 		
 	}
@@ -86,10 +80,8 @@ public class guiW : MonoBehaviour
 		// zero.
 		if (healthIn.pixelInset.width < 0)
 		{
-			int xx2 = 0;
-			
 			Rect tempVar2 = healthIn.pixelInset;
-			tempVar2.width = xx2;
+			tempVar2.width = 0;
 			healthIn.pixelInset = tempVar2;
 			
 			hero.SendMessage("wait2dead");
@@ -109,10 +101,8 @@ public class guiW : MonoBehaviour
 		
 		if (healthIn.pixelInset.width > le)
 		{
-			int xx2 = le;
-			
 			Rect tempVar2 = healthIn.pixelInset;
-			tempVar2.width = xx2;
+			tempVar2.width = le;
 			healthIn.pixelInset = tempVar2;
 		}
 	}

@@ -90,10 +90,9 @@ public class headW : MonoBehaviour
 			// kills are counted afterwards.
 			noofDead = -99999;
 			GetComponent<AudioSource>().Play();
-			int xAx = 10;
 			Vector3 pos = transform.position;
 			// Lifting the body to y = 10 moves it out of the play plane while winFun waits.
-			pos.y = xAx;
+			pos.y = 10;
 			transform.position = pos;
 			StartCoroutine_Auto(winFun());
 		}

@@ -55,9 +55,8 @@ public class heroW : MonoBehaviour
 	public virtual void  FixedUpdate()
 	{
 		GetComponent<Rigidbody>().MovePosition((Vector3) (myT.position + (myT.forward * Time.deltaTime * -spd)));
-		int zy = 0;
 		Vector3 localPos = transform.localPosition;
-		localPos.y = zy;
+		localPos.y = 0;
 		// Pins local y to 0 after the physics move so the ship stays on the play plane.
 		transform.localPosition = localPos;
 	}
