@@ -120,14 +120,13 @@ public class controllerW : MonoBehaviour
 	public virtual void retryF()
 	{
 		// Retrying from scene 1 moves on to scene 2, so the title screen does not show again.
-		int zz = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
-		if (zz == 1)
+		if (((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene == 1)
 			((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene + 1;
 		
 		
 		// The score is carried into the reloaded level through interScene.
-		int yy = ((points)pointsNo.GetComponent(typeof(points))).mq;
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points = yy;
+		int score = ((points)pointsNo.GetComponent(typeof(points))).mq;
+		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points = score;
 		
 		
 		Application.LoadLevel("waratterror");
@@ -138,8 +137,8 @@ public class controllerW : MonoBehaviour
 	{
 		
 		((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene + 1;
-		int mm = ((points)pointsNo.GetComponent(typeof(points))).mq;
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points = mm;
+		int score = ((points)pointsNo.GetComponent(typeof(points))).mq;
+		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points = score;
 		Application.LoadLevel("waratterror");
 		btn();
 	}
@@ -189,8 +188,8 @@ public class controllerW : MonoBehaviour
 	public virtual void  btn()
 	{
 		// The spawned button object is removed after 2 s.
-		GameObject tt = (GameObject) UnityEngine.Object.Instantiate(button, myT.position, myT.rotation);
-		UnityEngine.Object.Destroy(tt, (float) 2);
+		GameObject clone = (GameObject) UnityEngine.Object.Instantiate(button, myT.position, myT.rotation);
+		UnityEngine.Object.Destroy(clone, (float) 2);
 	}
 	
 	public virtual void  Main()

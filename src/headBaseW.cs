@@ -135,8 +135,8 @@ public class headBaseW : MonoBehaviour
 		{
 			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
 			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
-			GameObject sprkPart = (GameObject) UnityEngine.Object.Instantiate(coins, new Vector3(xx, (float) 0, zz), Quaternion.Euler(new Vector3((float) 0, (float) 0, (float) 90)));
-			sprkPart.gameObject.SendMessage("blst");
+			GameObject coin = (GameObject) UnityEngine.Object.Instantiate(coins, new Vector3(xx, (float) 0, zz), Quaternion.Euler(new Vector3((float) 0, (float) 0, (float) 90)));
+			coin.gameObject.SendMessage("blst");
 		}
 	}
 	

@@ -88,8 +88,8 @@ public class headDesignW : MonoBehaviour
 		{
 			for (int i = 0; i < designSprink.Length; i++)
 			{
-				GameObject a = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
-				a.gameObject.GetComponent<bltVilW>().spd = 2;
+				GameObject blt = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 2;
 				yield return new WaitForSeconds(0.03f);
 			}
 		}
@@ -97,12 +97,12 @@ public class headDesignW : MonoBehaviour
 		{
 			for (int i = 0; i < designSprink.Length; i++)
 			{
-				GameObject a = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
-				a.gameObject.GetComponent<bltVilW>().spd = 3;
+				GameObject blt = (GameObject) (Instantiate(bullets, designSprink[i].transform.position, designSprink[i].transform.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 3;
 			}
 		}
-		GameObject aa = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
-		Destroy(aa, 2);
+		GameObject snd = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
+		Destroy(snd, 2);
 	}
 
 	/// <summary>
@@ -127,8 +127,8 @@ public class headDesignW : MonoBehaviour
 				points.SendMessage("plus10");
 				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.Euler(0, 0, 0)));
 				badExplo.transform.parent = myT.parent;
-				GameObject aaa = (GameObject) (Instantiate(exploSnd, myT.position, myT.rotation));
-				Destroy(aaa, 2);
+				GameObject snd = (GameObject) (Instantiate(exploSnd, myT.position, myT.rotation));
+				Destroy(snd, 2);
 			}
 		}
 	}
@@ -138,12 +138,12 @@ public class headDesignW : MonoBehaviour
 	/// </summary>
 	public virtual void  spray()
 	{
-		for (int c = 0; c < 2; c++)
+		for (int i = 0; i < 2; i++)
 		{
 			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
 			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
-			GameObject a = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
-			a.gameObject.SendMessage("blst");
+			GameObject coin = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
+			coin.gameObject.SendMessage("blst");
 		}
 	}
 

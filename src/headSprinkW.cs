@@ -77,20 +77,20 @@ public class headSprinkW : MonoBehaviour
 			// shot sound twice.
 			if (scene > 2 && UnityEngine.Random.Range(0, 3) == 2)
 			{
-				GameObject a = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
-				a.gameObject.GetComponent<bltVilW>().spd = 3;
-				GameObject aa = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
-				Destroy(aa, 2);
+				GameObject blt = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 3;
+				GameObject snd = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
+				Destroy(snd, 2);
 			}
 			else
 			{
-				GameObject a1 = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
-				a1.gameObject.GetComponent<bltVilW>().spd = 3;
-				GameObject aaa = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
-				Destroy(aaa, 2);
+				GameObject blt = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 3;
+				GameObject snd = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
+				Destroy(snd, 2);
 			}
-			GameObject aaaa = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
-			Destroy(aaaa, 2);
+			GameObject extraSnd = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
+			Destroy(extraSnd, 2);
 		}
 	}
 
@@ -121,12 +121,12 @@ public class headSprinkW : MonoBehaviour
 
 	public virtual void  spray()
 	{
-		for (int c = 0; c < 2; c++)
+		for (int i = 0; i < 2; i++)
 		{
 			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
 			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
-			GameObject a = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
-			a.gameObject.SendMessage("blst");
+			GameObject coin = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
+			coin.gameObject.SendMessage("blst");
 		}
 	}
 

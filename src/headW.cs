@@ -84,8 +84,8 @@ public class headW : MonoBehaviour
 		if ((scene <= 2 && noofDead >= 3) || (scene >= 3 && noofDead >= 11))
 		{
 			Instantiate(explode, myT.position, myT.rotation);
-			GameObject marAmark = (GameObject) (Instantiate(mark, transform.position, Quaternion.Euler(0, 90, 0)));
-			marAmark.transform.localScale = new Vector3(10, 10, 10);
+			GameObject cloneMark = (GameObject) (Instantiate(mark, transform.position, Quaternion.Euler(0, 90, 0)));
+			cloneMark.transform.localScale = new Vector3(10, 10, 10);
 			// Setting noofDead far below zero makes this win branch run only once, even if more
 			// kills are counted afterwards.
 			noofDead = -99999;

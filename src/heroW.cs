@@ -42,10 +42,10 @@ public class heroW : MonoBehaviour
 
 	public virtual void  bul()
 	{
-		GameObject bb = (GameObject) (Instantiate(bullets, bulletsPointL.transform.position, Quaternion.Euler(0, 0, 0)));
-		Destroy(bb, 2);
-		GameObject bbb = (GameObject) (Instantiate(bullets, bulletsPointR.transform.position, Quaternion.Euler(0, 0, 0)));
-		Destroy(bbb, 2);
+		GameObject bulletL = (GameObject) (Instantiate(bullets, bulletsPointL.transform.position, Quaternion.identity));
+		Destroy(bulletL, 2);
+		GameObject bulletR = (GameObject) (Instantiate(bullets, bulletsPointR.transform.position, Quaternion.identity));
+		Destroy(bulletR, 2);
 	}
 
 	public virtual void  initial()
@@ -113,11 +113,11 @@ public class heroW : MonoBehaviour
 			guarded = true;
 			aa.transform.position = transform.position;
 			aa.transform.parent = transform;
-			GameObject[] arrowSpawn = GameObject.FindGameObjectsWithTag("heroGuardsTag");
+			GameObject[] guards = GameObject.FindGameObjectsWithTag("heroGuardsTag");
 			yield return new WaitForEndOfFrame();
-			for (int i = 0; i < arrowSpawn.Length; i++)
+			for (int i = 0; i < guards.Length; i++)
 			{
-				Destroy(arrowSpawn[i]);
+				Destroy(guards[i]);
 			}
 		}
 	}
