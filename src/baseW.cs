@@ -16,16 +16,16 @@ private float zz;
 		points =  GameObject.Find("pointsNo");
 	}
 
-	public virtual void OnTriggerEnter ( Collider aa   )
+	public virtual void OnTriggerEnter ( Collider other   )
 	{
 		// The base breaks on the sixth hero bullet, when h goes from 5 to 6. Each bullet that hits
 		// is consumed.
-		if(aa.gameObject.name == "bltHero(Clone)"){
+		if(other.gameObject.name == "bltHero(Clone)"){
 			h += 1;
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			if(h > 5)heroBombed();}
 
-		if(aa.gameObject.name == "eraser")Destroy(gameObject);
+		if(other.gameObject.name == "eraser")Destroy(gameObject);
 	}
 
 

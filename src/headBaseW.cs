@@ -90,15 +90,15 @@ public class headBaseW : MonoBehaviour
 			}
 	}
 	
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
 		// Only hero bullet clones, matched by name, count. Each one costs 1 health and is
 		// destroyed.
-		if (aa.gameObject.name == "bltHero(Clone)")
+		if (other.gameObject.name == "bltHero(Clone)")
 		{
 			h--;
 			
-			UnityEngine.Object.Destroy(aa.gameObject);
+			UnityEngine.Object.Destroy(other.gameObject);
 			if (h <= 0)
 			{
 				spray();

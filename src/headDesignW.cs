@@ -108,12 +108,12 @@ public class headDesignW : MonoBehaviour
 	/// <summary>
 	/// Only hero bullets count; each hit costs one point of h and consumes the bullet.
 	/// </summary>
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.name == "bltHero(Clone)")
+		if (other.gameObject.name == "bltHero(Clone)")
 		{
 			h = h - 1;
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			if (h <= 0)
 			{
 				spray();

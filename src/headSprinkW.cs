@@ -94,12 +94,12 @@ public class headSprinkW : MonoBehaviour
 		}
 	}
 
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.name == "bltHero(Clone)")
+		if (other.gameObject.name == "bltHero(Clone)")
 		{
 			h = h - 1;
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			if (h <= 0)
 			{
 				spray();

@@ -15,9 +15,9 @@ public class healthBombW : MonoBehaviour
 	/// Bomb pickup: after a short delay it sends heroBombed to every object tagged "enemies" at
 	/// that moment, then removes itself.
 	/// </summary>
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.name == "hero")
+		if (other.gameObject.name == "hero")
 		{
 			yield return new WaitForSeconds(0.2f);
 			Instantiate(wave, transform.position, transform.rotation);

@@ -40,11 +40,11 @@ public class heroGuardW : MonoBehaviour
 		trig = true;
 	}
 
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.tag == "enemies")
+		if (other.gameObject.tag == "enemies")
 		{
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
 	}
 

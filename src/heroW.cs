@@ -61,58 +61,58 @@ public class heroW : MonoBehaviour
 		transform.localPosition = localPos;
 	}
 
-	public virtual IEnumerator OnTriggerEnter(Collider aa)
+	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
 		// "well" clones hurt the hero even when shielded; enemy bullets only hurt when unguarded.
-		if (aa.gameObject.name == "well(Clone)")
+		if (other.gameObject.name == "well(Clone)")
 		{
 			gui.SendMessage("herogothit");
 		}
-		if (aa.gameObject.name == "bltVil(Clone)" && !guarded)
+		if (other.gameObject.name == "bltVil(Clone)" && !guarded)
 		{
 			gui.SendMessage("herogothit");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			GetComponent<AudioSource>().Play();
 			GameObject blt = (GameObject) (Instantiate(bltVilHit, myT.position, myT.rotation));
 			Destroy(blt.gameObject, 0.25f);
 		}
 		// gameLength markers are scene objects matched by exact name, so each one reports its
 		// progress step to the controller once and is then removed.
-		if (aa.gameObject.name == "gameLength25")
+		if (other.gameObject.name == "gameLength25")
 		{
 			controller.SendMessage("gameLength25");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
-		if (aa.gameObject.name == "gameLength50")
+		if (other.gameObject.name == "gameLength50")
 		{
 			controller.SendMessage("gameLength50");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
-		if (aa.gameObject.name == "gameLength75")
+		if (other.gameObject.name == "gameLength75")
 		{
 			controller.SendMessage("gameLength75");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
-		if (aa.gameObject.name == "gameLength100")
+		if (other.gameObject.name == "gameLength100")
 		{
 			controller.SendMessage("gameLength100");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
-		if (aa.gameObject.name == "plus(Clone)")
+		if (other.gameObject.name == "plus(Clone)")
 		{
 			gui.SendMessage("herogotHealth");
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			Instantiate(healthPointSnd, myT.position, myT.rotation);
 		}
-		if (aa.gameObject.name == "heroGuard(Clone)")
+		if (other.gameObject.name == "heroGuard(Clone)")
 		{
 			// The shield is untagged and parented to the hero so the cleanup below won't delete it
 			// along with the other shield pickups.
-			aa.SendMessage("guardF");
-			aa.tag = "Untagged";
+			other.SendMessage("guardF");
+			other.tag = "Untagged";
 			guarded = true;
-			aa.transform.position = transform.position;
-			aa.transform.parent = transform;
+			other.transform.position = transform.position;
+			other.transform.parent = transform;
 			GameObject[] guards = GameObject.FindGameObjectsWithTag("heroGuardsTag");
 			yield return new WaitForEndOfFrame();
 			for (int i = 0; i < guards.Length; i++)

@@ -112,9 +112,9 @@ public class planeW : MonoBehaviour {
 		
 	}
 	
-	public virtual void OnTriggerEnter(Collider aa) {
+	public virtual void OnTriggerEnter(Collider other) {
 		
-		if (aa.gameObject.name == "hero"){
+		if (other.gameObject.name == "hero"){
 			
 			gotoH = false;
 			
@@ -122,18 +122,18 @@ public class planeW : MonoBehaviour {
 
 		}
 		
-		if (aa.gameObject.name == "bltHero(Clone)"){
+		if (other.gameObject.name == "bltHero(Clone)"){
 			
 			h += 1;
 			
-			Destroy (aa.gameObject);		
+			Destroy (other.gameObject);		
 			
 			// The fourth hero bullet, when h reaches 4, destroys the plane.
 			if (h > 3) heroBombed();			
 		
 		}
 		
-		if (aa.gameObject.name == "eraser") Destroy (gameObject);	
+		if (other.gameObject.name == "eraser") Destroy (gameObject);	
 		
 	}
 	

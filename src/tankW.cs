@@ -84,20 +84,20 @@ public class tankW : MonoBehaviour {
 
 	}
 	
-	public virtual void OnTriggerEnter(Collider aa) {
+	public virtual void OnTriggerEnter(Collider other) {
 
-		if (aa.gameObject.name == "bltHero(Clone)"){
+		if (other.gameObject.name == "bltHero(Clone)"){
 			
 			h += 1;
 			
-			Destroy (aa.gameObject);		
+			Destroy (other.gameObject);		
 			
 			// The sixth hero bullet destroys the tank.
 			if (h > 5) heroBombed();			
 		
 		}
 		
-		if (aa.gameObject.name == "eraser") Destroy (gameObject);		
+		if (other.gameObject.name == "eraser") Destroy (gameObject);		
 		
 	}
 	
