@@ -123,9 +123,9 @@ public class headDesignW : MonoBehaviour
 				// again.
 				myT.parent.GetComponent<headW>().noofDead = myT.parent.GetComponent<headW>().noofDead + 1;
 				Destroy((SphereCollider) (GetComponent(typeof(SphereCollider))));
-				Instantiate(explo, myT.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(explo, myT.position, Quaternion.identity);
 				points.SendMessage("plus10");
-				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.Euler(0, 0, 0)));
+				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.identity));
 				badExplo.transform.parent = myT.parent;
 				GameObject snd = (GameObject) (Instantiate(exploSnd, myT.position, myT.rotation));
 				Destroy(snd, 2);

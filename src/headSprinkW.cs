@@ -106,9 +106,9 @@ public class headSprinkW : MonoBehaviour
 				dead = true;
 				myT.parent.GetComponent<headW>().noofDead = myT.parent.GetComponent<headW>().noofDead + 1;
 				Destroy((SphereCollider) (GetComponent(typeof(SphereCollider))));
-				Instantiate(explo, myT.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(explo, myT.position, Quaternion.identity);
 				points.SendMessage("plus10");
-				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.Euler(0, 0, 0)));
+				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.identity));
 				badExplo.transform.parent = myT.parent;
 				GetComponent<AudioSource>().Play();
 				// Removing this script stops Update and fireFun at once; the object stays 2 s so
