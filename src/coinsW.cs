@@ -21,9 +21,8 @@ public class coinsW : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		bool zz = true;
 		// Coins only steer toward the target once blst has set gotoTar.
-		if (gotoTar == zz)
+		if (gotoTar)
 		{
 			myT.LookAt(dollarTar.transform);
 			myT.Translate(Vector3.forward * Time.deltaTime * (float) 9);
@@ -35,16 +34,12 @@ public class coinsW : MonoBehaviour
 	/// </summary>
 	public virtual void  LateUpdate()
 	{
-		int yy = 0;
-		
 		Vector3 tempVar = myT.position;
-		tempVar.y = yy;
+		tempVar.y = 0;
 		myT.position = tempVar;
 		
-		int yy2 = 0;
-		
 		Vector3 tempVar2 = myT.localEulerAngles;
-		tempVar2.z = yy2;
+		tempVar2.z = 0;
 		myT.localEulerAngles = tempVar2;
 	}
 	

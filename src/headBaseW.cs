@@ -44,14 +44,13 @@ public class headBaseW : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		bool zz = true;
 		myT = transform;
 		h = 30;
 		hero = GameObject.Find("hero");
 		points = GameObject.Find("pointsNo");
 		interScene = GameObject.Find("interScene");
 		scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
-		if (tough == zz && scene <= 2)
+		if (tough && scene <= 2)
 			gameObject.SetActive(false);
 		if (scene <= 2)
 			h = 30;
@@ -91,15 +90,15 @@ public class headBaseW : MonoBehaviour
 			}
 	}
 	
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
 		// Only hero bullet clones, matched by name, count. Each one costs 1 health and is
 		// destroyed.
-		if (aa.gameObject.name == "bltHero(Clone)")
+		if (other.gameObject.name == "bltHero(Clone)")
 		{
 			h--;
 			
-			UnityEngine.Object.Destroy(aa.gameObject);
+			UnityEngine.Object.Destroy(other.gameObject);
 			if (h <= 0)
 			{
 				spray();
@@ -136,8 +135,8 @@ public class headBaseW : MonoBehaviour
 		{
 			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
 			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
-			GameObject sprkPart = (GameObject) UnityEngine.Object.Instantiate(coins, new Vector3(xx, (float) 0, zz), Quaternion.Euler(new Vector3((float) 0, (float) 0, (float) 90)));
-			sprkPart.gameObject.SendMessage("blst");
+			GameObject coin = (GameObject) UnityEngine.Object.Instantiate(coins, new Vector3(xx, (float) 0, zz), Quaternion.Euler(new Vector3((float) 0, (float) 0, (float) 90)));
+			coin.gameObject.SendMessage("blst");
 		}
 	}
 	

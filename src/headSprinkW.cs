@@ -29,7 +29,6 @@ public class headSprinkW : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		bool ab = true;
 		myT = transform;
 		h = 20;
 		hero = GameObject.Find("hero");
@@ -38,7 +37,7 @@ public class headSprinkW : MonoBehaviour
 		scene = interScene.GetComponent<interSceneW>().scene;
 		// Turrets marked tough are switched off in scenes 1 and 2, so fewer turrets exist there
 		// and headW needs only 3 kills in those scenes.
-		if (tough == ab && scene <= 2)
+		if (tough && scene <= 2)
 		{
 			gameObject.SetActive(false);
 		}
@@ -78,38 +77,38 @@ public class headSprinkW : MonoBehaviour
 			// shot sound twice.
 			if (scene > 2 && UnityEngine.Random.Range(0, 3) == 2)
 			{
-				GameObject a = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
-				a.gameObject.GetComponent<bltVilW>().spd = 3;
-				GameObject aa = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
-				Destroy(aa, 2);
+				GameObject blt = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 3;
+				GameObject snd = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
+				Destroy(snd, 2);
 			}
 			else
 			{
-				GameObject a1 = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
-				a1.gameObject.GetComponent<bltVilW>().spd = 3;
-				GameObject aaa = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
-				Destroy(aaa, 2);
+				GameObject blt = (GameObject) (Instantiate(bullets, myT.position, myT.rotation));
+				blt.gameObject.GetComponent<bltVilW>().spd = 3;
+				GameObject snd = (GameObject) (Instantiate(shootSnd, transform.position, transform.rotation));
+				Destroy(snd, 2);
 			}
-			GameObject aaaa = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
-			Destroy(aaaa, 2);
+			GameObject extraSnd = (GameObject) (Instantiate(shootSnd, myT.position, myT.rotation));
+			Destroy(extraSnd, 2);
 		}
 	}
 
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.name == "bltHero(Clone)")
+		if (other.gameObject.name == "bltHero(Clone)")
 		{
 			h = h - 1;
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			if (h <= 0)
 			{
 				spray();
 				dead = true;
 				myT.parent.GetComponent<headW>().noofDead = myT.parent.GetComponent<headW>().noofDead + 1;
 				Destroy((SphereCollider) (GetComponent(typeof(SphereCollider))));
-				Instantiate(explo, myT.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(explo, myT.position, Quaternion.identity);
 				points.SendMessage("plus10");
-				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.Euler(0, 0, 0)));
+				GameObject badExplo = (GameObject) (Instantiate(flames, myT.position, Quaternion.identity));
 				badExplo.transform.parent = myT.parent;
 				GetComponent<AudioSource>().Play();
 				// Removing this script stops Update and fireFun at once; the object stays 2 s so
@@ -122,12 +121,12 @@ public class headSprinkW : MonoBehaviour
 
 	public virtual void  spray()
 	{
-		for (int c = 0; c < 2; c++)
+		for (int i = 0; i < 2; i++)
 		{
 			xx = UnityEngine.Random.Range(myT.position.x - 0.2f, myT.position.x + 0.2f);
 			zz = UnityEngine.Random.Range(myT.position.z - 0.2f, myT.position.z + 0.2f);
-			GameObject a = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
-			a.gameObject.SendMessage("blst");
+			GameObject coin = (GameObject) (Instantiate(coins, new Vector3(xx, 0, zz), Quaternion.Euler(new Vector3(0, 0, 90))));
+			coin.gameObject.SendMessage("blst");
 		}
 	}
 

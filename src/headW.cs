@@ -43,8 +43,7 @@ public class headW : MonoBehaviour
 
 	public virtual void  FixedUpdate()
 	{
-		bool fi = true;
-		if (time2move == fi)
+		if (time2move)
 		{
 			GetComponent<Rigidbody>().MovePosition((Vector3) (myT.position + (myT.forward * Time.deltaTime * spd)));
 		}
@@ -52,8 +51,7 @@ public class headW : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		bool u = true;
-		if (time2move == u)
+		if (time2move)
 		{
 			// inc rises 2 per second, so one loop of 80 takes about 40 s: left target from 2.5 s
 			// to 15 s, right to 30 s, down to 40 s. Below 5 the heading is left as it is.
@@ -86,16 +84,15 @@ public class headW : MonoBehaviour
 		if ((scene <= 2 && noofDead >= 3) || (scene >= 3 && noofDead >= 11))
 		{
 			Instantiate(explode, myT.position, myT.rotation);
-			GameObject marAmark = (GameObject) (Instantiate(mark, transform.position, Quaternion.Euler(0, 90, 0)));
-			marAmark.transform.localScale = new Vector3(10, 10, 10);
+			GameObject cloneMark = (GameObject) (Instantiate(mark, transform.position, Quaternion.Euler(0, 90, 0)));
+			cloneMark.transform.localScale = new Vector3(10, 10, 10);
 			// Setting noofDead far below zero makes this win branch run only once, even if more
 			// kills are counted afterwards.
 			noofDead = -99999;
 			GetComponent<AudioSource>().Play();
-			int xAx = 10;
 			Vector3 pos = transform.position;
 			// Lifting the body to y = 10 moves it out of the play plane while winFun waits.
-			pos.y = xAx;
+			pos.y = 10;
 			transform.position = pos;
 			StartCoroutine_Auto(winFun());
 		}

@@ -16,8 +16,7 @@ public class heroGuardW : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		bool ab = true;
-		if (trig == ab)
+		if (trig)
 		{
 			p.minSize = p.minSize - (5 * Time.deltaTime);
 			p.maxSize = p.maxSize - (5 * Time.deltaTime);
@@ -41,11 +40,11 @@ public class heroGuardW : MonoBehaviour
 		trig = true;
 	}
 
-	public virtual void  OnTriggerEnter(Collider aa)
+	public virtual void  OnTriggerEnter(Collider other)
 	{
-		if (aa.gameObject.tag == "enemies")
+		if (other.gameObject.tag == "enemies")
 		{
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 		}
 	}
 

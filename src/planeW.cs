@@ -58,11 +58,9 @@ public class planeW : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		
-		bool c = true;
-		
 		myT.Translate (0,0,speed * Time.deltaTime);
 		
-		if (gotoH == c) inc += 3 * Time.deltaTime;	
+		if (gotoH) inc += 3 * Time.deltaTime;	
 		
 		if(inc > 1){
 			
@@ -114,9 +112,9 @@ public class planeW : MonoBehaviour {
 		
 	}
 	
-	public virtual void OnTriggerEnter(Collider aa) {
+	public virtual void OnTriggerEnter(Collider other) {
 		
-		if (aa.gameObject.name == "hero"){
+		if (other.gameObject.name == "hero"){
 			
 			gotoH = false;
 			
@@ -124,18 +122,18 @@ public class planeW : MonoBehaviour {
 
 		}
 		
-		if (aa.gameObject.name == "bltHero(Clone)"){
+		if (other.gameObject.name == "bltHero(Clone)"){
 			
 			h += 1;
 			
-			Destroy (aa.gameObject);		
+			Destroy (other.gameObject);		
 			
 			// The fourth hero bullet, when h reaches 4, destroys the plane.
 			if (h > 3) heroBombed();			
 		
 		}
 		
-		if (aa.gameObject.name == "eraser") Destroy (gameObject);	
+		if (other.gameObject.name == "eraser") Destroy (gameObject);	
 		
 	}
 	
