@@ -51,31 +51,25 @@ public class controllerFB : UnityEngine.MonoBehaviour
     public virtual void reArrange()
     {
         ((rodsEnemyFB)allRods[0].gameObject.GetComponent(typeof(rodsEnemyFB))).goaled = true;
-        var _c = 0;
         var _d = allRods[0].gameObject.transform.position;
-        _d.y = _c;
+        _d.y = 0;
         allRods[0].gameObject.transform.position = _d;
         ((rodsEnemyFB)allRods[1].gameObject.GetComponent(typeof(rodsEnemyFB))).goaled = true;
-        var _e = 0;
         var _f = allRods[1].gameObject.transform.position;
-        _f.y = _e;
+        _f.y = 0;
         allRods[1].gameObject.transform.position = _f;
         ((rodsEnemyFB)allRods[2].gameObject.GetComponent(typeof(rodsEnemyFB))).goaled = true;
-        var _h = 0;
         var _i = allRods[2].gameObject.transform.position;
-        _i.y = _h;
+        _i.y = 0;
         allRods[2].gameObject.transform.position = _i;
-        var _m = 0;
         var _p = allRods[3].gameObject.transform.position;
-        _p.y = _m;
+        _p.y = 0;
         allRods[3].gameObject.transform.position = _p;
-        var _s = 0;
         var _t = allRods[4].gameObject.transform.position;
-        _t.y = _s;
+        _t.y = 0;
         allRods[4].gameObject.transform.position = _t;
-        var _w = 0;
         var _x = allRods[5].gameObject.transform.position;
-        _x.y = _w;
+        _x.y = 0;
         allRods[5].gameObject.transform.position = _x;
         StartCoroutine(enemyArrange());
     }

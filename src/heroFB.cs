@@ -9,9 +9,8 @@ public class heroFB : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        var _c = -0.5f;
         var _d = myT.position;
-        _d.z = _c;
+        _d.z = -0.5f;
         myT.position = _d;
     }
 
@@ -100,17 +99,15 @@ public class heroFB : UnityEngine.MonoBehaviour
             test = 3;
             // The mover travels 4 units per second in the drag direction, however fast the drag
             // is.
-            var _d = mover.transform.position.y + (4 * Time.deltaTime);
             var _e = mover.transform.position;
-            _e.y = _d;
+            _e.y = mover.transform.position.y + (4 * Time.deltaTime);
             mover.transform.position = _e;
         }
         else if (mouseDelta.y < 0)
         {
             test = 4;
-            var _f = mover.transform.position.y - (4 * Time.deltaTime);
             var _h = mover.transform.position;
-            _h.y = _f;
+            _h.y = mover.transform.position.y - (4 * Time.deltaTime);
             mover.transform.position = _h;
         }
 

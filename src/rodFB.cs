@@ -25,17 +25,15 @@ public class rodFB : UnityEngine.MonoBehaviour
         {
             if (myT.position.y > 1.3f)
             {
-                var _c = 1.3f;
                 var _d = myT.position;
-                _d.y = _c;
+                _d.y = 1.3f;
                 myT.position = _d;
             }
 
             if (myT.position.y < -1.3f)
             {
-                var _e = -1.3f;
                 var _f = myT.position;
-                _f.y = _e;
+                _f.y = -1.3f;
                 myT.position = _f;
             }
         }
@@ -44,17 +42,15 @@ public class rodFB : UnityEngine.MonoBehaviour
         {
             if (myT.position.y > 0.75f)
             {
-                var _h = 0.75f;
                 var _i = myT.position;
-                _i.y = _h;
+                _i.y = 0.75f;
                 myT.position = _i;
             }
 
             if (myT.position.y < -0.75f)
             {
-                var _m = -0.75f;
                 var _p = myT.position;
-                _p.y = _m;
+                _p.y = -0.75f;
                 myT.position = _p;
             }
         }
@@ -63,17 +59,15 @@ public class rodFB : UnityEngine.MonoBehaviour
         {
             if (myT.position.y > 1.6f)
             {
-                var _s = 1.6f;
                 var _t = myT.position;
-                _t.y = _s;
+                _t.y = 1.6f;
                 myT.position = _t;
             }
 
             if (myT.position.y < -1.6f)
             {
-                var _w = -1.6f;
                 var _x = myT.position;
-                _x.y = _w;
+                _x.y = -1.6f;
                 myT.position = _x;
             }
         }

@@ -70,17 +70,15 @@ public class rodsEnemyFB : UnityEngine.MonoBehaviour
         {
             if (ball.transform.position.y > 1)
             {
-                var _c = 0.8f;
                 var _d = myT.position;
-                _d.y = _c;
+                _d.y = 0.8f;
                 myT.position = _d;
             }
 
             if (ball.transform.position.y < -1)
             {
-                var _e = -0.8f;
                 var _f = myT.position;
-                _f.y = _e;
+                _f.y = -0.8f;
                 myT.position = _f;
             }
         }
@@ -89,17 +87,15 @@ public class rodsEnemyFB : UnityEngine.MonoBehaviour
         {
             if (ball.transform.position.y > 1)
             {
-                var _h = 0.5f;
                 var _i = myT.position;
-                _i.y = _h;
+                _i.y = 0.5f;
                 myT.position = _i;
             }
 
             if (ball.transform.position.y < -1)
             {
-                var _m = -0.5f;
                 var _p = myT.position;
-                _p.y = _m;
+                _p.y = -0.5f;
                 myT.position = _p;
             }
         }
@@ -108,17 +104,15 @@ public class rodsEnemyFB : UnityEngine.MonoBehaviour
         {
             if (ball.transform.position.y > 1)
             {
-                var _s = 1;
                 var _t = myT.position;
-                _t.y = _s;
+                _t.y = 1;
                 myT.position = _t;
             }
 
             if (ball.transform.position.y < -1)
             {
-                var _w = -1;
                 var _x = myT.position;
-                _x.y = _w;
+                _x.y = -1;
                 myT.position = _x;
             }
         }
@@ -132,81 +126,71 @@ public class rodsEnemyFB : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        var _c = -0.5f;
         var _d = myT.position;
-        _d.z = _c;
+        _d.z = -0.5f;
         myT.position = _d;
 
         if ((name == "e1"))
         {
             // Each rod has a fixed column: e1 at x = -1.5, e2 at 0.5, e3 at 2.5. Its y range is
             // ±1.3, ±0.7 and ±1.7 in turn.
-            var _e = -1.5f;
             var _f = myT.position;
-            _f.x = _e;
+            _f.x = -1.5f;
             myT.position = _f;
 
             if (myT.position.y > 1.3f)
             {
-                var _h = 1.3f;
                 var _i = myT.position;
-                _i.y = _h;
+                _i.y = 1.3f;
                 myT.position = _i;
             }
 
             if (myT.position.y < -1.3f)
             {
-                var _m = -1.3f;
                 var _p = myT.position;
-                _p.y = _m;
+                _p.y = -1.3f;
                 myT.position = _p;
             }
         }
 
         if ((name == "e2"))
         {
-            var _s = 0.5f;
             var _t = myT.position;
-            _t.x = _s;
+            _t.x = 0.5f;
             myT.position = _t;
 
             if (myT.position.y > 0.7f)
             {
-                var _w = 0.7f;
                 var _x = myT.position;
-                _x.y = _w;
+                _x.y = 0.7f;
                 myT.position = _x;
             }
 
             if (myT.position.y < -0.7f)
             {
-                var _y = -0.7f;
                 var _z = myT.position;
-                _z.y = _y;
+                _z.y = -0.7f;
                 myT.position = _z;
             }
         }
 
         if ((name == "e3"))
         {
-            var _as = 2.5f;
             var _bg = myT.position;
-            _bg.x = _as;
+            _bg.x = 2.5f;
             myT.position = _bg;
 
             if (myT.position.y > 1.7f)
             {
-                var _by = 1.7f;
                 var _cb = myT.position;
-                _cb.y = _by;
+                _cb.y = 1.7f;
                 myT.position = _cb;
             }
 
             if (myT.position.y < -1.7f)
             {
-                var _co = -1.7f;
                 var _cp = myT.position;
-                _cp.y = _co;
+                _cp.y = -1.7f;
                 myT.position = _cp;
             }
         }
@@ -217,9 +201,8 @@ public class rodsEnemyFB : UnityEngine.MonoBehaviour
 
         if (dist > 2)
         {
-            var _di = 0;
             var _do = myT.position;
-            _do.y = _di;
+            _do.y = 0;
             myT.position = _do;
         }
     }
