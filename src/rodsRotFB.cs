@@ -13,11 +13,9 @@ public class rodsRotFB : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        var _c = true;
-
         if (t == 0)
         {
-            if (hORv == _c)
+            if (hORv)
             {
                 transform.Rotate(500 * Time.deltaTime, 0, 0);
             }
