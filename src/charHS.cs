@@ -27,25 +27,22 @@ public class charHS : MonoBehaviour {
 	
 	}
 	
-	public IEnumerator  OnTriggerEnter ( Collider aa ){
+	public IEnumerator  OnTriggerEnter ( Collider other ){
 		  
-		if(aa.gameObject.name == "ball"){
+		if(other.gameObject.name == "ball"){
 		
 		// On a ball hit, the x angle tilts to 35 degrees for a quarter second and then returns to
 		// 0.
-		var kj = 35 ;
 		var vec = transform.localEulerAngles;
-		vec.x = kj;
+		vec.x = 35;
 		transform.localEulerAngles = vec;
 		
 		yield return new WaitForSeconds(0.25f);
 		
 		
-			var ilk = 0 ;
-			
-			var ilee = transform.localEulerAngles;
-			ilee.x = ilk;
-			transform.localEulerAngles = ilee;
+			var angles = transform.localEulerAngles;
+			angles.x = 0;
+			transform.localEulerAngles = angles;
 		}
 	
 	
