@@ -143,8 +143,8 @@ public class controllerFB : UnityEngine.MonoBehaviour
         Instantiate(winSnd, myT.position, myT.rotation);
         pointsNo.SendMessage("plus1000");
         GetComponent<AudioSource>().volume = 0.3f;
-        var _c = GameObject.Find("win100");
-        ((win100)_c.GetComponent(typeof(win100))).enabled = true;
+        var win = GameObject.Find("win100");
+        ((win100)win.GetComponent(typeof(win100))).enabled = true;
     }
 
     public virtual void winFF()
@@ -190,10 +190,9 @@ public class controllerFB : UnityEngine.MonoBehaviour
 
     public virtual void btn()
     {
-        GameObject _c;
-        _c = (GameObject)Instantiate(button, myT.position, myT.rotation);
+        GameObject copy = (GameObject)Instantiate(button, myT.position, myT.rotation);
         // The spawned copy is removed two seconds later.
-        Destroy(_c, 2);
+        Destroy(copy, 2);
     }
 
     public virtual void Main()
