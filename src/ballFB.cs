@@ -70,34 +70,34 @@ public class ballFB : MonoBehaviour {
 	/// This runs as a coroutine so the goal branches can wait one second before reArrange and the
 	/// score increase.
 	/// </summary>
-	public IEnumerator  OnTriggerEnter ( Collider aa ){
+	public IEnumerator  OnTriggerEnter ( Collider other ){
 	
-	if(aa.gameObject.name  == "charV"){
+	if(other.gameObject.name  == "charV"){
 	
 		enemyHit = true;	
 		myT.LookAt(goalHro.transform.position);
 		GetComponent<Rigidbody>().velocity = transform.forward * 2;
 		
-		aa.transform.parent.gameObject.AddComponent<rodsRotFB>();
+		other.transform.parent.gameObject.AddComponent<rodsRotFB>();
 		 
-		aa.transform.parent.gameObject.GetComponent<rodsRotFB>().hORv = false;
+		other.transform.parent.gameObject.GetComponent<rodsRotFB>().hORv = false;
 		AudioSource.PlayClipAtPoint(hit, myT.position);
 	}
 	
 	// borderTrig clears enemyHit the same way a hero rod hit does.
-	if(aa.gameObject.name  == "charH" || aa.gameObject.name == "borderTrig")
+	if(other.gameObject.name  == "charH" || other.gameObject.name == "borderTrig")
 		enemyHit = false;
 	
-	if(aa.gameObject.name  == "charH"){
+	if(other.gameObject.name  == "charH"){
 	
 		myT.LookAt(goalVil.transform.position);
 		GetComponent<Rigidbody>().velocity = transform.forward * 2;
-		aa.transform.parent.gameObject.AddComponent<rodsRotFB>();
-		aa.transform.parent.gameObject.GetComponent<rodsRotFB>().hORv = true;
+		other.transform.parent.gameObject.AddComponent<rodsRotFB>();
+		other.transform.parent.gameObject.GetComponent<rodsRotFB>().hORv = true;
 	AudioSource.PlayClipAtPoint(hit, myT.position);
 	}
 	
-	if(aa.gameObject.name  == "goalV"){
+	if(other.gameObject.name  == "goalV"){
 		 
 		AudioSource.PlayClipAtPoint(goalAny, myT.position);
 		GetComponent<Rigidbody>().velocity = Vector3.zero ;
@@ -109,7 +109,7 @@ public class ballFB : MonoBehaviour {
 	}
 	
 	
-	if(aa.gameObject.name  == "goalH"){
+	if(other.gameObject.name  == "goalH"){
 		
 		AudioSource.PlayClipAtPoint(goalAny, myT.position);
 		

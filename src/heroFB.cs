@@ -136,16 +136,16 @@ public class heroFB : UnityEngine.MonoBehaviour
         }
     }
 
-    public virtual void OnTriggerEnter(Collider aa)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if ((aa.gameObject.name == "bee"))
+        if ((other.gameObject.name == "bee"))
         {
         }
     }
 
-    public virtual void OnTriggerStay(Collider aa)
+    public virtual void OnTriggerStay(Collider other)
     {
-        if ((aa.gameObject.name == "step"))
+        if ((other.gameObject.name == "step"))
         {
         }
     }

@@ -18,9 +18,9 @@ public class shakeFB : UnityEngine.MonoBehaviour
     /// Only the ball triggers this, and only when hardness is above 1. trig blocks repeats for 3
     /// seconds at hardness 2 and for 1 second at hardness 3. Higher values have no cooldown.
     /// </summary>
-    public virtual System.Collections.IEnumerator OnTriggerEnter(Collider aa)
+    public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
     {
-        if ((aa.gameObject.name == "ball") & !trig & hardness > 1)
+        if ((other.gameObject.name == "ball") & !trig & hardness > 1)
         {
             myP.SendMessage("shakeDwn");
 
