@@ -20,9 +20,8 @@ public class camFB : MonoBehaviour {
 	
 		// The lerp factor is deltaTime*5, so at 60 fps about 8% of the gap closes each frame.
 		myT.position = new Vector3(Mathf.Lerp(myT.position.x, tar.transform.position.x, Time.deltaTime*5), Mathf.Lerp(myT.position.y, tar.transform.position.y, Time.deltaTime*5), 0);
-		 var newz = -3.5f; 
 		var pos = myT.position;
-		pos.z = newz ;
+		pos.z = -3.5f ;
 		myT.position = pos ;
 	
 	
