@@ -78,7 +78,7 @@ public class rodFB : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnMouseUp()
     {
-        h3Rot.transform.localEulerAngles = new Vector3(0, 0, 0);
+        h3Rot.transform.localEulerAngles = Vector3.zero;
     }
 
     public virtual void Main()
