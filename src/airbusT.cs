@@ -37,8 +37,6 @@ public class airbusT : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start () 
 	{
-		var isMulti = true;
-		
 		myTransform = transform;
 		
 		hero = GameObject.Find ("hero");
@@ -50,7 +48,7 @@ public class airbusT : MonoBehaviour
 		// Exactly one firing mode starts: single shots every 1.5 s, or triple volleys every 2 s.
 		if (!multi) {InvokeRepeating ("hitSingle", 0f, 1.5f);}
 		
-		if (multi == isMulti) {InvokeRepeating ("hitMulti", 0.25f, 2.0f);}
+		if (multi) {InvokeRepeating ("hitMulti", 0.25f, 2.0f);}
 		
 		
 	}

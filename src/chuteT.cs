@@ -71,7 +71,6 @@ public class chuteT : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider dd)
     {
-        bool expected = true;
         // On landing, the box is detached and given its own Rigidbody and BoxCollider, so it stays
         // behind as a physics object when the chute is destroyed.
         if ((dd.gameObject as UnityEngine.Object).name == "land") {
@@ -87,7 +86,7 @@ public class chuteT : UnityEngine.MonoBehaviour
         }
 
         // A hero missile releases the box the same way as landing, but only once canLose is set.
-        if ((dd.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose == expected) {
+        if ((dd.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose) {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
@@ -101,21 +100,12 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        int zeroY = 0;
-        UnityEngine.Vector3 anglesY;
-        int zeroZ;
-        anglesY = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
-        float yValue;
-        anglesY.y = yValue = zeroY;
-        UnityEngine.Vector3 newAnglesY;
-        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesY = anglesY;
-        zeroZ = 0;
-        UnityEngine.Vector3 anglesZ;
-        float zValue;
-        anglesZ = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
-        anglesZ.z = zValue = zeroZ;
-        UnityEngine.Vector3 newAnglesZ;
-        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesZ = anglesZ;
+        UnityEngine.Vector3 anglesY = this.transform.localEulerAngles;
+        anglesY.y = 0;
+        this.transform.localEulerAngles = anglesY;
+        UnityEngine.Vector3 anglesZ = this.transform.localEulerAngles;
+        anglesZ.z = 0;
+        this.transform.localEulerAngles = anglesZ;
     }
 
     public virtual void Main()

@@ -33,9 +33,8 @@ public class coinsT : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool expected = true;
         // Homing needs both flags. blst clears freefall while the coin is being tossed.
-        if (this.freefall == expected && this.gotoTar == expected) {
+        if (this.freefall && this.gotoTar) {
             this.myT.LookAt(this.dollarTar.transform);
             // Moves the coin 80 units per second along the line to the target.
             this.myT.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 80);

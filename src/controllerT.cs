@@ -53,7 +53,6 @@ public class controllerT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool expected = true;
         this.admob = UnityEngine.GameObject.Find("admob");
         this.cb = UnityEngine.GameObject.Find("ChartboostExample");
         this.hero = UnityEngine.GameObject.Find("hero");
@@ -69,7 +68,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.resBtn.SetActive(false);
         this.btnBg.SetActive(false);
         this.bg.SetActive(false);
-        if (this.titleBG == expected && this.scene == 1) {
+        if (this.titleBG && this.scene == 1) {
             this.bg.SetActive(true);
             this.btnBg.SetActive(true);
             this.playBtn.SetActive(true);
@@ -154,8 +153,7 @@ public class controllerT : UnityEngine.MonoBehaviour
     public virtual void winF()
     {
         this.pointsNo.SendMessage("plus100");
-        UnityEngine.GameObject winObject;
-        winObject = UnityEngine.GameObject.Find("win100");
+        UnityEngine.GameObject winObject = UnityEngine.GameObject.Find("win100");
         (((win100) winObject.GetComponent(typeof(win100) as System.Type)) as win100).enabled = true;
         (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
     }

@@ -22,31 +22,27 @@ public Transform myT;
         
         if (scene == 1)
         {
-            var aaa = 300;
             var myTp = myT.position;
-            myTp.z = aaa;
+            myTp.z = 300;
             myT.position = myTp;
         }
         if (scene == 2)
         {
-            var bbb = 600;
             var myTp = myT.position;
-            myTp.z = bbb;
+            myTp.z = 600;
             myT.position = myTp;
         }
 
         if (scene == 3)
         {
-           var ccc = 900;
             var myTp = myT.position;
-            myTp.z = ccc;
+            myTp.z = 900;
             myT.position = myTp;
         }
         if (scene >= 4)
         {
-            var ddd = 1200;
             var myTp = myT.position;
-            myTp.z = ddd;
+            myTp.z = 1200;
             myT.position = myTp;
         }
 
@@ -71,33 +67,29 @@ public Transform myT;
 				
         if (scene == 1)
         {
-            var ddd = 300;
             var myTp = myT.position;
-            myTp.z = ddd;
+            myTp.z = 300;
             myT.position = myTp;
         }
 
         if (scene == 2)
         {
-            var ddd = 600;
             var myTp = myT.position;
-            myTp.z = ddd;
+            myTp.z = 600;
             myT.position = myTp;
         }
 
         if (scene == 3)
         {
-            var ddd = 900;
             var myTp = myT.position;
-            myTp.z = ddd;
+            myTp.z = 900;
             myT.position = myTp;
         }
 
         if (scene >= 4)
         {
-            var ddd = 1200;
             var myTp = myT.position;
-            myTp.z = ddd;
+            myTp.z = 1200;
             myT.position = myTp;
         }
 

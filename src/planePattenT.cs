@@ -22,7 +22,7 @@ stoppoint =	GameObject.Find("stoppoint");
 
 	// Update is called once per frame
 	public virtual void Update ()
-	{ bool c = true;
+	{
 	transform.Translate(0, 0, 10*Time.deltaTime);
  
 	// The plane steers toward stoppoint until its trigger sets turn, then back toward startpoint,
@@ -31,7 +31,7 @@ stoppoint =	GameObject.Find("stoppoint");
  
  
  
-	if(turn == c)targetRot = Quaternion.LookRotation(startpoint.transform.position - transform.position);
+	if(turn)targetRot = Quaternion.LookRotation(startpoint.transform.position - transform.position);
  
  
 	// With speedLookat 25 and a 60 fps frame, the slerp factor comes to about 0.42, so the plane

@@ -26,7 +26,6 @@ public GameObject coins;
 
 	public virtual IEnumerator Start ()
 	{
-		bool c = true;
 myTransform = transform;
 gui = GameObject.Find("gui");
 hero = GameObject.Find("heroTar");
@@ -40,7 +39,7 @@ yield return new WaitForEndOfFrame();
 // fire only when dist is below 45.
 if(!multi)InvokeRepeating("hitSingle", UnityEngine.Random.Range(2.5f, 3.5f), 2f);
 
-if(multi == c)InvokeRepeating("hitMulti", UnityEngine.Random.Range(2.5f,3.5f), 3.5f);
+if(multi)InvokeRepeating("hitMulti", UnityEngine.Random.Range(2.5f,3.5f), 3.5f);
 
 // dist updates only once a second, so the firing range check can lag the hero's movement by up to
 // 1 s.
@@ -94,10 +93,9 @@ targetRot = Quaternion.LookRotation(hero.transform.position - myTransform.positi
 myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRot, Time.deltaTime* 3);
 // Clamps x to 1 or less, keeping tanks on the hero's side of the play lane.
 if(!(transform.position.x <= 1)){
-var xxx = 1;
-var PP = transform.position;
-PP.x = xxx;
-transform.position = PP;
+var pos = transform.position;
+pos.x = 1;
+transform.position = pos;
 
 }
 

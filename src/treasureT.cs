@@ -14,11 +14,10 @@ public GameObject co;
 	{
 myT = transform;
 a = 2;
-var yyy = 180;
 var RO = myT.rotation;
 // This writes a raw quaternion component rather than an Euler angle, so 180 here does not mean a
 // 180-degree turn.
-RO.y = yyy;
+RO.y = 180;
 myT.rotation = RO;
 	}
 
