@@ -104,14 +104,14 @@ public class DistrubuterT : MonoBehaviour
 		
 		if ((neighbours.Length==0) && (newPos.z > 0) && (tankNo > 0))
 		{
-			GameObject tankT = (GameObject)Instantiate (tank, newPos, myTransform.rotation);
+			GameObject tankClone = (GameObject)Instantiate (tank, newPos, myTransform.rotation);
 			
 			tankNo -- ;
 			
-			tankT.transform.parent = container.transform;
+			tankClone.transform.parent = container.transform;
 			
 			// Range(0,9) gives 0 to 8, so about 5 in 9 spawns are set to multi.
-			if (Random.Range(0,9)<5) {(tankT.GetComponent(typeof(global::tankT)) as global::tankT).multi = true;}
+			if (Random.Range(0,9)<5) {(tankClone.GetComponent(typeof(tankT)) as tankT).multi = true;}
 		}
 		
 		
@@ -159,14 +159,14 @@ public class DistrubuterT : MonoBehaviour
 		// Spawns 30 units ahead of the hero, yawed 180 and rolled 30 degrees.
 		zz = (int)(heroT.position.z + 30);
 		
-		GameObject jetT = 
+		GameObject jetClone = 
 				(GameObject)Instantiate (
 					jet, 
 					new Vector3 (xx, yy, zz), 
 						Quaternion.Euler (new Vector3 (0, 180, 30))
 					);
 		
-			jetT.transform.parent = container.transform;
+			jetClone.transform.parent = container.transform;
 	}
 	
 	
@@ -176,16 +176,16 @@ public class DistrubuterT : MonoBehaviour
 		yy = 20;
 		zz = (int)(heroT.position.z + 30);
 		
-		GameObject jetT = 
+		GameObject jetClone = 
 				(GameObject)Instantiate (
 					jet, 
 					new Vector3 (xx, yy, zz), 
 						Quaternion.Euler (new Vector3 (0, 180, 30))
 					);
 		
-			jetT.transform.parent = container.transform;
+			jetClone.transform.parent = container.transform;
 	
-			if (Random.Range(0,9)<5) {(jetT.GetComponent(typeof(global::jetT)) as global::jetT).multi = true;}
+			if (Random.Range(0,9)<5) {(jetClone.GetComponent(typeof(jetT)) as jetT).multi = true;}
 	}
 	
 	
@@ -196,14 +196,14 @@ public class DistrubuterT : MonoBehaviour
 		yy = 18;
 		zz = (int)(heroT.position.z + 30);
 		
-		GameObject airbusT = 
+		GameObject airbusClone = 
 				(GameObject)Instantiate (
 					airBus, 
 					new Vector3 (xx, yy, zz), 
 						Quaternion.Euler (new Vector3 (0, 180, 30))
 					);
 		
-			airbusT.transform.parent = container.transform;
+			airbusClone.transform.parent = container.transform;
 		
 	}
 
@@ -214,16 +214,16 @@ public class DistrubuterT : MonoBehaviour
 		yy = 18;
 		zz = (int)(heroT.position.z + 30);
 		
-		GameObject airbusT = 
+		GameObject airbusClone = 
 				(GameObject)Instantiate (
 					airBus, 
 					new Vector3 (xx, yy, zz), 
 						Quaternion.Euler (new Vector3 (0, 180, 30))
 					);
 		
-			airbusT.transform.parent = container.transform;
+			airbusClone.transform.parent = container.transform;
 		
-		if (Random.Range(0,9)<5) {(airbusT.GetComponent(typeof(global::airbusT)) as global::airbusT).multi = true;}
+		if (Random.Range(0,9)<5) {(airbusClone.GetComponent(typeof(airbusT)) as airbusT).multi = true;}
 		
 	}
 	
