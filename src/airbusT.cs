@@ -94,16 +94,16 @@ public class airbusT : MonoBehaviour
 		missileT.transform.parent = container.transform;
 		
 		
-		var deadSnd2 = (GameObject)Instantiate 
+		var fireSnd = (GameObject)Instantiate 
 							(	firJetSnd, 
 								transform.position, 
 								transform.rotation
 							);	
 							
 	
-		Destroy (deadSnd2, 1.5f);
+		Destroy (fireSnd, 1.5f);
 		
-		deadSnd2.transform.parent = container.transform;
+		fireSnd.transform.parent = container.transform;
 	}
 	
 	

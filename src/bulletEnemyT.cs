@@ -13,9 +13,9 @@ public class bulletEnemyT : UnityEngine.MonoBehaviour
         (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = this.transform.forward * 70;
     }
 
-    public virtual IEnumerator OnTriggerEnter(UnityEngine.Collider dd)
+    public virtual IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((dd.gameObject as UnityEngine.Object).name == "land" || (dd.gameObject as UnityEngine.Object).name == "hero") {
+        if ((other.gameObject as UnityEngine.Object).name == "land" || (other.gameObject as UnityEngine.Object).name == "hero") {
             // The 0.1 s wait keeps the bullet alive briefly after it hits land or the hero, before
             // it is removed.
             yield return new UnityEngine.WaitForSeconds(0.1f);

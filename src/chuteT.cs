@@ -69,11 +69,11 @@ public class chuteT : UnityEngine.MonoBehaviour
         (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
     }
 
-    public virtual void OnTriggerEnter(UnityEngine.Collider dd)
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // On landing, the box is detached and given its own Rigidbody and BoxCollider, so it stays
         // behind as a physics object when the chute is destroyed.
-        if ((dd.gameObject as UnityEngine.Object).name == "land") {
+        if ((other.gameObject as UnityEngine.Object).name == "land") {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
@@ -81,12 +81,12 @@ public class chuteT : UnityEngine.MonoBehaviour
         }
 
         // Touching heroTail destroys the chute without detaching the box first.
-        if ((dd.gameObject as UnityEngine.Object).name == "heroTail") {
+        if ((other.gameObject as UnityEngine.Object).name == "heroTail") {
             UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
         }
 
         // A hero missile releases the box the same way as landing, but only once canLose is set.
-        if ((dd.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose) {
+        if ((other.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose) {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));

@@ -36,9 +36,9 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
     {
     }
 
-    public virtual void OnTriggerEnter(UnityEngine.Collider dd)
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((dd.gameObject as UnityEngine.Object).name == "hero" || (dd.gameObject as UnityEngine.Object).name == "land") {
+        if ((other.gameObject as UnityEngine.Object).name == "hero" || (other.gameObject as UnityEngine.Object).name == "land") {
             // The explosion gets a random yaw from -100 to 99 degrees, and the sound plays at the
             // impact point.
             UnityEngine.Object.Instantiate(this.explosionTank, this.myT.position, UnityEngine.Quaternion.Euler((float) 0, (float) UnityEngine.Random.Range(-100, 100), (float) 0));

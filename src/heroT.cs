@@ -51,25 +51,25 @@ public class heroT : MonoBehaviour
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			Vector3 dir = ((Physics.Raycast(ray, out hit) ? hit.point : ray.GetPoint(100)) - myT.position).normalized;
-			GameObject m = (GameObject)Instantiate(missileHero, myT.position, Quaternion.LookRotation(dir));
-			m.GetComponent<Rigidbody>().velocity = dir * 150;
-			Destroy(m, 2);
+			GameObject missile = (GameObject)Instantiate(missileHero, myT.position, Quaternion.LookRotation(dir));
+			missile.GetComponent<Rigidbody>().velocity = dir * 150;
+			Destroy(missile, 2);
 		}
 	}
 
-	public virtual void OnTriggerEnter (Collider aa)
+	public virtual void OnTriggerEnter (Collider other)
 	{
 		if (!canShoot)
 		{
 			return;
 		}
 		// Any enemy missile or bullet ends the run; the level's active end object wins it.
-		if (aa.GetComponent<tankMissileT>() != null || aa.GetComponent<enamyMissileT>() != null || aa.GetComponent<bulletEnemyT>() != null)
+		if (other.GetComponent<tankMissileT>() != null || other.GetComponent<enamyMissileT>() != null || other.GetComponent<bulletEnemyT>() != null)
 		{
 			stopF();
 			controller.SendMessage("loseF");
 		}
-		if (System.Array.IndexOf(controller.GetComponent<DistrubuterT>().endObjs, aa.gameObject) >= 0)
+		if (System.Array.IndexOf(controller.GetComponent<DistrubuterT>().endObjs, other.gameObject) >= 0)
 		{
 			stopF();
 			controller.SendMessage("winF");

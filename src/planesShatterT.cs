@@ -18,9 +18,9 @@ public class planesShatterT : MonoBehaviour
 	}
 
 
-	public virtual void OnTriggerEnter ( Collider dd   )
+	public virtual void OnTriggerEnter ( Collider other   )
 	{
-		if(dd.gameObject.name == "heroTail")Destroy(gameObject);
+		if(other.gameObject.name == "heroTail")Destroy(gameObject);
 
 
 	}

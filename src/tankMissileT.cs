@@ -43,9 +43,9 @@ myT.LookAt(tar.transform.position);
 	}
 
 
-	public virtual void OnTriggerEnter ( Collider dd   )
+	public virtual void OnTriggerEnter ( Collider other   )
 	{
-		if(dd.gameObject.name == "hero" || dd.gameObject.name == "land"){
+		if(other.gameObject.name == "hero" || other.gameObject.name == "land"){
 			// Only the hero and the land detonate the missile, and any other trigger is passed
 			// through. The explosion yaw is randomized between -100 and 100 degrees.
 			Instantiate(explosionTank, myT.position, Quaternion.Euler(0,UnityEngine.Random.Range(-100, 100), 0));

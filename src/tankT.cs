@@ -111,11 +111,11 @@ if(!(dist >= 70))body.gameObject.SetActive(true);
 	}
 
 
-	public virtual IEnumerator OnTriggerEnter ( Collider dd   )
+	public virtual IEnumerator OnTriggerEnter ( Collider other   )
 	{
-if(dd.gameObject.name == "missileHero(Clone)"){
-var ff = (GameObject)Instantiate(deadSnd, transform.position, transform.rotation);
-Destroy(ff,3);
+if(other.gameObject.name == "missileHero(Clone)"){
+var deadClone = (GameObject)Instantiate(deadSnd, transform.position, transform.rotation);
+Destroy(deadClone,3);
  // Stopping distF keeps the check from re-enabling the body that is hidden on the next line.
  CancelInvoke("distF");
 body.gameObject.SetActive(false);
@@ -136,14 +136,14 @@ spray();
 Destroy(gameObject , 0.25f);
 }
 
-if(dd.gameObject.name == "land"){
+if(other.gameObject.name == "land"){
 	// After touching land, the tank keeps its physics for 2 s so it can settle before it is frozen
 	// in place.
 	yield return new WaitForSeconds(2f);
 	GetComponent<Rigidbody>().isKinematic = true;
 }
 
-if(dd.gameObject.name == "stopper")Destroy(gameObject);
+if(other.gameObject.name == "stopper")Destroy(gameObject);
 		
 	}
 
