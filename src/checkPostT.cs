@@ -13,7 +13,7 @@ public class checkPostT : UnityEngine.MonoBehaviour
     {
         this.interScene = UnityEngine.GameObject.Find("interScene");
         // Reads the current scene index from the interSceneT on the interScene object.
-        this.scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene;
+        this.scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene;
         // scene is used directly as an index, so cp needs an entry for every scene number.
         this.cp[this.scene].SetActive(true);
     }

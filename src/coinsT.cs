@@ -55,15 +55,15 @@ public class coinsT : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForEndOfFrame();
         this.freefall = false;
-        (((UnityEngine.SphereCollider) (this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider) as System.Type))) as UnityEngine.Collider).enabled = false;
+        ((UnityEngine.SphereCollider) this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider))).enabled = false;
         this.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
         int yy = UnityEngine.Random.Range(4, 8);
         int zz = UnityEngine.Random.Range(-3, 3);
         (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) yy, (float) zz);
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        (((UnityEngine.SphereCollider) (this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider) as System.Type))) as UnityEngine.Collider).enabled = true;
+        ((UnityEngine.SphereCollider) this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider))).enabled = true;
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        UnityEngine.Object.Destroy(((UnityEngine.Rigidbody) ((this as UnityEngine.Component).GetComponent(typeof(UnityEngine.Rigidbody) as System.Type))) as UnityEngine.Object);
+        UnityEngine.Object.Destroy((UnityEngine.Rigidbody) this.GetComponent(typeof(UnityEngine.Rigidbody)));
         this.freefall = true;
     }
 

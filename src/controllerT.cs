@@ -60,7 +60,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.canvas = UnityEngine.GameObject.Find("Canvas");
         this.pointsNo = UnityEngine.GameObject.Find("pointsNo");
         this.interScene = UnityEngine.GameObject.Find("interScene");
-        this.scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene;
+        this.scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene;
         UnityEngine.Time.timeScale = (float) 0;
         this.playBtn.SetActive(false);
         this.nxtBtn.SetActive(false);
@@ -105,7 +105,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.titleBG = false;
         UnityEngine.Time.timeScale = (float) 1;
         (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
-        (((gotoBank) (this.canvas.GetComponent(typeof(gotoBank) as System.Type))) as gotoBank)
+        ((gotoBank) this.canvas.GetComponent(typeof(gotoBank)))
 		.titleBG = true;
         this.hero.SendMessage("canShootF");
     }
@@ -123,25 +123,25 @@ public class controllerT : UnityEngine.MonoBehaviour
 
     public virtual void retryF()
     {
-        int currentScene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene;
+        int currentScene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene;
         // Retrying from scene 1 moves the index to 2, so the reload skips the title menu that
         // Start shows only for scene 1.
         if (currentScene == 1) {
-            (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene + 1;
+            ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene + 1;
         }
 
         // The score is copied into interSceneT before the reload so that it carries over.
-        int score = (((points) (this.pointsNo.GetComponent(typeof(points) as System.Type))) as points).mq;
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).points = score;
+        int score = ((points) this.pointsNo.GetComponent(typeof(points))).mq;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).points = score;
         UnityEngine.Application.LoadLevel("tankvelrodex");
         this.btn();
     }
 
     public virtual void nextF()
     {
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene + 1;
-        int score = (((points) (this.pointsNo.GetComponent(typeof(points) as System.Type))) as points).mq;
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).points = score;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene + 1;
+        int score = ((points) this.pointsNo.GetComponent(typeof(points))).mq;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).points = score;
         UnityEngine.Application.LoadLevel("tankvelrodex");
         this.btn();
     }
@@ -154,7 +154,7 @@ public class controllerT : UnityEngine.MonoBehaviour
     {
         this.pointsNo.SendMessage("plus100");
         UnityEngine.GameObject winObject = UnityEngine.GameObject.Find("win100");
-        (((win100) winObject.GetComponent(typeof(win100) as System.Type)) as win100).enabled = true;
+        ((win100) winObject.GetComponent(typeof(win100))).enabled = true;
         (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
     }
 

@@ -7,7 +7,7 @@ public class fire4DebriesT : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.partEmit = ((((UnityEngine.ParticleEmitter) (this as UnityEngine.Component).gameObject.GetComponent(typeof(UnityEngine.ParticleEmitter) as System.Type))) as UnityEngine.ParticleEmitter);
+        this.partEmit = (UnityEngine.ParticleEmitter) this.gameObject.GetComponent(typeof(UnityEngine.ParticleEmitter));
         // After 0.2 s, emission is cut to zero unless minEmission is already 0.2 or lower, so the
         // fire burst dies out.
         this.Invoke("decreaseParticle", 0.2f);
