@@ -7,11 +7,11 @@ public class bedriesSndT : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((other.gameObject as UnityEngine.Object).name == "land") {
+        if (other.gameObject.name == "land") {
             // Plays the debris sound where this object touches the object named "land", then
             // removes the object.
             UnityEngine.AudioSource.PlayClipAtPoint(this.debriesSnd, this.transform.position);
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 

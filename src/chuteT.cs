@@ -23,10 +23,10 @@ public class chuteT : UnityEngine.MonoBehaviour
     public virtual IEnumerator Start()
     {
         this.transform.eulerAngles = new UnityEngine.Vector3((float) 20, (float) 0, (float) 0);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 0;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) 0, (float) 30);
+        this.GetComponent<UnityEngine.Rigidbody>().drag = (float) 0;
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) 0, (float) 30);
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 5;
+        this.GetComponent<UnityEngine.Rigidbody>().drag = (float) 5;
         this.rotSpd = 0.1f;
         // canLose turns true one second later, so missile hits before then do not release the box.
         this.Invoke("canLoseF", (float) 1);
@@ -65,33 +65,33 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, (float) 0, (float) 0);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
+        this.GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, (float) 0, (float) 0);
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // On landing, the box is detached and given its own Rigidbody and BoxCollider, so it stays
         // behind as a physics object when the chute is destroyed.
-        if ((other.gameObject as UnityEngine.Object).name == "land") {
+        if (other.gameObject.name == "land") {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
         // Touching heroTail destroys the chute without detaching the box first.
-        if ((other.gameObject as UnityEngine.Object).name == "heroTail") {
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+        if (other.gameObject.name == "heroTail") {
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
         // A hero missile releases the box the same way as landing, but only once canLose is set.
-        if ((other.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose) {
+        if (other.gameObject.name == "missileHero(Clone)" && this.canLose) {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
-            UnityEngine.Object.Destroy(((this as UnityEngine.Component).GetComponent<UnityEngine.Collider>() as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
+            UnityEngine.Object.Destroy(this.GetComponent<UnityEngine.Collider>().gameObject);
         }
     }
 

@@ -84,7 +84,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) {
             if (!this.titleBG) {
                 UnityEngine.Time.timeScale = (float) 0;
-                (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+                this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
                 this.bg.SetActive(true);
                 this.btnBg.SetActive(true);
                 this.retBtn.SetActive(true);
@@ -104,7 +104,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.playBtn.SetActive(false);
         this.titleBG = false;
         UnityEngine.Time.timeScale = (float) 1;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
         ((gotoBank) this.canvas.GetComponent(typeof(gotoBank)))
 		.titleBG = true;
         this.hero.SendMessage("canShootF");
@@ -117,7 +117,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.retBtn.SetActive(false);
         this.resBtn.SetActive(false);
         UnityEngine.Time.timeScale = (float) 1;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
         this.btn();
     }
 
@@ -155,7 +155,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.pointsNo.SendMessage("plus100");
         UnityEngine.GameObject winObject = UnityEngine.GameObject.Find("win100");
         ((win100) winObject.GetComponent(typeof(win100))).enabled = true;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
     }
 
     public virtual void winFF()
@@ -175,7 +175,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         // Escape from offering a resume.
         this.admob.SendMessage("showInter");
         UnityEngine.Time.timeScale = (float) 0;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
         this.bg.SetActive(true);
         this.btnBg.SetActive(true);
         this.retBtn.SetActive(true);

@@ -25,7 +25,7 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
     {
         this.myT = this.transform;
         // Missiles remove themselves after 2 s if they hit nothing.
-        UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject, (float) 2);
+        UnityEngine.Object.Destroy(this.gameObject, (float) 2);
     }
 
     public virtual void Update()
@@ -38,12 +38,12 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((other.gameObject as UnityEngine.Object).name == "hero" || (other.gameObject as UnityEngine.Object).name == "land") {
+        if (other.gameObject.name == "hero" || other.gameObject.name == "land") {
             // The explosion gets a random yaw from -100 to 99 degrees, and the sound plays at the
             // impact point.
             UnityEngine.Object.Instantiate(this.explosionTank, this.myT.position, UnityEngine.Quaternion.Euler((float) 0, (float) UnityEngine.Random.Range(-100, 100), (float) 0));
             UnityEngine.AudioSource.PlayClipAtPoint(this.explodeSND, this.myT.position);
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 
@@ -54,7 +54,7 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
         UnityEngine.ContactPoint contact = collision.contacts[0];
         UnityEngine.Quaternion markRotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, contact.normal);
         // Scorch marks are left only on land.
-        if ((collision.gameObject as UnityEngine.Object).name == "land") {
+        if (collision.gameObject.name == "land") {
             UnityEngine.Object.Instantiate(this.markBybullet, this.myT.position, markRotation);
         }
     }

@@ -126,7 +126,7 @@ if(shatter.transform.childCount > 0)
     // Each shatter child gets its own tankShatterT, which gives it a rigidbody and a collider and
     // removes it after 5 s.
     for(int cnt =0; cnt < shatter.transform.childCount; cnt++){
-    (shatter.transform.GetChild(cnt) as Transform).gameObject.AddComponent(typeof(tankShatterT));
+    shatter.transform.GetChild(cnt).gameObject.AddComponent(typeof(tankShatterT));
     }
     }
 gui.SendMessage("plus20");
