@@ -19,7 +19,7 @@ public class cameraT : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.smooth = (float) 2;
+        this.smooth = 2;
         this.myTransform = this.transform;
     }
 

@@ -22,14 +22,14 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        this.transform.eulerAngles = new UnityEngine.Vector3((float) 20, (float) 0, (float) 0);
-        this.GetComponent<UnityEngine.Rigidbody>().drag = (float) 0;
-        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) 0, (float) 30);
+        this.transform.eulerAngles = new UnityEngine.Vector3(20, 0, 0);
+        this.GetComponent<UnityEngine.Rigidbody>().drag = 0;
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, 0, 30);
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        this.GetComponent<UnityEngine.Rigidbody>().drag = (float) 5;
+        this.GetComponent<UnityEngine.Rigidbody>().drag = 5;
         this.rotSpd = 0.1f;
         // canLose turns true one second later, so missile hits before then do not release the box.
-        this.Invoke("canLoseF", (float) 1);
+        this.Invoke("canLoseF", 1);
     }
 
     public virtual void canLoseF()
@@ -65,8 +65,8 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        this.GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, (float) 0, (float) 0);
-        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
+        this.GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, 0, 0);
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, 0, 1);
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)

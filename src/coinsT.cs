@@ -59,7 +59,7 @@ public class coinsT : UnityEngine.MonoBehaviour
         this.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
         int yy = UnityEngine.Random.Range(4, 8);
         int zz = UnityEngine.Random.Range(-3, 3);
-        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) yy, (float) zz);
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, yy, zz);
         yield return new UnityEngine.WaitForSeconds(0.5f);
         ((UnityEngine.SphereCollider) this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider))).enabled = true;
         yield return new UnityEngine.WaitForSeconds(0.5f);
@@ -72,7 +72,7 @@ public class coinsT : UnityEngine.MonoBehaviour
         // Reaching the counter spawns a two-second effect and adds points through plus10.
         if (other.gameObject.name == "dollarsTarget") {
             UnityEngine.GameObject pointsEffect = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
-            UnityEngine.Object.Destroy(pointsEffect, (float) 2);
+            UnityEngine.Object.Destroy(pointsEffect, 2);
             this.points.SendMessage("plus10");
             UnityEngine.Object.Destroy(this.gameObject);
         }

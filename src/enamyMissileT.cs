@@ -25,7 +25,7 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
     {
         this.myT = this.transform;
         // Missiles remove themselves after 2 s if they hit nothing.
-        UnityEngine.Object.Destroy(this.gameObject, (float) 2);
+        UnityEngine.Object.Destroy(this.gameObject, 2);
     }
 
     public virtual void Update()
@@ -41,7 +41,7 @@ public class enamyMissileT : UnityEngine.MonoBehaviour
         if (other.gameObject.name == "hero" || other.gameObject.name == "land") {
             // The explosion gets a random yaw from -100 to 99 degrees, and the sound plays at the
             // impact point.
-            UnityEngine.Object.Instantiate(this.explosionTank, this.myT.position, UnityEngine.Quaternion.Euler((float) 0, (float) UnityEngine.Random.Range(-100, 100), (float) 0));
+            UnityEngine.Object.Instantiate(this.explosionTank, this.myT.position, UnityEngine.Quaternion.Euler(0, UnityEngine.Random.Range(-100, 100), 0));
             UnityEngine.AudioSource.PlayClipAtPoint(this.explodeSND, this.myT.position);
             UnityEngine.Object.Destroy(this.gameObject);
         }

@@ -16,8 +16,8 @@ public class fire4DebriesT : UnityEngine.MonoBehaviour
     public virtual void decreaseParticle()
     {
         if (!(this.partEmit.minEmission <= 0.2f)) {
-            this.partEmit.minEmission = (float) 0;
-            this.partEmit.maxEmission = (float) 0;
+            this.partEmit.minEmission = 0;
+            this.partEmit.maxEmission = 0;
         }
     }
 
