@@ -22,14 +22,14 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        this.transform.eulerAngles = new UnityEngine.Vector3((float) 20, (float) 0, (float) 0);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 0;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) 0, (float) 30);
+        this.transform.eulerAngles = new UnityEngine.Vector3(20, 0, 0);
+        this.GetComponent<UnityEngine.Rigidbody>().drag = 0;
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, 0, 30);
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().drag = (float) 5;
+        this.GetComponent<UnityEngine.Rigidbody>().drag = 5;
         this.rotSpd = 0.1f;
         // canLose turns true one second later, so missile hits before then do not release the box.
-        this.Invoke("canLoseF", (float) 1);
+        this.Invoke("canLoseF", 1);
     }
 
     public virtual void canLoseF()
@@ -65,34 +65,33 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, (float) 0, (float) 0);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, (float) 0, (float) 1);
+        this.GetComponent<UnityEngine.Rigidbody>().AddTorque(this.rotSpd, 0, 0);
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(-0.5f, 0, 1);
     }
 
-    public virtual void OnTriggerEnter(UnityEngine.Collider dd)
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        bool expected = true;
         // On landing, the box is detached and given its own Rigidbody and BoxCollider, so it stays
         // behind as a physics object when the chute is destroyed.
-        if ((dd.gameObject as UnityEngine.Object).name == "land") {
+        if (other.gameObject.name == "land") {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
         // Touching heroTail destroys the chute without detaching the box first.
-        if ((dd.gameObject as UnityEngine.Object).name == "heroTail") {
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+        if (other.gameObject.name == "heroTail") {
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
         // A hero missile releases the box the same way as landing, but only once canLose is set.
-        if ((dd.gameObject as UnityEngine.Object).name == "missileHero(Clone)" && this.canLose == expected) {
+        if (other.gameObject.name == "missileHero(Clone)" && this.canLose) {
             this.box.transform.parent = null;
             this.box.AddComponent(typeof(UnityEngine.Rigidbody));
             this.box.AddComponent(typeof(UnityEngine.BoxCollider));
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
-            UnityEngine.Object.Destroy(((this as UnityEngine.Component).GetComponent<UnityEngine.Collider>() as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
+            UnityEngine.Object.Destroy(this.GetComponent<UnityEngine.Collider>().gameObject);
         }
     }
 
@@ -101,21 +100,12 @@ public class chuteT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        int zeroY = 0;
-        UnityEngine.Vector3 anglesY;
-        int zeroZ;
-        anglesY = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
-        float yValue;
-        anglesY.y = yValue = zeroY;
-        UnityEngine.Vector3 newAnglesY;
-        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesY = anglesY;
-        zeroZ = 0;
-        UnityEngine.Vector3 anglesZ;
-        float zValue;
-        anglesZ = ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles;
-        anglesZ.z = zValue = zeroZ;
-        UnityEngine.Vector3 newAnglesZ;
-        ((this.transform as UnityEngine.Component).transform as UnityEngine.Transform).localEulerAngles = newAnglesZ = anglesZ;
+        UnityEngine.Vector3 anglesY = this.transform.localEulerAngles;
+        anglesY.y = 0;
+        this.transform.localEulerAngles = anglesY;
+        UnityEngine.Vector3 anglesZ = this.transform.localEulerAngles;
+        anglesZ.z = 0;
+        this.transform.localEulerAngles = anglesZ;
     }
 
     public virtual void Main()

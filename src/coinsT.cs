@@ -33,9 +33,8 @@ public class coinsT : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool expected = true;
         // Homing needs both flags. blst clears freefall while the coin is being tossed.
-        if (this.freefall == expected && this.gotoTar == expected) {
+        if (this.freefall && this.gotoTar) {
             this.myT.LookAt(this.dollarTar.transform);
             // Moves the coin 80 units per second along the line to the target.
             this.myT.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * 80);
@@ -43,7 +42,7 @@ public class coinsT : UnityEngine.MonoBehaviour
 
         // Coins that fall below y = -14 are removed.
         if (!(this.myT.position.y >= -14)) {
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 
@@ -56,26 +55,26 @@ public class coinsT : UnityEngine.MonoBehaviour
     {
         yield return new UnityEngine.WaitForEndOfFrame();
         this.freefall = false;
-        (((UnityEngine.SphereCollider) (this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider) as System.Type))) as UnityEngine.Collider).enabled = false;
+        ((UnityEngine.SphereCollider) this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider))).enabled = false;
         this.gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
         int yy = UnityEngine.Random.Range(4, 8);
         int zz = UnityEngine.Random.Range(-3, 3);
-        (this as UnityEngine.Component).GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3((float) 0, (float) yy, (float) zz);
+        this.GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, yy, zz);
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        (((UnityEngine.SphereCollider) (this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider) as System.Type))) as UnityEngine.Collider).enabled = true;
+        ((UnityEngine.SphereCollider) this.gameObject.GetComponent(typeof(UnityEngine.SphereCollider))).enabled = true;
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        UnityEngine.Object.Destroy(((UnityEngine.Rigidbody) ((this as UnityEngine.Component).GetComponent(typeof(UnityEngine.Rigidbody) as System.Type))) as UnityEngine.Object);
+        UnityEngine.Object.Destroy((UnityEngine.Rigidbody) this.GetComponent(typeof(UnityEngine.Rigidbody)));
         this.freefall = true;
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // Reaching the counter spawns a two-second effect and adds points through plus10.
-        if ((other.gameObject as UnityEngine.Object).name == "dollarsTarget") {
+        if (other.gameObject.name == "dollarsTarget") {
             UnityEngine.GameObject pointsEffect = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
-            UnityEngine.Object.Destroy(pointsEffect, (float) 2);
+            UnityEngine.Object.Destroy(pointsEffect, 2);
             this.points.SendMessage("plus10");
-            UnityEngine.Object.Destroy((this as UnityEngine.Component).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 

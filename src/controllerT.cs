@@ -53,7 +53,6 @@ public class controllerT : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool expected = true;
         this.admob = UnityEngine.GameObject.Find("admob");
         this.cb = UnityEngine.GameObject.Find("ChartboostExample");
         this.hero = UnityEngine.GameObject.Find("hero");
@@ -61,7 +60,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.canvas = UnityEngine.GameObject.Find("Canvas");
         this.pointsNo = UnityEngine.GameObject.Find("pointsNo");
         this.interScene = UnityEngine.GameObject.Find("interScene");
-        this.scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene;
+        this.scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene;
         UnityEngine.Time.timeScale = (float) 0;
         this.playBtn.SetActive(false);
         this.nxtBtn.SetActive(false);
@@ -69,7 +68,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.resBtn.SetActive(false);
         this.btnBg.SetActive(false);
         this.bg.SetActive(false);
-        if (this.titleBG == expected && this.scene == 1) {
+        if (this.titleBG && this.scene == 1) {
             this.bg.SetActive(true);
             this.btnBg.SetActive(true);
             this.playBtn.SetActive(true);
@@ -85,7 +84,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) {
             if (!this.titleBG) {
                 UnityEngine.Time.timeScale = (float) 0;
-                (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+                this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
                 this.bg.SetActive(true);
                 this.btnBg.SetActive(true);
                 this.retBtn.SetActive(true);
@@ -105,8 +104,8 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.playBtn.SetActive(false);
         this.titleBG = false;
         UnityEngine.Time.timeScale = (float) 1;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
-        (((gotoBank) (this.canvas.GetComponent(typeof(gotoBank) as System.Type))) as gotoBank)
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
+        ((gotoBank) this.canvas.GetComponent(typeof(gotoBank)))
 		.titleBG = true;
         this.hero.SendMessage("canShootF");
     }
@@ -118,31 +117,31 @@ public class controllerT : UnityEngine.MonoBehaviour
         this.retBtn.SetActive(false);
         this.resBtn.SetActive(false);
         UnityEngine.Time.timeScale = (float) 1;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.2f;
         this.btn();
     }
 
     public virtual void retryF()
     {
-        int currentScene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene;
+        int currentScene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene;
         // Retrying from scene 1 moves the index to 2, so the reload skips the title menu that
         // Start shows only for scene 1.
         if (currentScene == 1) {
-            (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene + 1;
+            ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene + 1;
         }
 
         // The score is copied into interSceneT before the reload so that it carries over.
-        int score = (((points) (this.pointsNo.GetComponent(typeof(points) as System.Type))) as points).mq;
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).points = score;
+        int score = ((points) this.pointsNo.GetComponent(typeof(points))).mq;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).points = score;
         UnityEngine.Application.LoadLevel("tankvelrodex");
         this.btn();
     }
 
     public virtual void nextF()
     {
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene = (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).scene + 1;
-        int score = (((points) (this.pointsNo.GetComponent(typeof(points) as System.Type))) as points).mq;
-        (((interSceneT) (this.interScene.GetComponent(typeof(interSceneT) as System.Type))) as interSceneT).points = score;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene = ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).scene + 1;
+        int score = ((points) this.pointsNo.GetComponent(typeof(points))).mq;
+        ((interSceneT) this.interScene.GetComponent(typeof(interSceneT))).points = score;
         UnityEngine.Application.LoadLevel("tankvelrodex");
         this.btn();
     }
@@ -154,10 +153,9 @@ public class controllerT : UnityEngine.MonoBehaviour
     public virtual void winF()
     {
         this.pointsNo.SendMessage("plus100");
-        UnityEngine.GameObject winObject;
-        winObject = UnityEngine.GameObject.Find("win100");
-        (((win100) winObject.GetComponent(typeof(win100) as System.Type)) as win100).enabled = true;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+        UnityEngine.GameObject winObject = UnityEngine.GameObject.Find("win100");
+        ((win100) winObject.GetComponent(typeof(win100))).enabled = true;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
     }
 
     public virtual void winFF()
@@ -177,7 +175,7 @@ public class controllerT : UnityEngine.MonoBehaviour
         // Escape from offering a resume.
         this.admob.SendMessage("showInter");
         UnityEngine.Time.timeScale = (float) 0;
-        (this as UnityEngine.Component).GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0.1f;
         this.bg.SetActive(true);
         this.btnBg.SetActive(true);
         this.retBtn.SetActive(true);

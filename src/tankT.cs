@@ -26,7 +26,6 @@ public GameObject coins;
 
 	public virtual IEnumerator Start ()
 	{
-		bool c = true;
 myTransform = transform;
 gui = GameObject.Find("gui");
 hero = GameObject.Find("heroTar");
@@ -40,7 +39,7 @@ yield return new WaitForEndOfFrame();
 // fire only when dist is below 45.
 if(!multi)InvokeRepeating("hitSingle", UnityEngine.Random.Range(2.5f, 3.5f), 2f);
 
-if(multi == c)InvokeRepeating("hitMulti", UnityEngine.Random.Range(2.5f,3.5f), 3.5f);
+if(multi)InvokeRepeating("hitMulti", UnityEngine.Random.Range(2.5f,3.5f), 3.5f);
 
 // dist updates only once a second, so the firing range check can lag the hero's movement by up to
 // 1 s.
@@ -94,10 +93,9 @@ targetRot = Quaternion.LookRotation(hero.transform.position - myTransform.positi
 myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRot, Time.deltaTime* 3);
 // Clamps x to 1 or less, keeping tanks on the hero's side of the play lane.
 if(!(transform.position.x <= 1)){
-var xxx = 1;
-var PP = transform.position;
-PP.x = xxx;
-transform.position = PP;
+var pos = transform.position;
+pos.x = 1;
+transform.position = pos;
 
 }
 
@@ -113,11 +111,11 @@ if(!(dist >= 70))body.gameObject.SetActive(true);
 	}
 
 
-	public virtual IEnumerator OnTriggerEnter ( Collider dd   )
+	public virtual IEnumerator OnTriggerEnter ( Collider other   )
 	{
-if(dd.gameObject.name == "missileHero(Clone)"){
-var ff = (GameObject)Instantiate(deadSnd, transform.position, transform.rotation);
-Destroy(ff,3);
+if(other.gameObject.name == "missileHero(Clone)"){
+var deadClone = (GameObject)Instantiate(deadSnd, transform.position, transform.rotation);
+Destroy(deadClone,3);
  // Stopping distF keeps the check from re-enabling the body that is hidden on the next line.
  CancelInvoke("distF");
 body.gameObject.SetActive(false);
@@ -128,7 +126,7 @@ if(shatter.transform.childCount > 0)
     // Each shatter child gets its own tankShatterT, which gives it a rigidbody and a collider and
     // removes it after 5 s.
     for(int cnt =0; cnt < shatter.transform.childCount; cnt++){
-    (shatter.transform.GetChild(cnt) as Transform).gameObject.AddComponent(typeof(tankShatterT));
+    shatter.transform.GetChild(cnt).gameObject.AddComponent(typeof(tankShatterT));
     }
     }
 gui.SendMessage("plus20");
@@ -138,14 +136,14 @@ spray();
 Destroy(gameObject , 0.25f);
 }
 
-if(dd.gameObject.name == "land"){
+if(other.gameObject.name == "land"){
 	// After touching land, the tank keeps its physics for 2 s so it can settle before it is frozen
 	// in place.
 	yield return new WaitForSeconds(2f);
 	GetComponent<Rigidbody>().isKinematic = true;
 }
 
-if(dd.gameObject.name == "stopper")Destroy(gameObject);
+if(other.gameObject.name == "stopper")Destroy(gameObject);
 		
 	}
 
