@@ -87,7 +87,6 @@ public class controllerI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool showTitle = true;
 		admob = GameObject.Find("admob");
 		myT = transform;
 		GetComponent<AudioSource>().volume = 0.25f;
@@ -111,7 +110,7 @@ public class controllerI : MonoBehaviour
 		helmetBB.SetActive(false);
 		// With the title off, playF runs straight away, so play starts without waiting for the
 		// Play button.
-		if (titleBG == showTitle)
+		if (titleBG)
 		{
 			bg.SetActive(true);
 			btnBg.SetActive(true);
