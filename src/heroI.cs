@@ -167,7 +167,7 @@ public class heroI : MonoBehaviour {
 	public GameObject tubeSnd, wronglandSnd, snowballHitSnd, cheeringSnd, landingSnd,jumpSnd, skiSideSnd, hitRockTree, beforeHmoves;
 	public GameObject tarPos;
 	public bool canMove;
-	private Vector3 tubT;
+	private Vector3 sprayPos;
 	public int mLR;
 	public GameObject lit1;
 	private GameObject camH;
@@ -211,8 +211,8 @@ public class heroI : MonoBehaviour {
 			onGround = false;
 			if(!jumping) {
 				GetComponent<Animation>().Play("jump");
-				var jummp  = Instantiate (jumpSnd, myT.position, myT.rotation) ;
-				Destroy(jummp, 2);
+				var jumpSS  = Instantiate (jumpSnd, myT.position, myT.rotation) ;
+				Destroy(jumpSS, 2);
 				jumping = true;
 			}
 		if(rolling == true)GetComponent<Animation>().Play("turn");
@@ -277,13 +277,13 @@ public class heroI : MonoBehaviour {
 
 	public GameObject coins;
 	public void spray() {
-			tubT = myT.position;
+			sprayPos = myT.position;
 			for(int i = 0; i < 5; i++) {
-				float X  = Random.Range (tubT.x -0.2f, tubT.x + 0.2f);
-				float H  = Random.Range (tubT.z - 0.2f, tubT.z + 0.2f);
-				var prog  = Instantiate (coins, new Vector3 (X,tubT.y +2,H), Quaternion.Euler(new Vector3(0,0,0))) ;
-				prog.transform.parent = camH.transform;
-				prog.gameObject.SendMessage("blst");
+				float x  = Random.Range (sprayPos.x -0.2f, sprayPos.x + 0.2f);
+				float z  = Random.Range (sprayPos.z - 0.2f, sprayPos.z + 0.2f);
+				var coin  = Instantiate (coins, new Vector3 (x,sprayPos.y +2,z), Quaternion.identity) ;
+				coin.transform.parent = camH.transform;
+				coin.gameObject.SendMessage("blst");
 			}
 	}
 
@@ -291,7 +291,7 @@ public class heroI : MonoBehaviour {
 	/// Crash path: freeze the body, swap the skier for the ragdoll bones, then report the loss.
 	/// </summary>
 	public void hit2Die() {
-		var st  = Instantiate (hitRockTree, myT.position, myT.rotation) ;
+		Instantiate (hitRockTree, myT.position, myT.rotation) ;
 		GetComponent<Rigidbody>().velocity = Vector3.zero;
 		GetComponent<Rigidbody>().useGravity = false;
 		GetComponent<Rigidbody>().isKinematic = true;
