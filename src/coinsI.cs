@@ -24,8 +24,7 @@ public class coinsI : MonoBehaviour
 
     public void Update()
     {
-        var trig = true; ;
-        if (this.gotoTar == trig){
+        if (this.gotoTar){
             this.myT.LookAt(this.dollarTar.transform);
             this.myT.Translate(Vector3.forward * Time.deltaTime * 15);
         }
@@ -43,13 +42,13 @@ public class coinsI : MonoBehaviour
             // the collector.
             this.transform.parent = this.cam.transform;
             // The sound object is removed after 2 s whether or not it has finished playing.
-            GameObject coinsI = (GameObject)UnityEngine.Object.Instantiate(this.coinsSnd, this.transform.position, this.transform.rotation);
-            Destroy(coinsI,2);
+            GameObject snd = (GameObject)UnityEngine.Object.Instantiate(this.coinsSnd, this.transform.position, this.transform.rotation);
+            Destroy(snd,2);
         }
         if (other.gameObject.name == "coinsCollector")
         {
-            GameObject a1 = (GameObject)UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
-            Destroy(a1, 2);
+            GameObject pointsEffect = (GameObject)UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
+            Destroy(pointsEffect, 2);
             // pointsS shown here has no plus5 method, so the points object needs another receiver
             // for it.
             this.points.SendMessage("plus5");

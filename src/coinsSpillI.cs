@@ -26,8 +26,7 @@ public class coinsSpillI : MonoBehaviour
 
     public void Update()
     {
-        var trig = true ;
-        if (this.gotoTar == trig){
+        if (this.gotoTar){
             this.myT.LookAt(this.dollarTar.transform);
             this.myT.Translate(Vector3.forward * Time.deltaTime * 15);
         }
@@ -41,8 +40,8 @@ public class coinsSpillI : MonoBehaviour
 
     public IEnumerator blst()
     {
-        GameObject coinsI = (GameObject)UnityEngine.Object.Instantiate(this.coinsSnd, this.transform.position, this.transform.rotation);
-        Destroy(coinsI, 1.5f);
+        GameObject snd = (GameObject)UnityEngine.Object.Instantiate(this.coinsSnd, this.transform.position, this.transform.rotation);
+        Destroy(snd, 1.5f);
         // Integer Range excludes its upper bound, so x and z are -2 to 1 and y is -1 or 0; the
         // scatter never rises.
         int xx = UnityEngine.Random.Range(-2, 2);
@@ -63,8 +62,8 @@ public class coinsSpillI : MonoBehaviour
     {
         if (other.gameObject.name == "dollarsTarget")
         {
-            GameObject a1 = (GameObject)UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
-            Destroy(a1, 1.5f);
+            GameObject pointsEffect = (GameObject)UnityEngine.Object.Instantiate(this.coin2points, this.myT.position, this.myT.rotation);
+            Destroy(pointsEffect, 1.5f);
             // Same plus5 message as the coin pickup, sent to pointsNo.
             this.points.SendMessage("plus5");
             Destroy(this.gameObject);
