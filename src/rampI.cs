@@ -13,8 +13,8 @@ public class rampI : MonoBehaviour {
 		asd();
 	}
 
-	public void OnTriggerEnter(Collider aa) {
-    	if(aa.gameObject.tag == "Finish")Destroy(gameObject);
+	public void OnTriggerEnter(Collider other) {
+    	if(other.gameObject.tag == "Finish")Destroy(gameObject);
     }
 
 	public void asd() {
@@ -24,10 +24,9 @@ public class rampI : MonoBehaviour {
 		// never retries.
 		if(Physics.Raycast(transform.position,downDir,out hit,15000, 1<<12)){
 			hitpass = hit.normal;
-			float aaY = hit.point.y;
-			Vector3 asd = transform.position;
-			asd.y = aaY;
-			transform.position = asd;
+			Vector3 pos = transform.position;
+			pos.y = hit.point.y;
+			transform.position = pos;
 			// Tilts the ramp to the slope normal while keeping its heading.
 			transform.rotation = Quaternion.FromToRotation(transform.up, hit.normal) * transform.rotation;
 		Destroy(this);

@@ -10,8 +10,8 @@ public class rockI : MonoBehaviour {
 		asd();
 	}
 
-	public void OnTriggerEnter(Collider aa) {
-    	if(aa.gameObject.tag == "Finish")Destroy(gameObject);
+	public void OnTriggerEnter(Collider other) {
+    	if(other.gameObject.tag == "Finish")Destroy(gameObject);
     }
 
 	public void asd() {
@@ -23,24 +23,21 @@ public class rockI : MonoBehaviour {
 		// Each prefab sinks by its own amount below the hit point: ramps and rocks by 0.5, tubes
 		// by 1.
 		if(transform.gameObject.name == "ramp(Clone)") {
-			float aaY = hit.point.y - 0.5f;
-			Vector3 asd = transform.position;
-			asd.y = aaY;
-			transform.position = asd;
+			Vector3 pos = transform.position;
+			pos.y = hit.point.y - 0.5f;
+			transform.position = pos;
 		}
 
 		if(transform.gameObject.name == "tube(Clone)") {
-			float aaT = hit.point.y - 1;
-			Vector3 asdT = transform.position;
-			asdT.y = aaT;
-			transform.position = asdT;
+			Vector3 pos = transform.position;
+			pos.y = hit.point.y - 1;
+			transform.position = pos;
 		}
 
 		if(transform.gameObject.name == "rockMy(Clone)") {
-			float aaR = hit.point.y - 0.5f;
-			Vector3 asdR = transform.position;
-			asdR.y = aaR;
-			transform.position = asdR;
+			Vector3 pos = transform.position;
+			pos.y = hit.point.y - 0.5f;
+			transform.position = pos;
 		}
 		// The script removes itself only after a hit; on a miss it stays but does nothing more.
 		Destroy(this);
