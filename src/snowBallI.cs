@@ -30,12 +30,12 @@ public class snowBallI : MonoBehaviour {
 		if(tst == 2) GetComponent<Rigidbody>().drag += 3 * Time.deltaTime;
 	}
 
-	public IEnumerator OnTriggerEnter (Collider aa) {
-	    if(aa.gameObject.name == "Terrain") {
+	public IEnumerator OnTriggerEnter (Collider other) {
+	    if(other.gameObject.name == "Terrain") {
 	    	tst = 2;
 	    	partiSmoke.emit = true;
-	    	var aab  = Instantiate (landing, transform.position, transform.rotation) ;
-				Destroy(aab, 2);
+	    	var landingEffect  = Instantiate (landing, transform.position, transform.rotation) ;
+				Destroy(landingEffect, 2);
 			Destroy(GetComponent<AudioSource>());
 	    	// Any later trigger hit on the terrain during this wait starts the landing sequence
 	    	// again.
