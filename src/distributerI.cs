@@ -75,7 +75,7 @@ public class distributerI : MonoBehaviour
 		float scale = UnityEngine.Random.Range(0.18f, 0.25f);
 		// Rocks land anywhere in a 60×60 square around prefPnt. All spawners use the same height
 		// of 3500.
-		GameObject rock = (GameObject)UnityEngine.Object.Instantiate(rocksMy, new Vector3(x, 3500f, z), Quaternion.Euler(0f, 0f, 0f));
+		GameObject rock = (GameObject)UnityEngine.Object.Instantiate(rocksMy, new Vector3(x, 3500f, z), Quaternion.identity);
 		rock.transform.localScale = new Vector3(scale, scale, scale);
 		rock.transform.parent = container.transform;
 		// Rocks live 8 s, while trees and coins live 7 s.
@@ -88,7 +88,7 @@ public class distributerI : MonoBehaviour
 		float y = 3500f;
 		Vector3 position = prefPntT.position;
 		Vector3 spawnPos = new Vector3(x, y, position.z);
-		GameObject treeObj = (GameObject)UnityEngine.Object.Instantiate(tree, spawnPos, Quaternion.Euler(0f, 0f, 0f));
+		GameObject treeObj = (GameObject)UnityEngine.Object.Instantiate(tree, spawnPos, Quaternion.identity);
 		treeObj.transform.parent = container.transform;
 		UnityEngine.Object.Destroy(treeObj, 7f);
 	}
