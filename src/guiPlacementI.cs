@@ -22,31 +22,25 @@ public class guiPlacementI : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		int rightX = Screen.width - 96;
 		Rect insetRX = arrowR.GetComponent<GUITexture>().pixelInset;
-		insetRX.x = rightX;
+		insetRX.x = Screen.width - 96;
 		arrowR.GetComponent<GUITexture>().pixelInset = insetRX;
-		int rightY = 32;
 		Rect insetRY = arrowR.GetComponent<GUITexture>().pixelInset;
-		insetRY.y = rightY;
+		insetRY.y = 32;
 		arrowR.GetComponent<GUITexture>().pixelInset = insetRY;
-		int leftX = 32;
 		Rect insetLX = arrowL.GetComponent<GUITexture>().pixelInset;
-		insetLX.x = leftX;
+		insetLX.x = 32;
 		arrowL.GetComponent<GUITexture>().pixelInset = insetLX;
-		int leftY = 32;
 		Rect insetLY = arrowL.GetComponent<GUITexture>().pixelInset;
-		insetLY.y = leftY;
+		insetLY.y = 32;
 		arrowL.GetComponent<GUITexture>().pixelInset = insetLY;
 		// The inset's lower-left corner sits at the screen centre, so the up arrow extends up and
 		// to the right of the centre.
-		int upX = Screen.width / 2;
 		Rect insetUX = arrowUp.GetComponent<GUITexture>().pixelInset;
-		insetUX.x = upX;
+		insetUX.x = Screen.width / 2;
 		arrowUp.GetComponent<GUITexture>().pixelInset = insetUX;
-		int upY = Screen.height / 2;
 		Rect insetUY = arrowUp.GetComponent<GUITexture>().pixelInset;
-		insetUY.y = upY;
+		insetUY.y = Screen.height / 2;
 		arrowUp.GetComponent<GUITexture>().pixelInset = insetUY;
 	}
 
