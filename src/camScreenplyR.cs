@@ -30,8 +30,7 @@ public class camScreenplyR : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        bool a = true;
-        if (playing == a)
+        if (playing)
         {
             transform.position = Vector3.Lerp(transform.position, h.transform.position, (Time.deltaTime * spd1));
             targetRot = Quaternion.LookRotation(h.transform.position - transform.position);

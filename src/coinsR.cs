@@ -42,8 +42,7 @@ public class coinsR : MonoBehaviour
     public void Update()
     {
 
-        bool a = true;
-        if (gotoTar == a)
+        if (gotoTar)
         {
             myT.LookAt(dollarTar.transform);
             // Once the hero touches the coin, it flies at 80 units per second toward

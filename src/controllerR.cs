@@ -50,7 +50,6 @@ public class controllerR : MonoBehaviour
 	/// </summary>
 	void  Start ()
 	{
-		bool end = true;
 		admob = GameObject.Find("admob");
 		myT = transform;
 		hero = GameObject.Find ("hero");
@@ -66,7 +65,7 @@ public class controllerR : MonoBehaviour
 		btnBg.SetActive(false);
 		bg.SetActive(false);
 		
-		if ( titleBG == end )
+		if ( titleBG )
 		{
 			bg.SetActive(true );
 		}
@@ -78,11 +77,10 @@ public class controllerR : MonoBehaviour
 	
 	void  Update ()
 	{
-		bool end = false;
 		// Escape reloads the level only during play; on the title screen it is ignored.
 		if ( Input.GetKey(KeyCode.Escape  ) )
 		{
-			if ( titleBG == end)
+			if ( !titleBG)
 			{
 				GetComponent<AudioSource>().volume = 0.1F;
 				Application.LoadLevel ("roadster");

@@ -115,21 +115,20 @@ public class heroR : UnityEngine.MonoBehaviour {
         }
     }
     public virtual void FixedUpdate() {
-        bool on = (bool)true;
         // This is rigidbody speed times soundPitch, not true km/h. The same number sets the engine
         // audio pitch and the drag threshold. For example, 20 m/s with soundPitch 0.05 gives 1.0,
         // so pitch is 1 and drag is 0.
         this.kmph = (float)(((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().velocity.magnitude) * this.soundPitch;
         ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>()).GetComponent<UnityEngine.AudioSource>().pitch = (float)(this.kmph);
         if (!(this.kmph <= 6)) ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0.1f); else ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0);
-        if (this.goFront == on) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(this.EngineTorque));
+        if (this.goFront) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(this.EngineTorque));
         // This runs after the forward line, so reverse wins when both flags are set. Only the rear
         // wheels are driven.
-        if (this.goBack == on) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(-this.EngineTorque));
+        if (this.goBack) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(-this.EngineTorque));
         if (!this.goFront && !this.goBack) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(0));
-        if (this.goRight == on) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(25));
+        if (this.goRight) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(25));
         // Left overrides right when both are held.
-        if (this.goLeft == on) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(-25));
+        if (this.goLeft) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(-25));
         if (!this.goRight && !this.goLeft) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(0));
         // The waypoint is taken at the car's own height, so the 40-unit test ignores vertical
         // offset. The index moves up by at most one per physics step and is never reset.

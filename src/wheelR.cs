@@ -48,7 +48,6 @@ public class wheelR : MonoBehaviour {
 
 	public void Update () {
 		
-		var breaksj = true;
 		// heroR is gone once the race is finished; the wheels still turn.
 		if (hero.GetComponent<heroR>() != null)
 		kmph = hero.GetComponent<heroR>().kmph;
@@ -101,8 +100,8 @@ public class wheelR : MonoBehaviour {
 		// frame. For example, 120 rpm at 0.02 s turns 14.4 degrees.
 		wheelTransform.Rotate(((wheelCollider.rpm / 60) * 360) * Time.deltaTime,0,0);
 	
-		// breaksj is always true here, so only wheels with steerObj set are steered.
-		if(steerObj == breaksj)
+		// Only wheels with steerObj set are steered.
+		if(steerObj)
 		{
 	
 			var steer = (wheelCollider.steerAngle-wheelTransform.localEulerAngles.z);
