@@ -35,9 +35,8 @@ public class eBodyR : MonoBehaviour {
     public void Start () {
         // A centre of mass 1.5 units below the body origin makes the car harder to roll over in
         // turns.
-        float lol = -1.5f;
         var temp = GetComponent<Rigidbody>().centerOfMass;
-        temp.y = lol;
+        temp.y = -1.5f;
         GetComponent<Rigidbody>().centerOfMass = temp;
         // Overrides the constructor's 325, so each car starts at 900 until a slow zone lowers it.
         EngineTorque = 900;

@@ -44,14 +44,11 @@ public class heroR : UnityEngine.MonoBehaviour {
         this.lap = 1;
         // Only y is overwritten, so x and z keep the Rigidbody's computed centre. Lowering it to
         // -1.5 makes the car harder to roll.
-        float centerHeight = (float)(-1.5f);
         // centerOfMass is a struct copy, so the edited value must be assigned back to the
         // Rigidbody.
-        UnityEngine.Vector3 centerOfMass = (UnityEngine.Vector3)(((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>().centerOfMass);
-        float assignedHeight;
-        centerOfMass.y = assignedHeight = centerHeight;
-        UnityEngine.Vector3 assignedCenter;
-        ((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>().centerOfMass = assignedCenter = centerOfMass;
+        UnityEngine.Vector3 centerOfMass = this.GetComponent<UnityEngine.Rigidbody>().centerOfMass;
+        centerOfMass.y = -1.5f;
+        this.GetComponent<UnityEngine.Rigidbody>().centerOfMass = centerOfMass;
         this.controller = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("controller"));
         this.bodyY = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyY"));
         this.bodyR = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyR"));

@@ -62,28 +62,24 @@ public class waypointsMoveR : MonoBehaviour {
 		
 		if(myr == 0){
 			
-			var newx = -260;
-			
 			var p = myT.position;
-			p.x = newx;
+			p.x = -260;
 			myT.position = p;
 			
 		}
 		
 		if(myr == 1){
-			var newx2 = -265;
 			
 			var p2 = myT.position;
-			p2.x = newx2;
+			p2.x = -265;
 			myT.position = p2;
 			
 		}
 		
 		if(myr == 2){
-			var newx3 = -255;
 			
 			var p3 = myT.position;
-			p3.x = newx3;
+			p3.x = -255;
 			myT.position = p3;
 			
 		}

@@ -130,17 +130,15 @@ public class wheelR : MonoBehaviour {
 		// GetKeyDown is true for one frame only, so any later call without that press sets
 		// stiffness back to 0.5.
 		if(Input.GetKeyDown("space")){
-			var slip = 55;
-			var slip2 = wheelCollider.forwardFriction;
-			slip2.stiffness = slip ;
-			wheelCollider.forwardFriction = slip2;
+			var friction = wheelCollider.forwardFriction;
+			friction.stiffness = 55 ;
+			wheelCollider.forwardFriction = friction;
 			wheelCollider.motorTorque = 0;
 		}
 		else{
-			var slip3 = 0.5f;
-			var slip4 = wheelCollider.forwardFriction;
-			slip4.stiffness = slip3 ;
-			wheelCollider.forwardFriction = slip4;
+			var friction = wheelCollider.forwardFriction;
+			friction.stiffness = 0.5f ;
+			wheelCollider.forwardFriction = friction;
 	
 		}
 	
