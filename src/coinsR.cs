@@ -69,8 +69,8 @@ public class coinsR : MonoBehaviour
         if (other.gameObject.name == "dollarsTarget")
         {
 
-            GameObject aa = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
-            Destroy(aa, 2);
+            GameObject effect = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
+            Destroy(effect, 2);
             // Each coin adds 10 through plus10 on pointsNo. The spawned effect is removed after 2
             // seconds.
             points.SendMessage("plus10");

@@ -57,8 +57,8 @@ public class countDownR : MonoBehaviour
 		if (timeRemain <0 )
 		{
 			GetComponent<Text> ().text = "Go";
-			var o = ((GameObject)(Instantiate (ignition, transform.position, transform.rotation)));
-			Destroy (o, 5);
+			var effect = ((GameObject)(Instantiate (ignition, transform.position, transform.rotation)));
+			Destroy (effect, 5);
 			hero.GetComponent<Rigidbody> ().isKinematic = false;
 			
 			e1.GetComponent<eBodyR>().enabled = true;
@@ -69,11 +69,11 @@ public class countDownR : MonoBehaviour
 			e6.GetComponent<eBodyR>().enabled = true;
 			
 			CancelInvoke ("almost");
-			StartCoroutine(aa());
+			StartCoroutine(destroyLater());
 		}
 	}
 	
-	public	IEnumerator aa ()
+	public	IEnumerator destroyLater ()
 	{
 		yield return new WaitForSeconds(3);
 		// The countdown removes itself 3 s after "Go".

@@ -90,28 +90,28 @@ public class eBodyR : MonoBehaviour {
     }
     public void Update () {}
 
-    public void OnTriggerEnter (Collider dd) {
-        if (dd.gameObject.name == "slow1") {
+    public void OnTriggerEnter (Collider other) {
+        if (other.gameObject.name == "slow1") {
             // Range(0,3) with ints gives 0, 1 or 2, so each slow1 zone picks one of three torques.
-            var iDontKnow = UnityEngine.Random.Range (0,3);
-            if (iDontKnow == 0)
+            var pick = UnityEngine.Random.Range (0,3);
+            if (pick == 0)
             EngineTorque = 450;
-            if (iDontKnow == 1)
+            if (pick == 1)
             EngineTorque = 550;
-            if (iDontKnow == 2)
+            if (pick == 2)
             EngineTorque = 650;
         }
-        if (dd.gameObject.name == "slow2")
+        if (other.gameObject.name == "slow2")
         EngineTorque = 700;
-        if (dd.name=="mudRoad") {
+        if (other.name=="mudRoad") {
             transform.eulerAngles=new Vector3(0,0,0);
             transform.eulerAngles=new Vector3(0,5,0);
             ht++;
         }
         // Past waypoint 140 this counts as finishing, and the controller is told the player lost.
-        if (dd.gameObject.name=="LapTrigger" && currentWaypoint >140) {
-            var vara = GameObject.Find ("controller");
-            vara.SendMessage ("loseF");
+        if (other.gameObject.name=="LapTrigger" && currentWaypoint >140) {
+            var controller = GameObject.Find ("controller");
+            controller.SendMessage ("loseF");
         }
     }
 

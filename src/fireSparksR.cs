@@ -11,9 +11,9 @@ public class fireSparksR : MonoBehaviour {
         hitparticles.emit = false;
     }
 
-    public IEnumerator OnTriggerEnter (Collider cc) {
+    public IEnumerator OnTriggerEnter (Collider other) {
         // Sparks fire only for the six opponent cars and the out-of-track object.
-        if (cc.gameObject.name == "e1"||cc.gameObject.name == "e2"||cc.gameObject.name == "e3"||cc.gameObject.name == "e4"||cc.gameObject.name == "e5"||cc.gameObject.name == "e6"||cc.gameObject.name == "outOfTrack") {
+        if (other.gameObject.name == "e1"||other.gameObject.name == "e2"||other.gameObject.name == "e3"||other.gameObject.name == "e4"||other.gameObject.name == "e5"||other.gameObject.name == "e6"||other.gameObject.name == "outOfTrack") {
             hitparticles.emit = true;
             // A second hit during this wait starts another coroutine; the earlier one can turn
             // emission off before the later second ends.

@@ -26,7 +26,7 @@ public class waypointsMoveR : MonoBehaviour {
 	public void  rr (){
 		
 		
-		StartCoroutine(aa());
+		StartCoroutine(cycle());
 				
 	}
 	
@@ -34,7 +34,7 @@ public class waypointsMoveR : MonoBehaviour {
 	/// Moves to start, +10 and -10 offsets one second apart, and rr restarts it, so the cycle never
 	/// ends.
 	/// </summary>
-	public IEnumerator  aa (){
+	public IEnumerator  cycle (){
 	
 		myT.position = pos;
 	
@@ -58,9 +58,9 @@ public class waypointsMoveR : MonoBehaviour {
 	/// </summary>
 	public void  r (){
 		
-		var myr = Random.Range(0,3);
+		var pick = Random.Range(0,3);
 		
-		if(myr == 0){
+		if(pick == 0){
 			
 			var p = myT.position;
 			p.x = -260;
@@ -68,7 +68,7 @@ public class waypointsMoveR : MonoBehaviour {
 			
 		}
 		
-		if(myr == 1){
+		if(pick == 1){
 			
 			var p2 = myT.position;
 			p2.x = -265;
@@ -76,7 +76,7 @@ public class waypointsMoveR : MonoBehaviour {
 			
 		}
 		
-		if(myr == 2){
+		if(pick == 2){
 			
 			var p3 = myT.position;
 			p3.x = -255;

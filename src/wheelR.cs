@@ -81,7 +81,7 @@ public class wheelR : MonoBehaviour {
 	
 	RaycastHit hit = new RaycastHit ();
 	
-	Vector3 rot = new Vector3 ();
+	Vector3 wheelPos = new Vector3 ();
 	
 	// The ray reaches radius plus suspension travel, so only ground within the wheel's reach
 	// counts.
@@ -90,12 +90,12 @@ public class wheelR : MonoBehaviour {
 	
 		// The mesh sits one radius above the hit point, and with no hit it hangs at full
 		// suspension drop.
-		rot = hit.point + myT.up * (wheelCollider.radius);
+		wheelPos = hit.point + myT.up * (wheelCollider.radius);
 	}
 	else
-		rot = myT.position - myT.up * (wheelCollider.suspensionDistance);
+		wheelPos = myT.position - myT.up * (wheelCollider.suspensionDistance);
 	
-		wheelTransform.position = rot ;
+		wheelTransform.position = wheelPos ;
 		// rpm/60 gives revolutions per second, and times 360 and deltaTime gives degrees this
 		// frame. For example, 120 rpm at 0.02 s turns 14.4 degrees.
 		wheelTransform.Rotate(((wheelCollider.rpm / 60) * 360) * Time.deltaTime,0,0);
@@ -105,9 +105,9 @@ public class wheelR : MonoBehaviour {
 		{
 	
 			var steer = (wheelCollider.steerAngle-wheelTransform.localEulerAngles.z);
-			var steerr = wheelTransform.localEulerAngles;
-			steerr.y = steer ;
-			wheelTransform.localEulerAngles = steerr ;
+			var angles = wheelTransform.localEulerAngles;
+			angles.y = steer ;
+			wheelTransform.localEulerAngles = angles ;
 	}
 	
 }
