@@ -104,7 +104,7 @@ public class eBodyR : MonoBehaviour {
         if (other.gameObject.name == "slow2")
         EngineTorque = 700;
         if (other.name=="mudRoad") {
-            transform.eulerAngles=new Vector3(0,0,0);
+            transform.eulerAngles=Vector3.zero;
             transform.eulerAngles=new Vector3(0,5,0);
             ht++;
         }
