@@ -55,7 +55,7 @@ public class heroR : UnityEngine.MonoBehaviour {
         this.bodyB = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyB"));
         this.taillightL = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightL"));
         this.taillightR = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightR"));
-        this.myTransform = ((UnityEngine.Component)(UnityEngine.Component)this).transform;
+        this.myTransform = this.transform;
         base.InvokeRepeating("almost", (float)(8), (float)(0.5f));
         // Saves a reset pose every 3 s, starting after 3 s. An out-of-track reset returns to a
         // pose up to 3 s old; before the first sample it returns to the zero vector.
@@ -115,9 +115,9 @@ public class heroR : UnityEngine.MonoBehaviour {
         // This is rigidbody speed times soundPitch, not true km/h. The same number sets the engine
         // audio pitch and the drag threshold. For example, 20 m/s with soundPitch 0.05 gives 1.0,
         // so pitch is 1 and drag is 0.
-        this.kmph = (float)(((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().velocity.magnitude) * this.soundPitch;
-        ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>()).GetComponent<UnityEngine.AudioSource>().pitch = (float)(this.kmph);
-        if (!(this.kmph <= 6)) ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0.1f); else ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0);
+        this.kmph = this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude * this.soundPitch;
+        this.GetComponent<UnityEngine.AudioSource>().pitch = this.kmph;
+        if (!(this.kmph <= 6)) this.GetComponent<UnityEngine.Rigidbody>().drag = 0.1f; else this.GetComponent<UnityEngine.Rigidbody>().drag = 0;
         if (this.goFront) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(this.EngineTorque));
         // This runs after the forward line, so reverse wins when both flags are set. Only the rear
         // wheels are driven.

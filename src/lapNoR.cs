@@ -19,7 +19,7 @@ public class lapNoR : UnityEngine.MonoBehaviour {
         if (this.hero.GetComponent(typeof(heroR)) == null) return;
         this.lap = (int)(((heroR)this.hero.GetComponent(typeof(heroR))).lap);
         this.txt2no = (string)(System.Convert.ToString(((int)this.lap)));
-        ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.UI.Text>()).GetComponent<UnityEngine.UI.Text>().text = (string)(this.txt2no);
+        this.GetComponent<UnityEngine.UI.Text>().text = this.txt2no;
     }
     public virtual void Main() {
     }

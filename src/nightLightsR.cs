@@ -11,8 +11,8 @@ public class nightLightsR : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         this.interScene = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("interScene"));
         this.scene = (int)(((interSceneR)this.interScene.GetComponent(typeof(interSceneR))).scene);
-        if (this.scene == 1) ((UnityEngine.Behaviour)((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Light>().GetComponent<UnityEngine.Light>()).enabled = false;
-        if (this.scene == 2) ((UnityEngine.Behaviour)((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Light>().GetComponent<UnityEngine.Light>()).enabled = true;
+        if (this.scene == 1) this.GetComponent<UnityEngine.Light>().enabled = false;
+        if (this.scene == 2) this.GetComponent<UnityEngine.Light>().enabled = true;
     }
     public virtual void Main() {
     }
