@@ -56,10 +56,10 @@ public class heroR : UnityEngine.MonoBehaviour {
         this.taillightL = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightL"));
         this.taillightR = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightR"));
         this.myTransform = this.transform;
-        base.InvokeRepeating("almost", (float)(8), (float)(0.5f));
+        base.InvokeRepeating("almost", 8, 0.5f);
         // Saves a reset pose every 3 s, starting after 3 s. An out-of-track reset returns to a
         // pose up to 3 s old; before the first sample it returns to the zero vector.
-        base.InvokeRepeating("lastPosF", (float)(3), (float)(3));
+        base.InvokeRepeating("lastPosF", 3, 3);
         // The waypoint array must already be at least as long as the ways object's child count.
         // Child order sets the driving order.
         this.wayF();

@@ -12,7 +12,7 @@ public class lapNoR : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() {
         this.hero = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("hero"));
-        base.InvokeRepeating("almost", (float)(0), (float)(2));
+        base.InvokeRepeating("almost", 0, 2);
     }
     public virtual void almost() {
         // heroR is gone once the race is finished; the last lap stays shown.

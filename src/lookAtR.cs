@@ -13,7 +13,7 @@ public class lookAtR : UnityEngine.MonoBehaviour {
         this.cam = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("cam2"));
         this.myT = (UnityEngine.Transform)(((UnityEngine.Component)this).transform);
         this.camT = (UnityEngine.Transform)(this.cam.transform);
-        base.InvokeRepeating("a", (float)(2), (float)(1));
+        base.InvokeRepeating("a", 2, 1);
     }
     public virtual void a() {
         this.myT.LookAt((UnityEngine.Vector3)(this.camT.position));

@@ -11,7 +11,7 @@ public class publicAim2CamR : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         this.target = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("cam2"));
         this.myT = (UnityEngine.Transform)(((UnityEngine.Component)this).transform);
-        base.InvokeRepeating("almost", (float)(0), 0.25f);
+        base.InvokeRepeating("almost", 0, 0.25f);
     }
     public virtual void almost() {
         // The distance is truncated to int. 50.9 becomes 50 and is hidden, while 49.99 becomes 49
