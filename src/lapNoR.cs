@@ -17,8 +17,8 @@ public class lapNoR : UnityEngine.MonoBehaviour {
     public virtual void almost() {
         // heroR is gone once the race is finished; the last lap stays shown.
         if (this.hero.GetComponent(typeof(heroR)) == null) return;
-        this.lap = (int)(((heroR)this.hero.GetComponent(typeof(heroR))).lap);
-        this.txt2no = (string)(System.Convert.ToString(((int)this.lap)));
+        this.lap = ((heroR)this.hero.GetComponent(typeof(heroR))).lap;
+        this.txt2no = System.Convert.ToString(this.lap);
         this.GetComponent<UnityEngine.UI.Text>().text = this.txt2no;
     }
     public virtual void Main() {

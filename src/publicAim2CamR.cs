@@ -16,9 +16,9 @@ public class publicAim2CamR : UnityEngine.MonoBehaviour {
     public virtual void almost() {
         // The distance is truncated to int. 50.9 becomes 50 and is hidden, while 49.99 becomes 49
         // and is shown.
-        this.dist = (int)(UnityEngine.Vector3.Distance((UnityEngine.Vector3)(this.target.transform.position), (UnityEngine.Vector3)(((UnityEngine.Component)this).transform.position)));
+        this.dist = (int)UnityEngine.Vector3.Distance(this.target.transform.position, this.transform.position);
         this.myT.LookAt(this.target.transform);
-        if (this.dist < 50) ((UnityEngine.Renderer)((UnityEngine.MeshRenderer)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.MeshRenderer)))).enabled = true; else ((UnityEngine.Renderer)((UnityEngine.MeshRenderer)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.MeshRenderer)))).enabled = false;
+        if (this.dist < 50) ((UnityEngine.MeshRenderer)this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer))).enabled = true; else ((UnityEngine.MeshRenderer)this.gameObject.GetComponent(typeof(UnityEngine.MeshRenderer))).enabled = false;
     }
     public virtual void Main() {
     }

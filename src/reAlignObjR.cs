@@ -12,17 +12,17 @@ public class reAlignObjR : UnityEngine.MonoBehaviour {
         this.reAlignGui = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("reAlignGui"));
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-        if (((UnityEngine.Component)other).gameObject.tag == "tagtrack" || ((UnityEngine.Component)other).gameObject.tag == "ttground") ((UnityEngine.Behaviour)((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText)))).enabled = true;
+        if (other.gameObject.tag == "tagtrack" || other.gameObject.tag == "ttground") ((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText))).enabled = true;
     }
     /// <summary>
     /// Leaving any collider hides the text, even if another track collider still overlaps. Stay
     /// turns it back on at the next physics step.
     /// </summary>
     public virtual void OnTriggerStay(UnityEngine.Collider other) {
-        if (((UnityEngine.Component)other).gameObject.tag == "tagtrack" || ((UnityEngine.Component)other).gameObject.tag == "ttground") ((UnityEngine.Behaviour)((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText)))).enabled = true;
+        if (other.gameObject.tag == "tagtrack" || other.gameObject.tag == "ttground") ((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText))).enabled = true;
     }
     public virtual void OnTriggerExit(UnityEngine.Collider other) {
-        ((UnityEngine.Behaviour)((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText)))).enabled = false;
+        ((UnityEngine.GUIText)this.reAlignGui.GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
     }
     public virtual void Main() {
     }
