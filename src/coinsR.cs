@@ -42,8 +42,7 @@ public class coinsR : MonoBehaviour
     public void Update()
     {
 
-        bool a = true;
-        if (gotoTar == a)
+        if (gotoTar)
         {
             myT.LookAt(dollarTar.transform);
             // Once the hero touches the coin, it flies at 80 units per second toward
@@ -70,8 +69,8 @@ public class coinsR : MonoBehaviour
         if (other.gameObject.name == "dollarsTarget")
         {
 
-            GameObject aa = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
-            Destroy(aa, 2);
+            GameObject effect = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
+            Destroy(effect, 2);
             // Each coin adds 10 through plus10 on pointsNo. The spawned effect is removed after 2
             // seconds.
             points.SendMessage("plus10");

@@ -35,9 +35,8 @@ public class eBodyR : MonoBehaviour {
     public void Start () {
         // A centre of mass 1.5 units below the body origin makes the car harder to roll over in
         // turns.
-        float lol = -1.5f;
         var temp = GetComponent<Rigidbody>().centerOfMass;
-        temp.y = lol;
+        temp.y = -1.5f;
         GetComponent<Rigidbody>().centerOfMass = temp;
         // Overrides the constructor's 325, so each car starts at 900 until a slow zone lowers it.
         EngineTorque = 900;
@@ -91,28 +90,28 @@ public class eBodyR : MonoBehaviour {
     }
     public void Update () {}
 
-    public void OnTriggerEnter (Collider dd) {
-        if (dd.gameObject.name == "slow1") {
+    public void OnTriggerEnter (Collider other) {
+        if (other.gameObject.name == "slow1") {
             // Range(0,3) with ints gives 0, 1 or 2, so each slow1 zone picks one of three torques.
-            var iDontKnow = UnityEngine.Random.Range (0,3);
-            if (iDontKnow == 0)
+            var pick = UnityEngine.Random.Range (0,3);
+            if (pick == 0)
             EngineTorque = 450;
-            if (iDontKnow == 1)
+            if (pick == 1)
             EngineTorque = 550;
-            if (iDontKnow == 2)
+            if (pick == 2)
             EngineTorque = 650;
         }
-        if (dd.gameObject.name == "slow2")
+        if (other.gameObject.name == "slow2")
         EngineTorque = 700;
-        if (dd.name=="mudRoad") {
-            transform.eulerAngles=new Vector3(0,0,0);
+        if (other.name=="mudRoad") {
+            transform.eulerAngles=Vector3.zero;
             transform.eulerAngles=new Vector3(0,5,0);
             ht++;
         }
         // Past waypoint 140 this counts as finishing, and the controller is told the player lost.
-        if (dd.gameObject.name=="LapTrigger" && currentWaypoint >140) {
-            var vara = GameObject.Find ("controller");
-            vara.SendMessage ("loseF");
+        if (other.gameObject.name=="LapTrigger" && currentWaypoint >140) {
+            var controller = GameObject.Find ("controller");
+            controller.SendMessage ("loseF");
         }
     }
 

@@ -44,25 +44,22 @@ public class heroR : UnityEngine.MonoBehaviour {
         this.lap = 1;
         // Only y is overwritten, so x and z keep the Rigidbody's computed centre. Lowering it to
         // -1.5 makes the car harder to roll.
-        float centerHeight = (float)(-1.5f);
         // centerOfMass is a struct copy, so the edited value must be assigned back to the
         // Rigidbody.
-        UnityEngine.Vector3 centerOfMass = (UnityEngine.Vector3)(((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>().centerOfMass);
-        float assignedHeight;
-        centerOfMass.y = assignedHeight = centerHeight;
-        UnityEngine.Vector3 assignedCenter;
-        ((UnityEngine.Component)(UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>().centerOfMass = assignedCenter = centerOfMass;
+        UnityEngine.Vector3 centerOfMass = this.GetComponent<UnityEngine.Rigidbody>().centerOfMass;
+        centerOfMass.y = -1.5f;
+        this.GetComponent<UnityEngine.Rigidbody>().centerOfMass = centerOfMass;
         this.controller = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("controller"));
         this.bodyY = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyY"));
         this.bodyR = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyR"));
         this.bodyB = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("bodyB"));
         this.taillightL = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightL"));
         this.taillightR = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("taillightR"));
-        this.myTransform = ((UnityEngine.Component)(UnityEngine.Component)this).transform;
-        base.InvokeRepeating("almost", (float)(8), (float)(0.5f));
+        this.myTransform = this.transform;
+        base.InvokeRepeating("almost", 8, 0.5f);
         // Saves a reset pose every 3 s, starting after 3 s. An out-of-track reset returns to a
         // pose up to 3 s old; before the first sample it returns to the zero vector.
-        base.InvokeRepeating("lastPosF", (float)(3), (float)(3));
+        base.InvokeRepeating("lastPosF", 3, 3);
         // The waypoint array must already be at least as long as the ways object's child count.
         // Child order sets the driving order.
         this.wayF();
@@ -115,21 +112,20 @@ public class heroR : UnityEngine.MonoBehaviour {
         }
     }
     public virtual void FixedUpdate() {
-        bool on = (bool)true;
         // This is rigidbody speed times soundPitch, not true km/h. The same number sets the engine
         // audio pitch and the drag threshold. For example, 20 m/s with soundPitch 0.05 gives 1.0,
         // so pitch is 1 and drag is 0.
-        this.kmph = (float)(((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().velocity.magnitude) * this.soundPitch;
-        ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>()).GetComponent<UnityEngine.AudioSource>().pitch = (float)(this.kmph);
-        if (!(this.kmph <= 6)) ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0.1f); else ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.Rigidbody>()).GetComponent<UnityEngine.Rigidbody>().drag = (float)(0);
-        if (this.goFront == on) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(this.EngineTorque));
+        this.kmph = this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude * this.soundPitch;
+        this.GetComponent<UnityEngine.AudioSource>().pitch = this.kmph;
+        if (!(this.kmph <= 6)) this.GetComponent<UnityEngine.Rigidbody>().drag = 0.1f; else this.GetComponent<UnityEngine.Rigidbody>().drag = 0;
+        if (this.goFront) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(this.EngineTorque));
         // This runs after the forward line, so reverse wins when both flags are set. Only the rear
         // wheels are driven.
-        if (this.goBack == on) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(-this.EngineTorque));
+        if (this.goBack) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(-this.EngineTorque));
         if (!this.goFront && !this.goBack) this.BackLeftWheel.motorTorque = (float)(this.BackRightWheel.motorTorque = (float)(0));
-        if (this.goRight == on) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(25));
+        if (this.goRight) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(25));
         // Left overrides right when both are held.
-        if (this.goLeft == on) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(-25));
+        if (this.goLeft) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(-25));
         if (!this.goRight && !this.goLeft) this.FrontRightWheel.steerAngle = (float)(this.FrontLeftWheel.steerAngle = (float)(0));
         // The waypoint is taken at the car's own height, so the 40-unit test ignores vertical
         // offset. The index moves up by at most one per physics step and is never reset.

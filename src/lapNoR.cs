@@ -12,14 +12,14 @@ public class lapNoR : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() {
         this.hero = (UnityEngine.GameObject)(UnityEngine.GameObject.Find("hero"));
-        base.InvokeRepeating("almost", (float)(0), (float)(2));
+        base.InvokeRepeating("almost", 0, 2);
     }
     public virtual void almost() {
         // heroR is gone once the race is finished; the last lap stays shown.
         if (this.hero.GetComponent(typeof(heroR)) == null) return;
-        this.lap = (int)(((heroR)this.hero.GetComponent(typeof(heroR))).lap);
-        this.txt2no = (string)(System.Convert.ToString(((int)this.lap)));
-        ((UnityEngine.Component)((UnityEngine.Component)this).GetComponent<UnityEngine.UI.Text>()).GetComponent<UnityEngine.UI.Text>().text = (string)(this.txt2no);
+        this.lap = ((heroR)this.hero.GetComponent(typeof(heroR))).lap;
+        this.txt2no = System.Convert.ToString(this.lap);
+        this.GetComponent<UnityEngine.UI.Text>().text = this.txt2no;
     }
     public virtual void Main() {
     }

@@ -48,7 +48,6 @@ public class wheelR : MonoBehaviour {
 
 	public void Update () {
 		
-		var breaksj = true;
 		// heroR is gone once the race is finished; the wheels still turn.
 		if (hero.GetComponent<heroR>() != null)
 		kmph = hero.GetComponent<heroR>().kmph;
@@ -82,7 +81,7 @@ public class wheelR : MonoBehaviour {
 	
 	RaycastHit hit = new RaycastHit ();
 	
-	Vector3 rot = new Vector3 ();
+	Vector3 wheelPos = new Vector3 ();
 	
 	// The ray reaches radius plus suspension travel, so only ground within the wheel's reach
 	// counts.
@@ -91,24 +90,24 @@ public class wheelR : MonoBehaviour {
 	
 		// The mesh sits one radius above the hit point, and with no hit it hangs at full
 		// suspension drop.
-		rot = hit.point + myT.up * (wheelCollider.radius);
+		wheelPos = hit.point + myT.up * (wheelCollider.radius);
 	}
 	else
-		rot = myT.position - myT.up * (wheelCollider.suspensionDistance);
+		wheelPos = myT.position - myT.up * (wheelCollider.suspensionDistance);
 	
-		wheelTransform.position = rot ;
+		wheelTransform.position = wheelPos ;
 		// rpm/60 gives revolutions per second, and times 360 and deltaTime gives degrees this
 		// frame. For example, 120 rpm at 0.02 s turns 14.4 degrees.
 		wheelTransform.Rotate(((wheelCollider.rpm / 60) * 360) * Time.deltaTime,0,0);
 	
-		// breaksj is always true here, so only wheels with steerObj set are steered.
-		if(steerObj == breaksj)
+		// Only wheels with steerObj set are steered.
+		if(steerObj)
 		{
 	
 			var steer = (wheelCollider.steerAngle-wheelTransform.localEulerAngles.z);
-			var steerr = wheelTransform.localEulerAngles;
-			steerr.y = steer ;
-			wheelTransform.localEulerAngles = steerr ;
+			var angles = wheelTransform.localEulerAngles;
+			angles.y = steer ;
+			wheelTransform.localEulerAngles = angles ;
 	}
 	
 }
@@ -131,17 +130,15 @@ public class wheelR : MonoBehaviour {
 		// GetKeyDown is true for one frame only, so any later call without that press sets
 		// stiffness back to 0.5.
 		if(Input.GetKeyDown("space")){
-			var slip = 55;
-			var slip2 = wheelCollider.forwardFriction;
-			slip2.stiffness = slip ;
-			wheelCollider.forwardFriction = slip2;
+			var friction = wheelCollider.forwardFriction;
+			friction.stiffness = 55 ;
+			wheelCollider.forwardFriction = friction;
 			wheelCollider.motorTorque = 0;
 		}
 		else{
-			var slip3 = 0.5f;
-			var slip4 = wheelCollider.forwardFriction;
-			slip4.stiffness = slip3 ;
-			wheelCollider.forwardFriction = slip4;
+			var friction = wheelCollider.forwardFriction;
+			friction.stiffness = 0.5f ;
+			wheelCollider.forwardFriction = friction;
 	
 		}
 	
