@@ -190,9 +190,9 @@ public class controllerFB : UnityEngine.MonoBehaviour
 
     public virtual void btn()
     {
-        GameObject copy = (GameObject)Instantiate(button, myT.position, myT.rotation);
+        GameObject btnPre = (GameObject)Instantiate(button, myT.position, myT.rotation);
         // The spawned copy is removed two seconds later.
-        Destroy(copy, 2);
+        Destroy(btnPre, 2);
     }
 
     public virtual void Main()

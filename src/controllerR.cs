@@ -182,8 +182,8 @@ public class controllerR : MonoBehaviour
 	
 	public virtual 	void  btn ()
 	{
-		var b = ((GameObject)(Instantiate(button, myT.position, myT.rotation)));
-		Destroy(b, 2);
+		var btnPre = ((GameObject)(Instantiate(button, myT.position, myT.rotation)));
+		Destroy(btnPre, 2);
 	}
 	
 	public virtual 	void  nightF ()

@@ -188,8 +188,8 @@ public class controllerW : MonoBehaviour
 	public virtual void  btn()
 	{
 		// The spawned button object is removed after 2 s.
-		GameObject clone = (GameObject) UnityEngine.Object.Instantiate(button, myT.position, myT.rotation);
-		UnityEngine.Object.Destroy(clone, (float) 2);
+		GameObject btnPre = (GameObject) UnityEngine.Object.Instantiate(button, myT.position, myT.rotation);
+		UnityEngine.Object.Destroy(btnPre, (float) 2);
 	}
 	
 	public virtual void  Main()
