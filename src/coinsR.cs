@@ -69,8 +69,8 @@ public class coinsR : MonoBehaviour
         if (other.gameObject.name == "dollarsTarget")
         {
 
-            GameObject effect = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
-            Destroy(effect, 2);
+            GameObject pointsEffect = Instantiate(coin2points, myT.position, myT.rotation) as GameObject;
+            Destroy(pointsEffect, 2);
             // Each coin adds 10 through plus10 on pointsNo. The spawned effect is removed after 2
             // seconds.
             points.SendMessage("plus10");

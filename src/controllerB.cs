@@ -71,15 +71,15 @@ public class controllerB : MonoBehaviour
 	}
 	public void retryF () {
 	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = scene;
-	    int p = ((points)pointsNo.GetComponent(typeof(points))).mq;
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = p;
+	    int score = ((points)pointsNo.GetComponent(typeof(points))).mq;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = score;
 	    Application.LoadLevel("shootingball");
 	    btn();
 	}
 	public void nextF () {
 	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene = ((interSceneB)interScene.GetComponent(typeof(interSceneB))).scene + 1;
-	    int p = ((points)pointsNo.GetComponent(typeof(points))).mq;
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = p;
+	    int score = ((points)pointsNo.GetComponent(typeof(points))).mq;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = score;
 	    Application.LoadLevel("shootingball");
 	    btn();
 	}
@@ -90,8 +90,8 @@ public class controllerB : MonoBehaviour
 	    yield return new WaitForSeconds(0.2f);
 	    dimmer.SetActive(true);
 	    // SendMessage runs plus100 at once, so this total already includes the bonus.
-	    int p = ((points)pointsNo.GetComponent(typeof(points))).mq;
-	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = p;
+	    int score = ((points)pointsNo.GetComponent(typeof(points))).mq;
+	    ((interSceneB)interScene.GetComponent(typeof(interSceneB))).points = score;
 	    GetComponent<AudioSource>().volume = 0.3f;
 	}
 	public void winFF () {
